@@ -3417,7 +3417,7 @@ namespace ConnectionManager
         {
             // Speech is started asynchronously and null is returned, so the callback receives no
             // audio data in Core 10 mode.
-            TextToSpeech.SpeakAsync(Text, Language);
+            TextToSpeech.SpeakAsync(Language, Text);
             return null;
         }
 

@@ -37,6 +37,7 @@ namespace ConnectionManager.PTSService {
         }
     }
     
+#if PTS_PROXY_V1 // the older proxy generation's copy; ptsservice.cs defines this contract
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="TranslateFormatContextAsyncResponse", Namespace="http://www.soldevio.ru/soaptranslator")]
     [System.SerializableAttribute()]
@@ -68,6 +69,7 @@ namespace ConnectionManager.PTSService {
             }
         }
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="TranslateFormatAsyncResponse", Namespace="http://www.soldevio.ru/soaptranslator")]
@@ -101,6 +103,7 @@ namespace ConnectionManager.PTSService {
         }
     }
     
+#if PTS_PROXY_V1 // the older proxy generation's copy; ptsservice.cs defines this contract
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="GetTranslateFormatAsyncStateResponse", Namespace="http://www.soldevio.ru/soaptranslator")]
     [System.SerializableAttribute()]
@@ -132,6 +135,7 @@ namespace ConnectionManager.PTSService {
             }
         }
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="TranslateFormatInfo", Namespace="http://www.soldevio.ru/soaptranslator")]
@@ -422,6 +426,7 @@ namespace ConnectionManager.PTSService {
         }
     }
     
+#if PTS_PROXY_V1 // the older proxy generation's copy; ptsservice.cs defines this contract
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -467,6 +472,7 @@ namespace ConnectionManager.PTSService {
             this.props = props;
         }
     }
+#endif
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -485,6 +491,7 @@ namespace ConnectionManager.PTSService {
         }
     }
     
+#if PTS_PROXY_V1 // the older proxy generation's copy; ptsservice.cs defines this contract
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -522,6 +529,7 @@ namespace ConnectionManager.PTSService {
             this.format = format;
         }
     }
+#endif
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -540,6 +548,7 @@ namespace ConnectionManager.PTSService {
         }
     }
     
+#if PTS_PROXY_V1 // the older proxy generation's copy; ptsservice.cs defines this contract
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -557,6 +566,7 @@ namespace ConnectionManager.PTSService {
         }
     }
     
+#endif
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -649,12 +659,12 @@ namespace ConnectionManager.PTSService {
     public partial class GetDocumentsInfoResponse {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.soldevio.ru/soaptranslator", Order=0)]
-        public string GetDocumentsInfoResult;
+        public ConnectionManager.PTSService.TranslateFormatInfo[] GetDocumentsInfoResult;
         
         public GetDocumentsInfoResponse() {
         }
         
-        public GetDocumentsInfoResponse(string GetDocumentsInfoResult) {
+        public GetDocumentsInfoResponse(ConnectionManager.PTSService.TranslateFormatInfo[] GetDocumentsInfoResult) {
             this.GetDocumentsInfoResult = GetDocumentsInfoResult;
         }
     }
@@ -797,9 +807,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnSpeakCompleted(object state) {
-            if ((this.SpeakCompleted != null)) {
+            if ((this.eb != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.SpeakCompleted(this, new SpeakCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.eb(this, new SpeakCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -890,9 +900,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnTranslateFormatContextAsyncCompleted(object state) {
-            if ((this.TranslateFormatContextAsyncCompleted != null)) {
+            if ((this.ec != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.TranslateFormatContextAsyncCompleted(this, new TranslateFormatContextAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ec(this, new TranslateFormatContextAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -983,9 +993,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnTranslateFormatAsyncCompleted(object state) {
-            if ((this.TranslateFormatAsyncCompleted != null)) {
+            if ((this.ed != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.TranslateFormatAsyncCompleted(this, new TranslateFormatAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ed(this, new TranslateFormatAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1059,9 +1069,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetTranslateFormatAsyncStateCompleted(object state) {
-            if ((this.GetTranslateFormatAsyncStateCompleted != null)) {
+            if ((this.ee != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetTranslateFormatAsyncStateCompleted(this, new GetTranslateFormatAsyncStateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ee(this, new GetTranslateFormatAsyncStateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1130,9 +1140,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetTranslateFormatAsyncInfoCompleted(object state) {
-            if ((this.GetTranslateFormatAsyncInfoCompleted != null)) {
+            if ((this.ef != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetTranslateFormatAsyncInfoCompleted(this, new GetTranslateFormatAsyncInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ef(this, new GetTranslateFormatAsyncInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1201,9 +1211,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetTranslateFormatAsyncResultCompleted(object state) {
-            if ((this.GetTranslateFormatAsyncResultCompleted != null)) {
+            if ((this.eg != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetTranslateFormatAsyncResultCompleted(this, new GetTranslateFormatAsyncResultCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.eg(this, new GetTranslateFormatAsyncResultCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1250,9 +1260,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnRemoveTranslateFormatAsyncCompleted(object state) {
-            if ((this.RemoveTranslateFormatAsyncCompleted != null)) {
+            if ((this.eh != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.RemoveTranslateFormatAsyncCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.eh(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1298,9 +1308,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnRemoveAllTranslateFormatAsyncCompleted(object state) {
-            if ((this.RemoveAllTranslateFormatAsyncCompleted != null)) {
+            if ((this.ei != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.RemoveAllTranslateFormatAsyncCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.ei(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -568,7 +568,7 @@ namespace ConnectionManager.PTSService {
         private void OnCreateUserAccountCompleted(object state) {
             // Nothing is raised when the field is null. A completed call with no subscriber is
             // silently dropped, including any error it carried.
-            if ((this.cm != null)) {
+            if ((this.CreateUserAccountCompleted != null)) {
                 // The state passed in is cast without a check. It must be the
                 // InvokeAsyncCompletedEventArgs that the ClientBase async pipeline hands to
                 // completion callbacks, or this throws InvalidCastException.
@@ -576,7 +576,7 @@ namespace ConnectionManager.PTSService {
                 // Only Error, Cancelled and UserState are forwarded. This operation's response has
                 // no payload that reaches the caller, so the plain AsyncCompletedEventArgs is
                 // enough.
-                this.cm(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.CreateUserAccountCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

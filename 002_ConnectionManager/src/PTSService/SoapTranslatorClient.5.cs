@@ -5,8 +5,6 @@ namespace ConnectionManager.PTSService {
     using System.Diagnostics;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class SoapTranslatorClient : System.ServiceModel.ClientBase<ISoapTranslator>, ISoapTranslator {
         
         public void OCRAsync(string FileId, string LanguagePrefixRFC, int Resolution, string OutputFormat, object userState) {

@@ -571,9 +571,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetPPLCompleted(object state) {
-            if ((this.GetPPLCompleted != null)) {
+            if ((this.dr != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetPPLCompleted(this, new GetPPLCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.dr(this, new GetPPLCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -655,9 +655,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetLanguagePairInfoCompleted(object state) {
-            if ((this.GetLanguagePairInfoCompleted != null)) {
+            if ((this.ds != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.GetLanguagePairInfoCompleted(this, new GetLanguagePairInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ds(this, new GetLanguagePairInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

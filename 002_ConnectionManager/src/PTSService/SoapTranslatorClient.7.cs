@@ -12,11 +12,11 @@ namespace ConnectionManager.PTSService {
 		/// and any error are dropped without notice.
 		/// </summary>
 		private void OnTranslateTextContextCompleted(object state) {
-			if ((this.TranslateTextContextCompleted != null)) {
+			if ((this.dt != null)) {
 				// InvokeAsync always passes an InvokeAsyncCompletedEventArgs here. Results is the
 				// array built by the matching OnEnd method, or null if the call failed.
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.TranslateTextContextCompleted(this, new TranslateTextContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.dt(this, new TranslateTextContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -146,9 +146,9 @@ namespace ConnectionManager.PTSService {
 		/// subscriber the translated data is lost.
 		/// </summary>
 		private void OnTranslateFormatContextCompleted(object state) {
-			if ((this.TranslateFormatContextCompleted != null)) {
+			if ((this.du != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.TranslateFormatContextCompleted(this, new TranslateFormatContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.du(this, new TranslateFormatContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -238,9 +238,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnDetectTextLanguageCompleted(object state) {
-			if ((this.DetectTextLanguageCompleted != null)) {
+			if ((this.dv != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.DetectTextLanguageCompleted(this, new DetectTextLanguageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.dv(this, new DetectTextLanguageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -325,9 +325,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnGetWordEDInfoCompleted(object state) {
-			if ((this.GetWordEDInfoCompleted != null)) {
+			if ((this.dw != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.GetWordEDInfoCompleted(this, new GetWordEDInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.dw(this, new GetWordEDInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -420,9 +420,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnGetTranslateUrlRefCompleted(object state) {
-			if ((this.GetTranslateUrlRefCompleted != null)) {
+			if ((this.dx != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.GetTranslateUrlRefCompleted(this, new GetTranslateUrlRefCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.dx(this, new GetTranslateUrlRefCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -516,9 +516,9 @@ namespace ConnectionManager.PTSService {
 		/// the handler.
 		/// </summary>
 		private void OnAddUserCompleted(object state) {
-			if ((this.AddUserCompleted != null)) {
+			if ((this.dy != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.AddUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+				this.dy(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -606,9 +606,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnAddWordToMyDictionaryCompleted(object state) {
-			if ((this.AddWordToMyDictionaryCompleted != null)) {
+			if ((this.dz != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.AddWordToMyDictionaryCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+				this.dz(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -701,9 +701,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnSpeakExCompleted(object state) {
-			if ((this.SpeakExCompleted != null)) {
+			if ((this.ea != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.SpeakExCompleted(this, new SpeakExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.ea(this, new SpeakExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
