@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Soldevio.PTA2.Properties;
+using Extensions;
 
 using Cursor = System.Windows.Forms.Cursor;
 using Point = System.Drawing.Point;

@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Xml;
 using System.ServiceModel.Syndication;
+using Extensions;
 
 using System.Linq;
 using System.Threading;

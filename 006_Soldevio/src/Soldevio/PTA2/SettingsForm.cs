@@ -10,6 +10,7 @@ using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Text;
 using System.Windows.Forms;
+using Extensions;
 
 namespace Soldevio.PTA2 {
 	public partial class SettingsForm : Form {
@@ -156,7 +157,7 @@ namespace Soldevio.PTA2 {
 				}
 			} catch (Exception ex) {
 				BinaryModule.LogInfo(ex);
-				this.ShowError(Localizer.LocalizeString("Error"), ex.Message);
+				this.ShowError(Localizer.LocalizeString("Error"), ex.Message, null);
 			}
 
 			if (Reconnect != null) {

@@ -1,4 +1,5 @@
 using ConnectionManager;
+using Extensions;
 using Soldevio.PTA2.Code;
 using Soldevio.PTA2.Properties;
 using System;
@@ -586,7 +587,7 @@ namespace Soldevio.PTA2
                 {
                     // The OCR text is kept beside the image so that the URL check, web search and
                     // dictionary link can use it.
-                    OriginalObject.BackupText = Extensions.RemoveTrash(ResultValue);
+                    OriginalObject.BackupText = Extensions.Extensions.RemoveTrash(ResultValue);
 
                     result = CheckForUrl();
                 });
@@ -1604,7 +1605,7 @@ namespace Soldevio.PTA2
             {
                 case TextGrabber.GrabResultType.Text:
                     {
-                        OriginalObject.StringValue = Extensions.RemoveTrash(result.Value as string);
+                        OriginalObject.StringValue = Extensions.Extensions.RemoveTrash(result.Value as string);
                         break;
                     }
                 case TextGrabber.GrabResultType.Files:
@@ -1616,7 +1617,7 @@ namespace Soldevio.PTA2
                         {
                             // Only a hotkey grab translates copied files. A selection grab that
                             // yields files is treated as empty.
-                            OriginalObject.FilesValue2 = result.Value;
+                            OriginalObject.FilesValue2 = result.Value as string[];
                             if (OriginalObject.FilesValue2 == null)
                                 return;
 
@@ -2031,7 +2032,7 @@ namespace Soldevio.PTA2
         {
             // The screen is chosen by the release point, so the popup is corrected on the monitor
             // where the selection ended.
-            var screen = Extensions.ScreenAtPoint(Screen.AllScreens, GrabbedUpCoords, true);
+            var screen = Extensions.Extensions.ScreenAtPoint(Screen.AllScreens, GrabbedUpCoords, true);
             this.CorrectPosition(screen);
         }
 

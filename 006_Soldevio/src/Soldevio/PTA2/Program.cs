@@ -1,0 +1,67 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Soldevio.PTA2.Properties;
+
+namespace Soldevio.PTA2
+{
+	public static class Program
+	{
+		public static TooltipForm mainform;
+
+		/// <summary>
+		/// Files waiting for document translation. Users lock it through ICollection.SyncRoot;
+		/// TooltipForm.FilesQueueTimer sends it once the connector is ready.
+		/// </summary>
+		public static List<string> FilesQueue = new List<string>();
+
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Logger.Init(Settings.Default.LogLevel, LogPlace.LocalApplicationData, "Soldevio", "PTA2");
+
+			// One agent per user session; MutexOverride names another mutex.
+			string mutexName = string.IsNullOrEmpty(Settings.Default.MutexOverride) ? "Soldevio.PTA2" : Settings.Default.MutexOverride;
+			bool createdNew;
+			using (var mutex = new Mutex(true, mutexName, out createdNew))
+			{
+				if (!createdNew)
+				{
+					Logger.AddInfo("Another instance is running");
+					return;
+				}
+
+				Application.EnableVisualStyles();
+				Application.SetCompatibleTextRenderingDefault(false);
+
+				Start(CommandLine.ParseArguments(Environment.CommandLine).Skip(1).ToArray());
+
+				// No form is passed: the main form stays hidden until it is asked for.
+				Application.Run();
+			}
+		}
+
+		/// <summary>
+		/// Localizer, main form, connector; files from the command line go to FilesQueue.
+		/// </summary>
+		public static void Start(string[] files)
+		{
+			Localizer.ResourseBase = "Soldevio.PTA2.Localization.Strings";
+			string lang = string.IsNullOrEmpty(Settings.Default.Language) ? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName : Settings.Default.Language;
+			Localizer.InitLocalizedResource(lang);
+
+			mainform = new TooltipForm();
+			mainform.InitEx();
+
+			lock (((ICollection)FilesQueue).SyncRoot)
+			{
+				FilesQueue.AddRange(files);
+			}
+			mainform.FilesQueueTimer.Enabled = true;
+		}
+	}
+}
