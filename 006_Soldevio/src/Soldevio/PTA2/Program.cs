@@ -51,7 +51,10 @@ namespace Soldevio.PTA2
 		public static void Start(string[] files)
 		{
 			Localizer.ResourseBase = "Soldevio.PTA2.Localization.Strings";
-			string lang = string.IsNullOrEmpty(Settings.Default.Language) ? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName : Settings.Default.Language;
+			// The saved UI language, else the system's (English on an invariant system).
+			string lang = Settings.Default.Language;
+			if (string.IsNullOrEmpty(lang))
+				lang = CultureInfo.CurrentUICulture.Equals(CultureInfo.InvariantCulture) ? "en" : CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 			Localizer.InitLocalizedResource(lang);
 
 			mainform = new TooltipForm();

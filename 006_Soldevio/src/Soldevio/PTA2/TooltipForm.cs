@@ -265,6 +265,7 @@ namespace Soldevio.PTA2
         private PictureButton pictureButtonCopy;
         private LinkLabel labelStatus;
         public System.Windows.Forms.Timer FilesQueueTimer;
+        private bool FilesQueueConnecting = false;
         private PictureButton pictureButtonPin;
         private PictureButton pictureButtonSearch;
         private PictureButton pictureButtonLogo;
@@ -2180,9 +2181,14 @@ namespace Soldevio.PTA2
             lock (((System.Collections.ICollection)Program.FilesQueue).SyncRoot)
             {
                 // The timer keeps ticking until the connector is ready. The queue stays untouched
-                // meanwhile.
+                // meanwhile; queued files start the connection once, as a capture does.
                 if (!TranslationCore.IsInitialized)
                 {
+                    if (Program.FilesQueue.Count > 0 && !FilesQueueConnecting)
+                    {
+                        FilesQueueConnecting = true;
+                        CheckConnection();
+                    }
                     return;
                 }
 
