@@ -2175,6 +2175,7 @@ namespace ConnectionManager
                 new EndpointAddress(CM_Settings.ConnectionAddress));
 
             ptstempserver.ClientCredentials.Windows.ClientCredential = CredentialCache.DefaultNetworkCredentials;
+            ptstempserver.ClientCredentials.UserName.UserName = Environment.UserName; // Mono's HTTP channel asks a user name for Windows (Negotiate) credentials
 
             // CopyBehavior needs an existing client, because the behaviors, including the
             // inspector and its cookie list, are moved from it. Initialization instead builds a
