@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Extensions;
+using PtsServer;
+using Soldevio.PTA2.Properties;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Soldevio.PTA2.Tests
+{
+	/// <summary>
+	/// The agent as Program starts it (Program.Start on one UI thread that pumps messages),
+	/// against the server stand-in on a free loopback port. Error dialogs are recorded and
+	/// closed.
+	/// </summary>
+	public static class Agent
+	{
+		public static readonly PtsServerHost Server;
+		public static readonly List<string> Errors = new List<string>();
+		static readonly Thread UiThread;
+		static Control UiControl;
+
+		static Agent()
+		{
+			// Loopback calls go direct, whatever proxy the environment names.
+			WebRequest.DefaultWebProxy = new WebProxy();
+			Server = new PtsServerHost(FreePort(), false);
+
+			Settings.Default.ConnectionAddress = Server.SoapAddress;
+			Settings.Default.LastDirection = 0;
+			Settings.Default.Language = "en";
+
+			var ready = new ManualResetEventSlim();
+			Control ui = null;
+			UiThread = new Thread(() =>
+			{
+				ui = new Control();
+				ui.CreateControl();
+				var closer = new System.Windows.Forms.Timer { Interval = 100 };
+				closer.Tick += (s, e) =>
+				{
+					foreach (var f in Application.OpenForms.OfType<ErrorForm>().ToArray())
+					{
+						lock (Errors) Errors.Add(f.MainText + " | " + f.DetailedText);
+						f.Close();
+					}
+				};
+				closer.Start();
+				ready.Set();
+				Application.Run();
+			}) { IsBackground = true };
+			UiThread.SetApartmentState(ApartmentState.STA);
+			UiThread.Start();
+			ready.Wait();
+			UiControl = ui;
+		}
+
+		public static int FreePort()
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		public static T Ui<T>(Func<T> f)
+		{
+			return (T)UiControl.Invoke(f);
+		}
+
+		public static void Ui(Action a)
+		{
+			UiControl.Invoke(a);
+		}
+
+		/// <summary>
+		/// Starts the agent (once) and waits for the connector's first initialization.
+		/// </summary>
+		public static TooltipForm Start()
+		{
+			if (Program.mainform == null)
+			{
+				Ui(() => Program.Start(new string[0]));
+				Ui(() => Call(Program.mainform, "InitializeCM", true));
+			}
+			WaitFor(() => Program.mainform.TranslationCore.IsInitialized && Program.mainform.TranslationCore.CurrentTask == ConnectionManager.PTSTask.None, "initialization");
+			return Program.mainform;
+		}
+
+		public static void WaitFor(Func<bool> condition, string what, int seconds = 60)
+		{
+			var end = DateTime.Now.AddSeconds(seconds);
+			while (!Ui(condition))
+			{
+				if (DateTime.Now > end)
+					throw new TimeoutException(what + "; errors: " + string.Join("; ", Errors));
+				Thread.Sleep(100);
+			}
+		}
+
+		public static object Call(object target, string method, params object[] args)
+		{
+			var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.First(x => x.Name == method && x.GetParameters().Length == args.Length);
+			return m.Invoke(target, args);
+		}
+
+		public static T Field<T>(object target, string name)
+		{
+			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+		}
+	}
+}
