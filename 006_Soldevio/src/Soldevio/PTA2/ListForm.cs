@@ -117,6 +117,8 @@ namespace Soldevio.PTA2
             {
                 StartLocation = new System.Drawing.Point(location.X - TipLeft, location.Y);
                 Show(Owner);
+                // The first Show only creates the hidden window (SetVisibleCore); this one shows it.
+                Show();
             }
         }
 

@@ -2199,7 +2199,7 @@ namespace Soldevio.PTA2
                     return;
                 }
 
-                OriginalObject.FilesValue = Program.FilesQueue;
+                OriginalObject.FilesValue = Program.FilesQueue.ToList();
                 if (OriginalObject.FilesValue2 == null)
                     return;
 
