@@ -31,7 +31,9 @@ namespace Soldevio.PTA2.Tests
 		{
 			// Loopback calls go direct, whatever proxy the environment names.
 			WebRequest.DefaultWebProxy = new WebProxy();
-			Server = new PtsServerHost(FreePort(), false);
+			// Opened off the test thread, so the service does not run on its synchronization context.
+			int port = FreePort();
+			Server = System.Threading.Tasks.Task.Run(() => new PtsServerHost(port, false)).Result;
 
 			Settings.Default.ConnectionAddress = Server.SoapAddress;
 			Settings.Default.LastDirection = 0;
@@ -111,6 +113,28 @@ namespace Soldevio.PTA2.Tests
 			var m = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
 				.First(x => x.Name == method && x.GetParameters().Length == args.Length);
 			return m.Invoke(target, args);
+		}
+
+		/// <summary>
+		/// Clicks the ListForm item with the given text, as the mouse does.
+		/// </summary>
+		public static void ClickListItem(ListForm list, string text)
+		{
+			Ui(() =>
+			{
+				var label = list.Controls.OfType<Label>().First(x => x.Name.StartsWith("LabelItem") && x.Text == text);
+				Call(label, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+			});
+		}
+
+		public static void Drop(TooltipForm form, IDataObject data)
+		{
+			Ui(() => Call(form, "TooltipForm_DragDrop", form, new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy)));
+		}
+
+		public static string ViewText(TooltipForm form)
+		{
+			return Ui(() => Field<WebBrowserEx>(form, "MainView").Document.Body.InnerText);
 		}
 
 		public static T Field<T>(object target, string name)

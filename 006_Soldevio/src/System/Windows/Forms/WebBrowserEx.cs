@@ -129,7 +129,7 @@ namespace System.Windows.Forms
 
 		private void LayoutContent(int width, out int contentWidth, out int height)
 		{
-			boxes = new List<Box>();
+			var boxes = new List<Box>();
 			int x = Margin_, y = Margin_, lineHeight = 0, lineStart = 0;
 			contentWidth = 0;
 			int maxX = Math.Max(width - Margin_, 20);
@@ -177,6 +177,7 @@ namespace System.Windows.Forms
 
 			height = y + lineHeight + Margin_;
 			contentHeight = height;
+			this.boxes = boxes;
 		}
 
 		private static Dictionary<string, Font> fonts = new Dictionary<string, Font>();
@@ -199,8 +200,10 @@ namespace System.Windows.Forms
 			e.Graphics.Clear(BackColor);
 			int a = Math.Min(selStart, selEnd), b = Math.Max(selStart, selEnd);
 
-			foreach (var box in boxes)
+			var tokens = this.tokens;
+			foreach (var box in this.boxes)
 			{
+				if (box.Token >= tokens.Count) continue;
 				var t = tokens[box.Token];
 				var r = new Rectangle(box.Bounds.X, box.Bounds.Y - scrollY, box.Bounds.Width, box.Bounds.Height);
 				if (r.Bottom < 0 || r.Top > Height) continue;
