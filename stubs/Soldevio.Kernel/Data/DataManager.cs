@@ -26,7 +26,7 @@ namespace Soldevio.Data
         }
 
         public DataManager(string userName, string connectionString, bool readOnly)
-            : this(Guid.Empty, connectionString)
+            : this(userName == "System" ? BuildinPrincipals.SystemId : Guid.Empty, connectionString)
         {
         }
 
@@ -38,6 +38,17 @@ namespace Soldevio.Data
         }
 
         string TablePath(string table) { return Path.Combine(Folder, table + ".xml"); }
+
+        /// <summary>Reads one of the kernel's built-in tables, writing its first rows when it was never written.</summary>
+        List<T> LoadBuiltIn<T>(string table, Func<List<T>> firstRows)
+        {
+            lock (_fileLock)
+            {
+                if (!File.Exists(TablePath(table)))
+                    Save(table, firstRows());
+                return Load<T>(table);
+            }
+        }
 
         /// <summary>Reads a table; a table never written is empty.</summary>
         protected internal List<T> Load<T>(string table)
