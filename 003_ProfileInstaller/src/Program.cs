@@ -19,7 +19,7 @@ namespace ProfileInstaller
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Resolver.InitResolver(useSingleIni: false);
+            Resolver.InitResolver(initCache: false);
             // Must run before the installer starts; a non-admin process launches an elevated copy
             // and exits, even if that launch fails.
             CheckAdminRights();

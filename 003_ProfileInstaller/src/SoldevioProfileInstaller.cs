@@ -442,7 +442,7 @@ namespace ProfileInstaller
                 prodInfo.fCheckRunnings = distribParams.fCheckRunnings;
                 // Without a trial type, the pack is available when no number is needed and
                 // purchased when one is.
-                if (distribParams.nTrialType == PROMTPROLib.tagDISTR_TRY_TYPE.DISTR_TRY_TYPE_NONE)
+                if (distribParams.nTrialType == (TrialType)PROMTPROLib.tagDISTR_TRY_TYPE.DISTR_TRY_TYPE_NONE)
                     prodInfo.nTryPackState = distribParams.fNoNumber
                         ? PROMTPROLib.tagTRYPACKSTATE.TRYPACKSTATE_AVAILABLE
                         : PROMTPROLib.tagTRYPACKSTATE.TRYPACKSTATE_PURCHASED;
