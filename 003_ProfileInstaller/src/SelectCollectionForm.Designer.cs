@@ -41,9 +41,9 @@ namespace ProfileInstaller
             // 
             // labelInfo
             // 
-            this.labelInfo.Location = new System.Drawing.Point(12, 150);
+            this.labelInfo.Location = new System.Drawing.Point(12, 148);
             this.labelInfo.Name = "labelInfo";
-            this.labelInfo.Size = new System.Drawing.Size(440, 45);
+            this.labelInfo.Size = new System.Drawing.Size(440, 50);
             // 
             // buttonBack
             // 
