@@ -43,7 +43,7 @@ namespace ProfileInstaller
             // 
             this.labelInfo.Location = new System.Drawing.Point(12, 148);
             this.labelInfo.Name = "labelInfo";
-            this.labelInfo.Size = new System.Drawing.Size(440, 50);
+            this.labelInfo.Size = new System.Drawing.Size(440, 55);
             // 
             // buttonBack
             // 
