@@ -26,11 +26,28 @@ namespace Soldevio.Configuration
             }
         }
 
-        /// <summary>Folder of DbServer15's databases (setting Dbs14Path).</summary>
-        public static string Dbs14Path { get { return Setting("Dbs14Path", Path.Combine(DataRoot, "Dbs14")); } }
+        /// <summary>A folder setting; a relative one is taken from the program's folder.</summary>
+        static string FolderSetting(string key, string fallback)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Setting(key, fallback));
+        }
 
-        /// <summary>Folder of the log files (setting LogsPath).</summary>
-        public static string LogsPath { get { return Setting("LogsPath", Path.Combine(DataRoot, "Logs")); } }
+        /// <summary>Folder of DbServer15's databases (setting Dbs14Path).</summary>
+        public static string Dbs14Path { get { return FolderSetting("Dbs14Path", Path.Combine(DataRoot, "Dbs14")); } }
+
+        /// <summary>Folder of the log files (setting LogsPath), created when missing.</summary>
+        public static string LogsPath
+        {
+            get
+            {
+                string path = FolderSetting("LogsPath", Path.Combine(DataRoot, "Logs"));
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        /// <summary>Address DbServer15 listens on (setting DbsListenAddress).</summary>
+        public static string DbsListenAddress { get { return Setting("DbsListenAddress", "127.0.0.1"); } }
 
         /// <summary>The kernel's data store (a folder, see Soldevio.Data.DataManager).</summary>
         public static string SoldevioConnectionString { get { return Setting("SoldevioConnectionString", Path.Combine(DataRoot, "Data")); } }
