@@ -903,7 +903,7 @@ namespace ActionMan
                     app = applications[i];
                     // The comparison is exact and case-sensitive against "/" + appName, unlike the
                     // case-insensitive lookup in IIS7VDirExists.
-                    if ("/" + appName == app.Properties["path"].Value)
+                    if ("/" + appName == app.Properties["path"].StringValue)
                     {
                         break;
                     }

@@ -64,7 +64,7 @@ namespace ActionMan
         /// </summary>
         Boolean CheckStep()
         {
-            if (_step < 0)
+            if (_step < 0 || _step >= _actions.Length)
             {
                 return true;
             }
@@ -162,9 +162,10 @@ namespace ActionMan
                 }
             }
 
-            // An unknown step name stops here, leaving the previous page on screen.
+            // An unknown step name stops here with an error box, leaving the previous page on screen.
             if (null == method)
             {
+                MessageBox.Show(this, Localizer.Localize("Command parsing error") + ": " + _actions[_step], Localizer.Localize("error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -344,7 +345,8 @@ namespace ActionMan
             uint ActionParameter = (b ? (uint)MF_GRAYED : (uint)MF_ENABLED);
             // Greying the system-menu Close only covers the menu and title button. The FormClosing
             // handler below blocks every other way of closing.
-            EnableMenuItem(GetSystemMenu(this.Handle, false), SC_CLOSE, ActionParameter);
+            // user32 is missing under Mono: there only the FormClosing handler blocks closing.
+            try { EnableMenuItem(GetSystemMenu(this.Handle, false), SC_CLOSE, ActionParameter); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { }
 
             if(b)
             {
