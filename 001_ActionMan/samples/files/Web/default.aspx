@@ -1,0 +1,1 @@
+<html><body>Soldevio</body></html>

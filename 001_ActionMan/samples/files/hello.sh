@@ -1,0 +1,2 @@
+#!/bin/sh
+echo "Soldevio Server started in $(pwd)" > started.txt
