@@ -1,5 +1,5 @@
-// Stand-in for the kernel's Soldevio.Data.PreprocessorData: a preprocessor attached to a topic
-// (profile), by id, with its settings bytes.
+// Stand-in for the kernel's Soldevio.Data.PreprocessorData: a preprocessor chosen for a topic,
+// with its per-topic option bytes.
 using System;
 
 namespace Soldevio.Data
@@ -7,6 +7,7 @@ namespace Soldevio.Data
     public class PreprocessorData
     {
         public Guid Id { get; set; }
+
         public byte[] Data { get; set; }
     }
 }
