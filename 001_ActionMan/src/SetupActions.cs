@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using ActionMan.Utils;
+using Soldevio;
+using Soldevio.Data;
 
 namespace ActionMan
 {
@@ -121,6 +124,81 @@ namespace ActionMan
             if (!IISmanager.DeleteApp(name) || !IISmanager.DeleteAppPool(name))
             {
                 throw new Exception("Cannot remove the web application " + name);
+            }
+        }
+
+        /// <summary>
+        /// "InstallSK path=SK\er": the SK tables (profiles.txt, dicts.txt, tm.txt) of a folder
+        /// (relative to the script's). Each topic goes into the data store as a profile with its
+        /// dictionaries, memories, rules, preprocessors and localized names, shared with everyone.
+        /// </summary>
+        public static void InstallSK(Dictionary<string, string> prms)
+        {
+            string path = Path.Combine(Path.GetDirectoryName(Program.ActionsFile), Parameters.GetOptional(prms, "path", Parameters.GetSingle(prms)));
+            SKTableParser parser = new SKTableParser(path);
+            DataManager manager = new DataManager(BuildinPrincipals.SystemId);
+            Dictionary<string, Guid> imported = new Dictionary<string, Guid>();
+            Guid[] everyone = new Guid[] { BuildinPrincipals.EveryoneId };
+
+            foreach (SKInfo topic in parser.Topics)
+            {
+                List<Guid> dicts = new List<Guid>();
+                foreach (SKInfo dict in parser.Elements4Topic(topic, SKInfo.SKType.Dictionary))
+                {
+                    if (!imported.ContainsKey(dict.Path))
+                    {
+                        DictionaryInfo info = manager.ImportDictionary(dict.DirId, dict.Path, dict.Name);
+                        info.Type = DictType.Profile;
+                        manager.SetDictionaryInfo(info);
+                        manager.ShareDictionary(info.DirId, info.Guid, ObjectPermissionType.Read, everyone);
+                        AddLocalizedNames(manager, "Dict_" + info.Guid, dict.Locals);
+                        imported[dict.Path] = info.Guid;
+                    }
+                    dicts.Add(imported[dict.Path]);
+                }
+
+                List<Guid> memories = new List<Guid>();
+                foreach (SKInfo tm in parser.Elements4Topic(topic, SKInfo.SKType.TM))
+                {
+                    if (!imported.ContainsKey(tm.Path))
+                    {
+                        MemoryInfo info = manager.ImportMemory(tm.DirId, tm.Path, tm.Name);
+                        info.Type = MemoryType.Profile;
+                        manager.SetMemoryInfo(info);
+                        manager.ShareMemory(info.DirId, info.Guid, ObjectPermissionType.Read, everyone);
+                        AddLocalizedNames(manager, "Memory_" + info.Guid, tm.Locals);
+                        imported[tm.Path] = info.Guid;
+                    }
+                    memories.Add(imported[tm.Path]);
+                }
+
+                TopicInfo topicInfo = new TopicInfo { Guid = topic.Id, DirId = topic.DirId, Name = topic.Name, Type = TopicType.Profile };
+                manager.CreateTopic(topicInfo);
+                manager.ShareTopic(topicInfo.DirId, topicInfo.Guid, ObjectPermissionType.Read, everyone);
+                manager.UpdateTopicData(topicInfo.DirId, topicInfo.Guid, new TopicData
+                {
+                    Dictionaries = dicts.ToArray(),
+                    Memories = memories.ToArray(),
+                    Rules = topic.Rules.ToArray(),
+                    Preprocessors = topic.Preprocs.ToArray(),
+                });
+                AddLocalizedNames(manager, "Topic_" + topicInfo.Guid, topic.Locals);
+                ProgramLib.TraceLine(string.Format("Installed profile {0} ({1}): {2} dictionaries, {3} memories", topic.Name, topic.Dir, dicts.Count, memories.Count));
+            }
+        }
+
+        /// <summary>
+        /// The SK tables' Name.&lt;letter&gt; lines; the letter is the language's direction letter.
+        /// </summary>
+        static void AddLocalizedNames(DataManager manager, string key, Dictionary<char, string> locals)
+        {
+            foreach (KeyValuePair<char, string> local in locals)
+            {
+                SlidInfo language = SlidExtensions.All.FirstOrDefault(x => x.Letter == char.ToLowerInvariant(local.Key));
+                if (language != null)
+                {
+                    manager.AddOrUpdateLocalizedString(language.LCID, key, local.Value);
+                }
             }
         }
     }

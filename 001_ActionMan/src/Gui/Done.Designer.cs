@@ -49,8 +49,8 @@ namespace ActionMan.Gui
             // 
             this.lblError.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.lblError.ForeColor = System.Drawing.Color.DarkRed;
-            this.lblError.Location = new System.Drawing.Point(0, 44);
-            this.lblError.Size = new System.Drawing.Size(405, 80);
+            this.lblError.Location = new System.Drawing.Point(10, 44);
+            this.lblError.Size = new System.Drawing.Size(385, 80);
             this.lblError.Visible = false;
             this.lblError.Name = "lblError";
             this.lblError.TabIndex = 1;
@@ -60,8 +60,8 @@ namespace ActionMan.Gui
             this.checkBoxRun.Checked = true;
             this.checkBoxRun.CheckState = System.Windows.Forms.CheckState.Checked;
             this.checkBoxRun.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.checkBoxRun.Location = new System.Drawing.Point(0, 130);
-            this.checkBoxRun.Size = new System.Drawing.Size(405, 24);
+            this.checkBoxRun.Location = new System.Drawing.Point(10, 130);
+            this.checkBoxRun.Size = new System.Drawing.Size(385, 24);
             this.checkBoxRun.UseVisualStyleBackColor = true;
             this.checkBoxRun.Visible = false;
             this.checkBoxRun.Name = "checkBoxRun";
@@ -70,8 +70,8 @@ namespace ActionMan.Gui
             // checkBoxLink
             // 
             this.checkBoxLink.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.checkBoxLink.Location = new System.Drawing.Point(0, 160);
-            this.checkBoxLink.Size = new System.Drawing.Size(405, 24);
+            this.checkBoxLink.Location = new System.Drawing.Point(10, 160);
+            this.checkBoxLink.Size = new System.Drawing.Size(385, 24);
             this.checkBoxLink.UseVisualStyleBackColor = true;
             this.checkBoxLink.Visible = false;
             this.checkBoxLink.Name = "checkBoxLink";

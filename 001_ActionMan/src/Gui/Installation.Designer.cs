@@ -47,16 +47,16 @@ namespace ActionMan.Gui
             // lblStatus
             // 
             this.lblStatus.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.lblStatus.Location = new System.Drawing.Point(0, 50);
-            this.lblStatus.Size = new System.Drawing.Size(405, 22);
+            this.lblStatus.Location = new System.Drawing.Point(10, 50);
+            this.lblStatus.Size = new System.Drawing.Size(385, 22);
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.TabIndex = 1;
             // 
             // progressBar
             // 
-            this.progressBar.Location = new System.Drawing.Point(0, 78);
+            this.progressBar.Location = new System.Drawing.Point(10, 78);
             this.progressBar.Maximum = 100;
-            this.progressBar.Size = new System.Drawing.Size(405, 23);
+            this.progressBar.Size = new System.Drawing.Size(385, 23);
             this.progressBar.Name = "progressBar";
             this.progressBar.TabIndex = 2;
             // 

@@ -47,8 +47,8 @@ namespace ActionMan.Gui
             // textBoxPath
             // 
             this.textBoxPath.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-            this.textBoxPath.Location = new System.Drawing.Point(0, 60);
-            this.textBoxPath.Size = new System.Drawing.Size(310, 25);
+            this.textBoxPath.Location = new System.Drawing.Point(10, 60);
+            this.textBoxPath.Size = new System.Drawing.Size(300, 25);
             this.textBoxPath.TextChanged += new System.EventHandler(this.textBoxPath_TextChanged);
             this.textBoxPath.Name = "textBoxPath";
             this.textBoxPath.TabIndex = 1;

@@ -48,7 +48,7 @@ namespace ActionMan.Gui
             this.comboBoxPairs.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxPairs.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.comboBoxPairs.FormattingEnabled = true;
-            this.comboBoxPairs.Location = new System.Drawing.Point(0, 36);
+            this.comboBoxPairs.Location = new System.Drawing.Point(10, 36);
             this.comboBoxPairs.Size = new System.Drawing.Size(310, 25);
             this.comboBoxPairs.Name = "comboBoxPairs";
             this.comboBoxPairs.TabIndex = 1;
