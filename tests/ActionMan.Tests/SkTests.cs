@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ActionMan.Utils;
+using Soldevio;
+using Soldevio.Data;
+using Xunit;
+
+namespace ActionMan.Tests
+{
+    public class SkTests
+    {
+        const string TopicGuid = "3b6f0a4e-8d21-4c7b-9f15-2a8e6d4c1b07";
+        const string QuotesGuid = "6f1c2b0e-4a57-4c1e-9a3d-2f7b8c9d0e11";
+
+        /// <summary>An SK folder: one topic with two dictionaries (one not in dicts.txt) and a memory.</summary>
+        static string WriteSk(string names)
+        {
+            string dir = Temp.NewDir();
+            File.WriteAllText(Path.Combine(dir, "profiles.txt"), names +
+                "[er.Computers]\nDirection=er\nGuid=" + TopicGuid + "\nName.E=Computers\nName.R=Компьютеры\n" +
+                "Dict.1=computers.adc\nDict.2=missing.adc\nTMBase.1=Computers\nAlgo.1=R1|V1;bad;R2|V2\n" +
+                "TextType=Technical\nPreproc.1=Quotes\nPreproc.2=5\n");
+            File.WriteAllText(Path.Combine(dir, "dicts.txt"), "[computers.adc]\nDirection=er\nName.E=Computers\nSize=1\n");
+            File.WriteAllText(Path.Combine(dir, "tm.txt"), "[computers_er]\nDirection=er\nName.R=Память\n");
+            File.WriteAllText(Path.Combine(dir, "computers.adc"), "computer=компьютер\n");
+            File.WriteAllText(Path.Combine(dir, "computers_er.ptd"), "file\tфайл\n");
+            return dir;
+        }
+
+        [Fact]
+        public void InstallSK_TopicWithItsDictionariesAndMemoriesLandsInTheStore()
+        {
+            string dir = WriteSk("[Names]\nPreproc.Name.Quotes=" + QuotesGuid + "\n\n");
+            Environment.SetEnvironmentVariable("SOLDEVIO_SOLDEVIODATAROOT", Path.Combine(dir, "data"));
+            Program.ActionsFile = Path.Combine(dir, "setup.txt");
+            SetupActions.InstallSK(new Dictionary<string, string> { { "path", "." } });
+
+            var store = new DataManager(BuildinPrincipals.SystemId);
+            int dirId = SlidExtensions.PrefixToDirId("er");
+            var topic = store.GetTopicsForUser(dirId).Single();
+            Assert.Equal(new Guid(TopicGuid), topic.Guid);
+            Assert.Equal("Компьютеры", store.GetLocalizedString(1049, "Topic_" + topic.Guid));
+
+            var data = store.GetTopicData(dirId, topic.Guid);
+            Assert.Equal("computers", store.GetDictionariesInfo(dirId, data.Dictionaries).Single().Name);
+            Assert.Equal("computers_er", store.GetMemoriesInfo(dirId, data.Memories).Single().Name);
+            Assert.Equal(new[] { "R1=V1", "R2=V2" }, data.Rules.Select(r => r.RuleId + "=" + r.ValueId));
+            Assert.Equal(new Guid(QuotesGuid), data.Preprocessors.Single().Id);
+            Assert.Equal(new byte[] { 1, 0, 1 }, data.Preprocessors.Single().Data);
+        }
+
+        [Fact]
+        public void SKTableParser_WithoutNamesSectionThrows()
+        {
+            Assert.ThrowsAny<Exception>(() => new SKTableParser(WriteSk("")));
+        }
+    }
+}
