@@ -1,19 +1,21 @@
-// Stand-in for the kernel's Soldevio.Data.DataManager, the members about the licence: the
-// application and product info and the licence's features and directions, read from tables
-// "Application", "Product" and "LicenseFeatures". The licence check always refuses (no key is
-// made here).
+// Stand-in for the kernel's DataManager: the licence information (LicenseFeatures and
+// LicenseDirections tables). Each manager reads it once and keeps the object, so that filters a
+// program applies to it (LicenseInfo.Directions) hold for that manager. The application and
+// product info come from tables "Application" and "Product". The licence check and activation
+// always refuse (no key is made here).
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace Soldevio.Data
 {
     public enum LicenseState
     {
-        Unknown = 0,
+        Unknown = 0, None = Unknown,
         Valid = 1,
         Expired = 2,
         NotActivated = 3,
+        Trial = 4,
+        Lease = 5,
     }
 
     public class ApplicationInfo
@@ -26,28 +28,14 @@ namespace Soldevio.Data
         public string ProductName { get; set; }
         public int ProdID { get; set; }
         public string SerialNumber { get; set; }
-    }
-
-    /// <summary>A licence feature row (Key, Value).</summary>
-    public class LicenseFeature
-    {
-        public string Key { get; set; }
-        public string Value { get; set; }
-    }
-
-    public class LicenseInfo
-    {
-        /// <summary>Feature values by name.</summary>
-        public List<KeyValuePair<string, string>> Features = new List<KeyValuePair<string, string>>();
-
-        /// <summary>The directions the licence allows; empty means all.</summary>
-        public HashSet<int> Directions = new HashSet<int>();
+        public DateTime StatusChangeDate { get; set; }
+        public long InstallCode { get; set; }
     }
 
     public partial class DataManager
     {
+        LicenseInfo _licenseInfo;
         ApplicationInfo _application;
-        LicenseInfo _license;
 
         public ApplicationInfo Application
         {
@@ -64,37 +52,35 @@ namespace Soldevio.Data
             get { return Load<ProductInfo>("Product").FirstOrDefault() ?? new ProductInfo { ProductName = "Soldevio", SerialNumber = "" }; }
         }
 
-        public LicenseInfo LicenseInfo
-        {
-            get
-            {
-                if (_license == null)
-                {
-                    _license = new LicenseInfo();
-                    foreach (var f in Load<LicenseFeature>("LicenseFeatures"))
-                    {
-                        if (f.Key == "Directions")
-                            foreach (var d in (f.Value ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-                                _license.Directions.Add(int.Parse(d));
-                        else
-                            _license.Features.Add(new KeyValuePair<string, string>(f.Key, f.Value));
-                    }
-                }
-                return _license;
-            }
-        }
-
-        public void ChangeLicense(LicenseInfo license)
-        {
-            _license = license;
-        }
-
         /// <summary>The licence check of the stand-in: there is no licence here, it always refuses.</summary>
         public bool TryCheckLicense(out LicenseState state, out DateTime date)
         {
             state = LicenseState.NotActivated;
             date = DateTime.MinValue;
             return false;
+        }
+
+        public LicenseInfo LicenseInfo
+        {
+            get
+            {
+                if (_licenseInfo == null)
+                {
+                    var info = new LicenseInfo();
+                    foreach (var feature in Load<LicenseFeature>("LicenseFeatures"))
+                        info.Features[feature.Key] = feature.Value;
+                    foreach (int dirId in Load<int>("LicenseDirections"))
+                        info.Directions.Add(dirId);
+                    _licenseInfo = info;
+                }
+                return _licenseInfo;
+            }
+        }
+
+        /// <summary>Makes this manager use another manager's licence information.</summary>
+        public void ChangeLicense(LicenseInfo licenseInfo)
+        {
+            _licenseInfo = licenseInfo;
         }
     }
 }

@@ -26,8 +26,7 @@ namespace Soldevio.Data
         /// <summary>The data the engine is given for a template: the template of the store, or a blank one.</summary>
         public TopicData MakeMyDataForTopic(int dirId, Guid topic)
         {
-            return GetDataManager().GetTopicsForUser(dirId).FirstOrDefault(x => x.Guid == topic)
-                ?? new TopicData { Guid = topic, DirId = dirId, Name = "" };
+            return GetDataManager().GetTopicData(dirId, topic);
         }
     }
 }
