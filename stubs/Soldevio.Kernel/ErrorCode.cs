@@ -5,7 +5,7 @@ namespace Soldevio
     {
         TPT_OK = 0,
         TPT_ERR_UNKNOWN = 1,
-        TPT_ERR_NO_USERS = 2,
+        TPT_ERR_NO_USERS = 2, CannotFindUser = TPT_ERR_NO_USERS,
         TPT_ERR_NO_DIRECTION = 3,
         TPT_ERR_LICENSE = 4,
     }

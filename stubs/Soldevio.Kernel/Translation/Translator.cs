@@ -11,7 +11,7 @@ using Soldevio.Data;
 
 namespace Soldevio.Translation
 {
-    public class Translator
+    public partial class Translator
     {
         public DataManager DataManager { get; private set; }
 

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.IO;
 using Soldevio.Desktop;
-using Soldevio.Win32;
 
 #pragma warning disable CS1591
 namespace Soldevio.Desktop

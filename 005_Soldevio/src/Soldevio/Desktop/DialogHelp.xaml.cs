@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Soldevio.Win32;
 
 #pragma warning disable CS1591
 namespace Soldevio.Desktop

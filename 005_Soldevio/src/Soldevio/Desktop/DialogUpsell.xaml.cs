@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 
-using Soldevio.Types.Deploy;
 using Font = System.Drawing.Font;
 using Image = System.Drawing.Image;
 

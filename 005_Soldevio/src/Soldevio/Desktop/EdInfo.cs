@@ -1,5 +1,4 @@
 using Soldevio.ED;
-using Soldevio.ED.Xml;
 using Soldevio.Logging;
 using System;
 using System.Collections.Generic;
@@ -8,9 +7,8 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using Soldevio.Data;
-using CSharpTest.Net.Bases;
+using ConnectionManager;
 using Soldevio;
-using CSharpTest.Net.Collections;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Soldevio.Data;
-using Soldevio.Dbs.Core.ApiData;
-using Soldevio.Translator;
-using Soldevio.Translator.Cache;
 using Soldevio.Types;
 
 namespace Soldevio.Desktop

@@ -1,4 +1,4 @@
-using Soldevio.Translation.TRRUAdapter;
+using static Soldevio.Translation.TRRUAdapter;
 using System;
 using System.Collections.Generic;
 using System.Linq;

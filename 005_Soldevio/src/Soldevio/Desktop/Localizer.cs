@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Globalization;
-using Soldevio.Types.Languages;
 using System.Windows;
 
 namespace Soldevio.Desktop {

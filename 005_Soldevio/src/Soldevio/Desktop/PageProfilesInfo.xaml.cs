@@ -10,7 +10,6 @@ using System.Windows.Shapes;
 using Soldevio.Data;
 using Microsoft.Win32;
 using System.IO;
-using Soldevio.Dbs.Core;
 using System.Text;
 using System.Windows.Documents;
 

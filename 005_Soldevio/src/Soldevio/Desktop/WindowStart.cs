@@ -6,6 +6,7 @@ using System.Windows.Controls;
 
 namespace Soldevio.Desktop
 {
+    using Native = System.Native;
     /// <summary>
     /// Кварц-стартовое окно
     /// </summary>
