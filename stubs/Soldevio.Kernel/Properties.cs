@@ -28,6 +28,18 @@ namespace Soldevio
             return item == null ? null : item.Value;
         }
 
+        /// <summary>Writes the values to a stream (XML).</summary>
+        public void Save(System.IO.Stream stream)
+        {
+            new XmlSerializer(typeof(Properties)).Serialize(stream, this);
+        }
+
+        /// <summary>Reads the values written by Save.</summary>
+        public void Load(System.IO.Stream stream)
+        {
+            Items = ((Properties)new XmlSerializer(typeof(Properties)).Deserialize(stream)).Items;
+        }
+
         [XmlInclude(typeof(string[]))]
         public class Item
         {

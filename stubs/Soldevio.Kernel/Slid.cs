@@ -72,6 +72,13 @@ namespace Soldevio
 
         public static Slid GetTargetSlid(this int dirId) { return dirId.GetTarget(); }
 
+        /// <summary>The base language of a dialect; the table holds no dialects, so a language is its own base.</summary>
+        public static Slid DialectToLang(Slid slid)
+        {
+            var info = Info(slid);
+            return info == null ? Slid.Unknown : info.Slid;
+        }
+
         /// <summary>"en" (or "en-US") to Slid.EN; anything unknown gives Slid.Unknown.</summary>
         public static Slid RFCPrefixToSlid(this string prefix)
         {

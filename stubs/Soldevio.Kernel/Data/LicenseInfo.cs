@@ -11,6 +11,12 @@ namespace Soldevio.Data
 
         public HashSet<int> Directions { get; set; }
 
+        /// <summary>Trial days before activation (0: none).</summary>
+        public int BeforeActivation { get; set; }
+
+        /// <summary>Days the licence runs after activation (negative: it cannot be bought).</summary>
+        public int AfterActivation { get; set; }
+
         public LicenseInfo()
         {
             Features = new Dictionary<string, string>();

@@ -1,12 +1,13 @@
 // Stand-in for the kernel's Soldevio.ED.EDLocalization: display names of parts of speech in the
 // current UI language (English and Russian).
 using System.Threading;
+using Soldevio.Data;
 
 namespace Soldevio.ED
 {
     public static class EDLocalization
     {
-        public static string GetString(PartOfSpeech psp)
+        public static string GetString(this PartOfSpeech psp)
         {
             bool ru = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "ru";
             switch (psp)

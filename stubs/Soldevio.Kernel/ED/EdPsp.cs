@@ -1,5 +1,6 @@
 // Stand-in for the kernel's Soldevio.ED.EdPsp: one part of speech of a dictionary entry.
 using System.Collections.Generic;
+using Soldevio.Data;
 
 namespace Soldevio.ED
 {

@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using Soldevio.Data;
 
 namespace Soldevio.Translation
 {

@@ -3,6 +3,7 @@
 using System.Linq;
 using Soldevio.ED;
 using Soldevio.Translation;
+using Soldevio.Data;
 
 namespace Soldevio.VerDict
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Configuration;
 using System.ServiceProcess;
 using System.Windows;
@@ -222,7 +223,7 @@ namespace Soldevio.Desktop {
 					var targetPath = TranslationQueue.GetTargetFileName(path);
 
 					var page = GlobalApp.Window.Navigate("Pages/PageTranslateFile.xaml");
-					await TranslationQueue.AddFile(path, targetPath, IFConverterFormat.None, targetLanguage, guid);
+					await TranslationQueue.AddFile(path, targetPath, IFConverterFormat.None, targetLanguage, guid, null);
 					using (page.BlockUI()) {
 						GlobalApp.OnUpdateTQ();
 						await Task.Delay(PageTranslateFile.QueueUpdateDelay);

@@ -147,7 +147,7 @@ namespace Soldevio.Desktop
             ShowPlaceHolder(true);
         }
 
-        public async Task FillData(int pageIndex)
+        public async Task FillData(int pageIndex = 0)
         {
             if (UpdateData == null || FillRow == null)
                 return;

@@ -315,7 +315,7 @@ namespace Soldevio.Desktop
 			var isAdded = await TranslationQueue.AddFile( tbSourceFile.Text, tbTargetFile.Text, docInfo.Format, docInfo.DirId, docInfo.TopicId, translateFileParams.ToArray() );
 
 			// Returns false when the file could not be queued, with nothing deleted.
-			if( isAdded != FileAccessiblity.Success ) return false;
+			if( isAdded != AddFileResult.Ok ) return false;
 
 
 			// In edit mode the new entry is added first and the old one removed only after. A

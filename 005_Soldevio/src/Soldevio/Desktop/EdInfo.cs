@@ -95,7 +95,7 @@ namespace Soldevio.Desktop
             {
                 var bodyHtml = "";
                 var dict = dataManager.GetGeneralDictionaryInfo(_dirId);
-                string dictGuid = dict.Guid;
+                string dictGuid = dict.Guid.ToString();
 
                 List<string> parts = new List<string>();
 

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Threading;
+using System.Threading;
 using Soldevio.Logging;
 using Soldevio.Types;
 

@@ -10,6 +10,7 @@ using static System.Native;
 
 namespace Soldevio.Desktop
 {
+    using Native = System.Native;
     public partial class TextBoxEx : TextBox
     {
         /// <summary>

@@ -5,6 +5,6 @@ namespace Soldevio.Desktop
     /// </summary>
     public enum TitleMode : byte
     {
-        Add, Edit
+        Add, ADD_MODE = Add, Edit
     }
 }

@@ -421,7 +421,7 @@ namespace Soldevio.Desktop
 
         static AddFileResult AddFileImpl(Stream stream, string fileFrom, string fileTo, IFConverterFormat format, int dirId, Guid topicId, KeyValuePair<string, object>[] properties)
         {
-            Properties props = new Properties();
+            Soldevio.Properties props = new Soldevio.Properties();
             // Help RTF runs in work mode 1; the formats below turn OCR off.
             if (format == IFConverterFormat.ConverterFormat_3_1_Help_RTF)
                 props.SetValue("WorkMode", 1);
@@ -576,15 +576,15 @@ namespace Soldevio.Desktop
                 int target_temp = TargetLang;
                 // When detection fails, the first allowed direction into the target is used,
                 // otherwise the first allowed direction overall.
-                int newDirId = Directions.Where(x => x.GetTargetSlid() == target_temp).DefaultIfEmpty(-1).First();
+                int newDirId = Directions.Where(x => (int)x.GetTargetSlid() == target_temp).DefaultIfEmpty(-1).First();
                 if (newDirId == -1)
                 {
-                    SourceLang = Directions[0].GetSourceSlid();
-                    TargetLang = Directions[0].GetTargetSlid();
+                    SourceLang = (int)Directions[0].GetSourceSlid();
+                    TargetLang = (int)Directions[0].GetTargetSlid();
                 }
                 else
                 {
-                    SourceLang = newDirId.GetSourceSlid();
+                    SourceLang = (int)newDirId.GetSourceSlid();
                 }
                 #endregion
             }
@@ -595,7 +595,7 @@ namespace Soldevio.Desktop
                 {
                     #region Direction not allowed, choose en, ru, or any
                     int SourceLangCopy = SourceLang;
-                    int[] targets = Directions.Where(x => x.GetSourceSlid() == SourceLangCopy).Select(x => x.GetTargetSlid()).OrderBy(x => x).ToArray();
+                    int[] targets = Directions.Where(x => (int)x.GetSourceSlid() == SourceLangCopy).Select(x => (int)x.GetTargetSlid()).OrderBy(x => x).ToArray();
                     // If the pair is not allowed, the target is 1 when possible, else 2, else the
                     // lowest allowed target for that source; with no direction from this source,
                     // the first allowed direction is used.
@@ -604,8 +604,8 @@ namespace Soldevio.Desktop
                     else if (targets.Length != 0) TargetLang = targets[0];
                     else
                     {
-                        SourceLang = Directions[0].GetSourceSlid();
-                        TargetLang = Directions[0].GetTargetSlid();
+                        SourceLang = (int)Directions[0].GetSourceSlid();
+                        TargetLang = (int)Directions[0].GetTargetSlid();
                     }
                     #endregion
                 }

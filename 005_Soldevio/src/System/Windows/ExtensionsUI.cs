@@ -39,7 +39,7 @@ namespace System.Windows
         /// Yields children depth-first, each child before its own descendants. A Page's Content is
         /// walked first, and then the Page's own visual children are walked as well.
         /// </summary>
-        public static IEnumerable<DependencyObject> FindVisualChildren(this DependencyObject depObj, bool recursive)
+        public static IEnumerable<DependencyObject> FindVisualChildren(this DependencyObject depObj, bool recursive = true)
         {
             if (depObj == null)
                 yield break;
@@ -81,7 +81,7 @@ namespace System.Windows
             return null;
         }
 
-        public static Size MeasureTextSize(string text, FlowDirection flowDirection, Typeface typeface, double fontSize)
+        public static Size MeasureTextSize(this string text, FlowDirection flowDirection, Typeface typeface, double fontSize)
         {
             // Brush and culture do not change the measured size here; a brush is only needed
             // because the constructor requires one.

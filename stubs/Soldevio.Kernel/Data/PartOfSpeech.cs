@@ -1,7 +1,7 @@
-// Stand-in for the kernel's Soldevio.PartOfSpeech: the parts of speech of dictionary entries.
+// Stand-in for the kernel's Soldevio.Data.PartOfSpeech: the parts of speech of dictionary entries.
 // The dictionary code uses the short names (NOUN), the desktop client the ps* names: both are
 // aliases of one value.
-namespace Soldevio
+namespace Soldevio.Data
 {
     public enum PartOfSpeech
     {
