@@ -1,7 +1,9 @@
 // Stand-in for the kernel's DataManager, the members the desktop client calls: the languages of
 // the user's directions, the general topic and engine of a direction, its engine models, the best
 // topic for a text, the licence number and activation (the activation stand-in always refuses),
-// and the online directions update (there is no online service here: nothing is ever updated).
+// the user's own words without translation and translation memory records of a direction
+// (tables "MyWwts", "MyTmRecords"), and the online directions update (there is no online service
+// here: nothing is ever updated).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -130,5 +132,69 @@ namespace Soldevio.Data
         {
             return false;
         }
+    
+        /// <summary>The entries of a user dictionary.</summary>
+        public DictionaryEntryRow[] GetDictionaryEntries(int dirId, Guid dictId)
+        {
+            return Load<DictionaryEntryRow>("DictionaryEntries").Where(x => x.DirId == dirId && x.DictId == dictId).ToArray();
+        }
+
+        /// <summary>The user's words without translation in a direction.</summary>
+        public WwtData[] GetMyWwts(int dirId)
+        {
+            return Load<MyWwtRow>("MyWwts").Where(x => x.DirId == dirId && x.UserId == UserId).Select(x => x.Wwt).ToArray();
+        }
+
+        /// <summary>Adds a word, or replaces the word <paramref name="oldWord"/>.</summary>
+        public void SetMyWwt(int dirId, string oldWord, WwtData wwt)
+        {
+            Update<MyWwtRow>("MyWwts", rows =>
+            {
+                rows.RemoveAll(x => x.DirId == dirId && x.UserId == UserId && (x.Wwt.Word == oldWord || x.Wwt.Word == wwt.Word));
+                rows.Add(new MyWwtRow { DirId = dirId, UserId = UserId, Wwt = wwt });
+            });
+        }
+
+        public void DeleteMyWwt(int dirId, string word)
+        {
+            Update<MyWwtRow>("MyWwts", rows => rows.RemoveAll(x => x.DirId == dirId && x.UserId == UserId && x.Wwt.Word == word));
+        }
+
+        /// <summary>The user's translation memory records in a direction.</summary>
+        public RecordData[] GetMyTmRecords(int dirId)
+        {
+            return Load<MyTmRow>("MyTmRecords").Where(x => x.DirId == dirId && x.UserId == UserId).Select(x => x.Record).ToArray();
+        }
+
+        /// <summary>Adds a record, or replaces the record of the original <paramref name="oldOriginal"/>.</summary>
+        public void SetMyTmRecord(int dirId, string oldOriginal, RecordData record)
+        {
+            Update<MyTmRow>("MyTmRecords", rows =>
+            {
+                rows.RemoveAll(x => x.DirId == dirId && x.UserId == UserId && (x.Record.Original == oldOriginal || x.Record.Original == record.Original));
+                rows.Add(new MyTmRow { DirId = dirId, UserId = UserId, Record = record });
+            });
+        }
+
+        public void DeleteMyTmRecord(int dirId, string original)
+        {
+            Update<MyTmRow>("MyTmRecords", rows => rows.RemoveAll(x => x.DirId == dirId && x.UserId == UserId && x.Record.Original == original));
+        }
+    }
+
+    /// <summary>A row of the MyWwts table.</summary>
+    public class MyWwtRow
+    {
+        public int DirId { get; set; }
+        public Guid UserId { get; set; }
+        public WwtData Wwt { get; set; }
+    }
+
+    /// <summary>A row of the MyTmRecords table.</summary>
+    public class MyTmRow
+    {
+        public int DirId { get; set; }
+        public Guid UserId { get; set; }
+        public RecordData Record { get; set; }
     }
 }
