@@ -1527,7 +1527,7 @@ namespace ConnectionManager
 
                         return new Topic()
                         {
-                            Name = guid,
+                            Name = rawname,
                             Id = guid
                         };
                     }).ToArray();

@@ -1,108 +1,57 @@
 // Stand-in for the translation server's plain HTTP endpoints: the auth probe
 // (Services/auth/rest.svc/IsEnabled), the service of working mode 3 (u3/getptsinfo,
 // u3/detecttextlanguage, u3/translatetext: form posts answered with XML or text) and the RSS
-// news feed (rss/).
+// news feed (rss/). FrontServer hands them the requests.
 using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Web;
 using System.Xml.Linq;
 using Soldevio;
 
 namespace PtsServer
 {
-    public class HttpEndpoints : IDisposable
+    public class HttpEndpoints
     {
         readonly ServerEngine _engine;
-        readonly HttpListener _listener = new HttpListener();
         readonly string _base;
 
         public HttpEndpoints(ServerEngine engine, string baseAddress)
         {
             _engine = engine;
             _base = baseAddress;
-            _listener.Prefixes.Add(baseAddress + "Services/auth/rest.svc/");
-            _listener.Prefixes.Add(baseAddress + "u3/");
-            _listener.Prefixes.Add(baseAddress + "rss/");
-            _listener.Start();
-            new Thread(Loop) { IsBackground = true, Name = "PtsServer HTTP" }.Start();
         }
 
-        void Loop()
+        /// <summary>Answers a request; null when the path is not one of these endpoints.</summary>
+        public HttpReply Serve(string method, string path, byte[] body)
         {
-            while (_listener.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = _listener.GetContext(); }
-                catch { return; }
-                ThreadPool.QueueUserWorkItem(_ => Serve(context));
-            }
-        }
-
-        void Serve(HttpListenerContext context)
-        {
-            var response = context.Response;
+            path = path.Split('?')[0].TrimEnd('/').ToLowerInvariant();
             try
             {
-                string path = context.Request.Url.AbsolutePath.TrimEnd('/').ToLowerInvariant();
-                string contentType = "text/plain; charset=utf-8", body;
                 if (path.EndsWith("/services/auth/rest.svc/isenabled"))
-                    body = _engine.AuthEnabled ? "true" : "false";
-                else if (path.EndsWith("/rss"))
+                    return HttpReply.Text(200, _engine.AuthEnabled ? "true" : "false");
+                if (path == "/rss")
+                    return HttpReply.Text(200, Rss(), "application/rss+xml; charset=utf-8");
+                if (!path.StartsWith("/u3/")) return null;
+                if (method != "POST") return HttpReply.Text(405, "POST only");
+                NameValueCollection form = HttpUtility.ParseQueryString(Encoding.UTF8.GetString(body), Encoding.UTF8);
+                switch (path.Substring(4))
                 {
-                    contentType = "application/rss+xml; charset=utf-8";
-                    body = Rss();
+                    case "getptsinfo":
+                        return HttpReply.Text(200, PtsInfo(), "application/xml; charset=utf-8");
+                    case "detecttextlanguage":
+                        return HttpReply.Text(200, _engine.Glossary.DetectLanguage(form["text"]).SlidToRFCPrefix());
+                    case "translatetext":
+                        return HttpReply.Text(200, _engine.Glossary.Translate(_engine.DirId(form["from"], form["to"]), form["text"] ?? ""));
                 }
-                else if (path.StartsWith("/u3/") && context.Request.HttpMethod == "POST")
-                {
-                    NameValueCollection form;
-                    using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                        form = HttpUtility.ParseQueryString(reader.ReadToEnd(), Encoding.UTF8);
-                    string method = path.Substring(4);
-                    if (method == "getptsinfo")
-                    {
-                        contentType = "application/xml; charset=utf-8";
-                        body = PtsInfo();
-                    }
-                    else if (method == "detecttextlanguage")
-                        body = _engine.Glossary.DetectLanguage(form["text"]).SlidToRFCPrefix();
-                    else if (method == "translatetext")
-                        body = _engine.Glossary.Translate(_engine.DirId(form["from"], form["to"]), form["text"] ?? "");
-                    else
-                        throw new FileNotFoundException(method);
-                }
-                else
-                    throw new FileNotFoundException(path);
-                Write(response, 200, contentType, body);
-            }
-            catch (FileNotFoundException)
-            {
-                Write(response, 404, "text/plain", "Not found");
+                return null;
             }
             catch (Exception ex)
             {
-                Write(response, 500, "text/plain; charset=utf-8", ex.Message);
-            }
-        }
-
-        static void Write(HttpListenerResponse response, int status, string contentType, string body)
-        {
-            try
-            {
-                byte[] bytes = Encoding.UTF8.GetBytes(body);
-                response.StatusCode = status;
-                response.ContentType = contentType;
-                response.ContentLength64 = bytes.Length;
-                response.OutputStream.Write(bytes, 0, bytes.Length);
-                response.Close();
-            }
-            catch (Exception)
-            {
-                // The client went away (or the listener answered the request itself).
+                return HttpReply.Text(500, ex.Message);
             }
         }
 
@@ -130,11 +79,6 @@ namespace PtsServer
                     new XElement("pubDate", _engine.Started.AddHours(-i).ToString("r"))));
             }
             return new XDocument(new XElement("rss", new XAttribute("version", "2.0"), channel)).ToString();
-        }
-
-        public void Dispose()
-        {
-            _listener.Close();
         }
     }
 }

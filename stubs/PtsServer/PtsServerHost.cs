@@ -16,7 +16,7 @@ namespace PtsServer
     public class PtsServerHost : IDisposable
     {
         readonly ServiceHost _soap, _auth;
-        readonly HttpEndpoints _http;
+        readonly FrontServer _front;
 
         public string BaseAddress { get; private set; }
         public string SoapAddress { get { return BaseAddress + "Services/v1/soap.svc"; } }
@@ -33,21 +33,26 @@ namespace PtsServer
         {
             BaseAddress = string.Format("http://127.0.0.1:{0}/", port);
             Engine = new ServerEngine(authEnabled, login, password);
+            // The WCF services listen on an inner loopback port behind the front server.
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string inner = string.Format("http://127.0.0.1:{0}/", ((System.Net.IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
 
             _soap = new ServiceHost(new SoapTranslatorService(Engine));
-            _soap.AddServiceEndpoint(typeof(ISoapTranslatorService), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, HostNameComparisonMode = HostNameComparisonMode.Exact }, SoapAddress);
+            _soap.AddServiceEndpoint(typeof(ISoapTranslatorService), new BasicHttpBinding { MaxReceivedMessageSize = int.MaxValue, HostNameComparisonMode = HostNameComparisonMode.Exact }, inner + "Services/v1/soap.svc");
             _soap.Open();
 
             _auth = new ServiceHost(new AuthenticationService(Engine));
-            _auth.AddServiceEndpoint(typeof(ConnectionManager.PTSAuth.AuthenticationService), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, BaseAddress + "Services/auth/soap.svc");
+            _auth.AddServiceEndpoint(typeof(ConnectionManager.PTSAuth.AuthenticationService), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, inner + "Services/auth/soap.svc");
             _auth.Open();
 
-            _http = new HttpEndpoints(Engine, BaseAddress);
+            _front = new FrontServer(port, new HttpEndpoints(Engine, BaseAddress), inner);
         }
 
         public void Dispose()
         {
-            _http.Dispose();
+            _front.Dispose();
             _auth.Close();
             _soap.Close();
         }
@@ -71,6 +76,8 @@ namespace PtsServer
         public readonly bool AuthEnabled;
         readonly string _login, _password;
         public readonly DateTime Started = DateTime.UtcNow;
+        /// <summary>The Cookie header of the last translation request.</summary>
+        public string LastRequestCookies;
         readonly Dictionary<string, List<byte>> _dataFiles = new Dictionary<string, List<byte>>();
         readonly Dictionary<Guid, Document> _documents = new Dictionary<Guid, Document>();
         static readonly string[] TemplateNames = { "General", "Business" };

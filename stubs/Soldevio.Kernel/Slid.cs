@@ -117,17 +117,17 @@ namespace Soldevio
             return src == null || tgt == null ? "" : new string(new[] { src.Letter, tgt.Letter });
         }
 
-        /// <summary>Direction id to its RFC prefixes joined ("en-ru").</summary>
+        /// <summary>Direction id to its RFC prefixes in brackets ("[en][ru]"), as the connector splits them.</summary>
         public static string DirIdToRFCPrefix(this int dirId)
         {
-            return dirId.GetSource().SlidToRFCPrefix() + "-" + dirId.GetTarget().SlidToRFCPrefix();
+            return "[" + dirId.GetSource().SlidToRFCPrefix() + "][" + dirId.GetTarget().SlidToRFCPrefix() + "]";
         }
 
-        /// <summary>"en-ru" (or "enru") to a direction id; 0 when either side is unknown.</summary>
+        /// <summary>"en-ru" (or "enru", "[en][ru]") to a direction id; 0 when either side is unknown.</summary>
         public static int RFCPrefixToDirId(this string prefix)
         {
             if (string.IsNullOrEmpty(prefix)) return 0;
-            string p = prefix.Replace("-", "").Replace("_", "");
+            string p = prefix.Replace("-", "").Replace("_", "").Replace("[", "").Replace("]", "");
             if (p.Length != 4) return 0;
             Slid src = p.Substring(0, 2).RFCPrefixToSlid(), tgt = p.Substring(2, 2).RFCPrefixToSlid();
             return src == Slid.Unknown || tgt == Slid.Unknown ? 0 : src.MakeDirId(tgt);

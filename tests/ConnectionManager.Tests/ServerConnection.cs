@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -63,8 +64,61 @@ namespace ConnectionManager.Tests
             return result;
         }
 
+        /// <summary>Document translation as the agent starts it; returns the documents the callback gets.</summary>
+        public DocumentInfo[] TranslateFiles(params string[] files)
+        {
+            DocumentInfo[] info = null;
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            SoldevioConnector.CommonActionCore status = s => { };
+            SoldevioConnector.CommonActionException failed = (h, d) => { error = new Exception(h + ": " + d); };
+            SoldevioConnector.TranslationFileCallbackCore callback = (i, ex) => { info = i; error = ex; };
+            Action postAction = () => done.Set();
+            Core.ProcessTask(new object[] { status, files, failed }, new object[] { callback, postAction }, PTSTask.TranslateFiles);
+            if (!done.Wait(Timeout)) throw new TimeoutException("TranslateFiles");
+            if (error != null) throw error;
+            return info;
+        }
+
+        /// <summary>Image translation as the agent starts it: the recognized text and the translation.</summary>
+        public TextResult TranslateImage(string file, bool stopAfterRecognition = false)
+        {
+            var result = new TextResult();
+            var done = new ManualResetEventSlim();
+            SoldevioConnector.CommonActionCore status = s => { };
+            SoldevioConnector.CommonActionException failed = (h, d) => { result.Error = new Exception(h + ": " + d); };
+            SoldevioConnector.ImageRecognitionCallbackCore recognized = text => { result.Recognized = text; return stopAfterRecognition; };
+            SoldevioConnector.TranslationTextCallbackCore callback = (v, ed, ex) => { result.Value = v; result.IsFromED = ed; result.Error = ex; };
+            Action postAction = () => done.Set();
+            Core.ProcessTask(new object[] { status, file, failed }, new object[] { recognized, callback, postAction }, PTSTask.RecognizeImage);
+            if (!done.Wait(Timeout)) throw new TimeoutException("TranslateImage");
+            return result;
+        }
+
+        /// <summary>Text to speech as the agent starts it: the audio bytes, or the error.</summary>
+        public byte[] Speak(string text, string language, out Exception error)
+        {
+            byte[] data = null;
+            Exception err = null;
+            var done = new ManualResetEventSlim();
+            SoldevioConnector.CommonActionCore status = s => { };
+            SoldevioConnector.CommonActionException failed = (h, d) => { err = new Exception(h + ": " + d); done.Set(); };
+            SoldevioConnector.TextToSpeechCallbackCore callback = (d, ex) => { data = d; err = ex; done.Set(); };
+            Core.ProcessTask(new object[] { status, text, language, failed }, callback, PTSTask.TextToSpeech);
+            if (!done.Wait(Timeout)) throw new TimeoutException("TextToSpeech");
+            error = err;
+            return data;
+        }
+
+        /// <summary>Selects the source language by its prefix (as the agent's From list does).</summary>
+        public void SelectSource(string prefix)
+        {
+            Core._ActiveDirectionSrc = Enumerable.Range(1, Core.DirectionsSrcCount() - 1).First(i => Core.GetDirectionSrcPrefixAt(i) == prefix);
+        }
+
         public class TextResult
         {
+            public string Recognized;
             public string Value;
             public bool IsFromED;
             public Exception Error;
