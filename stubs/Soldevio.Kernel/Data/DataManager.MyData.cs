@@ -1,6 +1,5 @@
-// Stand-in for the kernel's Soldevio.Data.DataManager, the members the connector and the
-// user's dictionary call: the templates of a direction (table "Topics") and the entries of the
-// user's dictionaries (table "DictionaryEntries").
+// Stand-in for the kernel's Soldevio.Data.DataManager, the members the user's dictionary calls:
+// the entries of the user's dictionaries (table "DictionaryEntries").
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,12 +17,6 @@ namespace Soldevio.Data
 
     public partial class DataManager
     {
-        /// <summary>The templates of a direction.</summary>
-        public List<TopicData> GetTopicsForUser(int dirId)
-        {
-            return Load<TopicData>("Topics").Where(x => x.DirId == dirId).ToList();
-        }
-
         public void AddDictionaryEntry(int dirId, Guid dictId, string source, string translation, Properties props)
         {
             object psp = props == null ? null : props.GetValue("AUTODICT_PROP_PARTOFSPEECH");

@@ -2,7 +2,6 @@
 // personal dictionary of a direction) for a template; subclasses give the data manager, the
 // DbServer15 client and the application name.
 using System;
-using System.Linq;
 using Soldevio.Data.DbsClient;
 
 namespace Soldevio.Data
@@ -23,11 +22,10 @@ namespace Soldevio.Data
             return new Guid(bytes);
         }
 
-        /// <summary>The data the engine is given for a template: the template of the store, or a blank one.</summary>
+        /// <summary>The data the engine is given for a template: the template's data in the store.</summary>
         public TopicData MakeMyDataForTopic(int dirId, Guid topic)
         {
-            return GetDataManager().GetTopicsForUser(dirId).FirstOrDefault(x => x.Guid == topic)
-                ?? new TopicData { Guid = topic, DirId = dirId, Name = "" };
+            return GetDataManager().GetTopicData(dirId, topic);
         }
     }
 }
