@@ -25,17 +25,17 @@ namespace Soldevio.DbsCore.Databases
             _commands["soldevio_GetAllDocuments"] = GetAllDocuments;
             _commands["soldevio_HasWaitUserDocuments"] = (p, a) => _documents.Any(x => x.State == StateWait);
             _commands["soldevio_GetUserDocuments"] = GetUserDocuments;
-            _commands["soldevio_GetUserDocument"] = (p, a) => Rows(_documents.Where(x => x.Id == Arg(p, "id").Guid()), DocumentRow);
+            _commands["soldevio_GetUserDocument"] = (p, a) => Rows(ById(p), DocumentRow);
             _commands["soldevio_GetUserDocument2"] = GetUserDocument2;
-            _commands["soldevio_GetUserDocumentState"] = (p, a) => Rows(_documents.Where(x => x.Id == Arg(p, "id").Guid()), x => new Variant[] { x.State });
+            _commands["soldevio_GetUserDocumentState"] = (p, a) => Rows(ById(p), x => new Variant[] { x.State });
             _commands["soldevio_DeleteExpiredDocuments"] = DeleteExpiredDocuments;
-            _commands["soldevio_DeleteUserDocument"] = (p, a) => DeleteDocuments(x => x.Id == Arg(p, "id").Guid());
+            _commands["soldevio_DeleteUserDocument"] = (p, a) => { Guid id = Arg(p, "id").Guid(); return DeleteDocuments(x => x.Id == id); };
             _commands["soldevio_DeleteAllUserDocuments"] = DeleteAllUserDocuments;
             _commands["soldevio_SetUserDocumentWaitState"] = (p, a) => Change(p, x => { x.State = StateWait; x.Percent = 0; x.ErrorMessage = null; x.LastModified = DateTime.UtcNow; });
             _commands["soldevio_UpdateUserDocumentState"] = UpdateUserDocumentState;
-            _commands["soldevio_UpdateUserDocumentPercent"] = (p, a) => Change(p, x => x.Percent = Arg(p, "percent").Byte());
-            _commands["soldevio_UpdateUserDocumentTopic"] = (p, a) => Change(p, x => { x.TopicId = Arg(p, "topicId").Guid(); x.IsProfileAuto = true; });
-            _commands["soldevio_UpdateUserDocumentDirection"] = (p, a) => Change(p, x => { x.DirId = Arg(p, "dirId").Int32(); x.IsLangAuto = true; });
+            _commands["soldevio_UpdateUserDocumentPercent"] = (p, a) => { byte percent = Arg(p, "percent").Byte(); return Change(p, x => x.Percent = percent); };
+            _commands["soldevio_UpdateUserDocumentTopic"] = (p, a) => { Guid topicId = Arg(p, "topicId").Guid(); return Change(p, x => { x.TopicId = topicId; x.IsProfileAuto = true; }); };
+            _commands["soldevio_UpdateUserDocumentDirection"] = (p, a) => { int dirId = Arg(p, "dirId").Int32(); return Change(p, x => { x.DirId = dirId; x.IsLangAuto = true; }); };
             _commands["soldevio_UpdateUserDocumentTargetAndTmxData"] = UpdateUserDocumentTargetAndTmxData;
             _commands["soldevio_GetWaitUserDocument"] = GetWaitUserDocument;
         }
@@ -70,10 +70,20 @@ namespace Soldevio.DbsCore.Databases
             return _documents.Where(x => x.AppName == appName && (userId == Guid.Empty || x.UserId == userId));
         }
 
-        /// <summary>Changes the document named by the parameter "id"; a missing document is left alone.</summary>
+        static IEnumerable<UserDocumentRecord> ById(Dictionary<string, Variant> p)
+        {
+            Guid id = Arg(p, "id").Guid();
+            return _documents.Where(x => x.Id == id);
+        }
+
+        /// <summary>
+        /// Changes the document named by the parameter "id"; a missing document is left alone. The
+        /// change's own parameters are read before, so a missing one fails either way.
+        /// </summary>
         static Variant Change(Dictionary<string, Variant> p, Action<UserDocumentRecord> change)
         {
-            var document = _documents.Find(x => x.Id == Arg(p, "id").Guid());
+            Guid id = Arg(p, "id").Guid();
+            var document = _documents.Find(x => x.Id == id);
             if (document == null)
                 return false;
             change(document);
@@ -104,7 +114,8 @@ namespace Soldevio.DbsCore.Databases
 
         static Variant AddDocumentExpiration(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
         {
-            return Change(p, x => x.ExpireAt = Arg(p, "expireAt").DateTime());
+            DateTime expireAt = Arg(p, "expireAt").DateTime();
+            return Change(p, x => x.ExpireAt = expireAt);
         }
 
         static Variant AddUserDocument(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
@@ -134,8 +145,8 @@ namespace Soldevio.DbsCore.Databases
 
         static Variant GetAllUserDocuments(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
         {
-            var all = OfUser(Arg(p, "appName").String(), Arg(p, "userId").Guid()).OrderByDescending(x => x.AddDateTime).ToList();
             int pageIndex = Arg(p, "pageIndex").Int32(), pageSize = Arg(p, "pageSize").Int32();
+            var all = OfUser(Arg(p, "appName").String(), Arg(p, "userId").Guid()).OrderByDescending(x => x.AddDateTime).ToList();
             answer["total"] = all.Count;
             return Rows(all.Skip(pageIndex * pageSize).Take(pageSize), DocumentRowWithUser);
         }
@@ -150,8 +161,9 @@ namespace Soldevio.DbsCore.Databases
 
         static Variant GetUserDocuments(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
         {
+            string appName = Arg(p, "appName").String();
             Guid userId = Arg(p, "userId").Guid();
-            return Rows(_documents.Where(x => x.AppName == Arg(p, "appName").String() && x.UserId == userId).OrderBy(x => x.AddDateTime), DocumentRow);
+            return Rows(_documents.Where(x => x.AppName == appName && x.UserId == userId).OrderBy(x => x.AddDateTime), DocumentRow);
         }
 
         static Variant GetUserDocument2(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
@@ -179,11 +191,13 @@ namespace Soldevio.DbsCore.Databases
 
         static Variant UpdateUserDocumentState(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
         {
+            byte state = Arg(p, "state").Byte();
+            string errorMessage = Arg(p, "errorMessage").String();
+            DateTime? dt = Arg(p, "dt").NullableDateTime();
             return Change(p, x =>
             {
-                x.State = Arg(p, "state").Byte();
-                x.ErrorMessage = Arg(p, "errorMessage").String();
-                DateTime? dt = Arg(p, "dt").NullableDateTime();
+                x.State = state;
+                x.ErrorMessage = errorMessage;
                 if (dt.HasValue)
                     x.LastModified = dt.Value;
             });
@@ -191,11 +205,13 @@ namespace Soldevio.DbsCore.Databases
 
         static Variant UpdateUserDocumentTargetAndTmxData(Dictionary<string, Variant> p, Dictionary<string, Variant> answer)
         {
+            byte state = Arg(p, "state").Byte();
+            DateTime dt = Arg(p, "dt").DateTime();
+            Guid? target = Arg(p, "targetData").NullableGuid(), tmx = Arg(p, "tmxData").NullableGuid(), err = Arg(p, "errData").NullableGuid();
             return Change(p, x =>
             {
-                x.State = Arg(p, "state").Byte();
-                x.LastModified = Arg(p, "dt").DateTime();
-                Guid? target = Arg(p, "targetData").NullableGuid(), tmx = Arg(p, "tmxData").NullableGuid(), err = Arg(p, "errData").NullableGuid();
+                x.State = state;
+                x.LastModified = dt;
                 if (target.HasValue) { DeleteFile(x.TargetData); x.TargetData = target; }
                 if (tmx.HasValue) { DeleteFile(x.TmxData); x.TmxData = tmx; }
                 if (err.HasValue) { DeleteFile(x.ErrData); x.ErrData = err; }
