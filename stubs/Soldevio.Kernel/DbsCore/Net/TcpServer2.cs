@@ -2,7 +2,8 @@
 // It accepts TCP connections on the address of the setting DbsListenAddress (127.0.0.1 unless
 // set) and the given port, and lets a fixed number of worker threads serve them: each frame read
 // from a connection is handed to the request handler, whose answer goes back as one frame. When
-// no request came during an idle tick (one second), the handler's OnIdle is called.
+// no request came during an idle tick (one second), the handler's OnIdle is called. Stop closes
+// the connections still open.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -20,6 +21,7 @@ namespace Soldevio.DbsCore.Net
         private readonly IDbsRequestHandler _handler;
         private readonly BlockingCollection<TcpClient> _accepted = new BlockingCollection<TcpClient>();
         private readonly List<Thread> _workers = new List<Thread>();
+        private readonly ConcurrentDictionary<TcpClient, bool> _open = new ConcurrentDictionary<TcpClient, bool>();
         private TcpListener _listener;
         private Thread _acceptThread;
         private Timer _idleTimer;
@@ -57,6 +59,8 @@ namespace Soldevio.DbsCore.Net
             if (_idleTimer != null) _idleTimer.Dispose();
             if (_listener != null) _listener.Stop();
             _accepted.CompleteAdding();
+            foreach (var client in _open.Keys)
+                client.Close();
             if (_acceptThread != null) _acceptThread.Join(2000);
             foreach (var worker in _workers)
                 worker.Join(2000);
@@ -83,15 +87,18 @@ namespace Soldevio.DbsCore.Net
         {
             foreach (var client in _accepted.GetConsumingEnumerable())
             {
+                _open[client] = true;
                 using (client)
                 {
                     try
                     {
                         Serve(client.GetStream());
                     }
-                    catch (IOException) { }
+                    catch (Exception e) when (e is IOException || e is ObjectDisposedException) { }
                     catch (Exception e) { Logging.Log.LogError(e); }
                 }
+                bool removed;
+                _open.TryRemove(client, out removed);
                 if (_stopping) return;
             }
         }
