@@ -117,6 +117,14 @@ namespace Soldevio
             return src == null || tgt == null ? "" : new string(new[] { src.Letter, tgt.Letter });
         }
 
+        /// <summary>Direction id to its name from the language names ("English-Russian").</summary>
+        public static string DirIdToName(this int dirId)
+        {
+            var src = Info(dirId.GetSource());
+            var tgt = Info(dirId.GetTarget());
+            return (src == null ? "" : src.Name) + "-" + (tgt == null ? "" : tgt.Name);
+        }
+
         /// <summary>Direction id to its RFC prefixes in brackets ("[en][ru]"), as the connector splits them.</summary>
         public static string DirIdToRFCPrefix(this int dirId)
         {

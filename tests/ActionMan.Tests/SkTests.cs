@@ -39,7 +39,7 @@ namespace ActionMan.Tests
 
             var store = new DataManager(BuildinPrincipals.SystemId);
             int dirId = SlidExtensions.PrefixToDirId("er");
-            var topic = store.GetTopicsForUser(dirId).Single();
+            var topic = store.GetTopicsForUser(dirId).Single(x => x.Type == TopicType.Profile);
             Assert.Equal(new Guid(TopicGuid), topic.Guid);
             Assert.Equal("Компьютеры", store.GetLocalizedString(1049, "Topic_" + topic.Guid));
 

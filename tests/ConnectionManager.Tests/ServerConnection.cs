@@ -30,7 +30,13 @@ namespace ConnectionManager.Tests
             Core.CM_Settings.ConnectionAddress = mode == WorkingMode.WebServicePTSU3 ? Server.U3Address : Server.SoapAddress;
         }
 
-        static int FreePort()
+        /// <summary>A connector of a local working mode: no server.</summary>
+        public ServerConnection(SoldevioConnector core)
+        {
+            Core = core;
+        }
+
+        public static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -126,7 +132,7 @@ namespace ConnectionManager.Tests
 
         public void Dispose()
         {
-            Server.Dispose();
+            if (Server != null) Server.Dispose();
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the kernel's DataManager: the directions (language pairs) of the store. The
-// Directions table is the kernel's own: first written with the local engine's pairs (English to
-// and from each other language of the language table).
+// Directions table is the kernel's own: first written with the local engine's pairs (those the
+// glossary translator has words for).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,14 +15,9 @@ namespace Soldevio.Data
         {
             return LoadBuiltIn(DirectionsTable, () =>
             {
-                var english = SlidExtensions.All.First(x => x.Slid == Slid.EN);
-                var rows = new List<DirectionInfo>();
-                foreach (var other in SlidExtensions.All.Where(x => x.Slid != Slid.EN))
-                {
-                    rows.Add(new DirectionInfo { Id = english.Slid.MakeDirId(other.Slid), Name = english.Name + "-" + other.Name, Origin = DirectionOrigin.Standard });
-                    rows.Add(new DirectionInfo { Id = other.Slid.MakeDirId(english.Slid), Name = other.Name + "-" + english.Name, Origin = DirectionOrigin.Standard });
-                }
-                return rows;
+                return Soldevio.Translation.Glossary.Default.Directions
+                    .Select(id => new DirectionInfo { Id = id, Name = id.DirIdToName(), Origin = DirectionOrigin.Standard })
+                    .ToList();
             });
         }
 

@@ -26,6 +26,29 @@ namespace Soldevio.Data
             }));
         }
 
+        /// <summary>
+        /// The words of dictionaries of a direction, lower case: their entries, then the
+        /// "word=translation" lines of their files; the first dictionary giving a word wins.
+        /// </summary>
+        public Dictionary<string, string> GetDictionaryWords(int dirId, Guid[] dictIds)
+        {
+            var words = new Dictionary<string, string>();
+            var entries = Load<DictionaryEntryRow>("DictionaryEntries");
+            var files = Load<DictionaryInfo>(DictionariesTable);
+            foreach (Guid id in dictIds ?? new Guid[0])
+            {
+                var lines = entries.Where(x => x.DirId == dirId && x.DictId == id).Select(x => x.Source + "=" + x.Translation).ToList();
+                var info = files.FirstOrDefault(x => x.Guid == id && x.DirId == dirId);
+                string file = info == null ? null : System.IO.Path.Combine(Folder, "Dictionaries", info.FileName ?? "");
+                if (file != null && System.IO.File.Exists(file))
+                    lines.AddRange(System.IO.File.ReadAllLines(file));
+                foreach (string[] pair in lines.Select(l => l.Split('=')).Where(p => p.Length == 2 && p[0].Trim().Length > 0))
+                    if (!words.ContainsKey(pair[0].Trim().ToLowerInvariant()))
+                        words[pair[0].Trim().ToLowerInvariant()] = pair[1].Trim();
+            }
+            return words;
+        }
+
         /// <summary>Deletes the entry whose key (the UTF-8 bytes of its source) is given.</summary>
         public void DeleteEntry(int dirId, Guid dictId, byte[] entryKey)
         {

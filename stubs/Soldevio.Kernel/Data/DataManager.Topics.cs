@@ -1,5 +1,6 @@
 // Stand-in for the kernel's DataManager: topics (translation profiles) of a direction (Topics
-// table) and what each is made of (TopicData table). Names are shown in the UI language when a
+// table) and what each is made of (TopicData table). Every direction of the store also has the
+// engine's built-in general topic (not stored). Names are shown in the UI language when a
 // localized string "Topic_<guid>" exists.
 using System;
 using System.Collections.Generic;
@@ -14,12 +15,19 @@ namespace Soldevio.Data
         const string TopicsTable = "Topics";
         const string TopicDataTable = "TopicData";
 
+        /// <summary>The engine's general topic of a direction of the store (its id is made from the direction's).</summary>
+        IEnumerable<TopicInfo> BuiltInTopics(int dirId)
+        {
+            if (LoadDirections().Any(x => x.Id == dirId))
+                yield return new TopicInfo { Guid = new Guid(dirId, 0x7070, 0, new byte[8]), DirId = dirId, Name = "General", Type = TopicType.Common, OwnerId = BuildinPrincipals.SystemId };
+        }
+
         TopicInfo[] VisibleTopics(int dirId)
         {
             var shares = Load<ShareInfo>(SharesTable);
             var strings = Load<LocalizedString>(LocalizedStringsTable);
-            return Load<TopicInfo>(TopicsTable)
-                .Where(x => x.DirId == dirId && CanSee(x.OwnerId, x.Guid, shares))
+            return BuiltInTopics(dirId).Concat(Load<TopicInfo>(TopicsTable)
+                .Where(x => x.DirId == dirId && CanSee(x.OwnerId, x.Guid, shares)))
                 .Select(x => new TopicInfo { Guid = x.Guid, DirId = x.DirId, Type = x.Type, OwnerId = x.OwnerId, Name = LocalizedName(strings, "Topic_" + x.Guid, x.Name) })
                 .ToArray();
         }
@@ -42,7 +50,7 @@ namespace Soldevio.Data
             var shown = VisibleTopics(dirId).FirstOrDefault(x => x.Name == name);
             if (shown == null)
                 return name;
-            return Load<TopicInfo>(TopicsTable).First(x => x.Guid == shown.Guid).Name;
+            return BuiltInTopics(dirId).Concat(Load<TopicInfo>(TopicsTable)).First(x => x.Guid == shown.Guid).Name;
         }
 
         /// <summary>Adds (or replaces) a topic; an empty id gets a new one, an empty owner is the user.</summary>

@@ -2,6 +2,7 @@
 // personal dictionary of a direction) for a template; subclasses give the data manager, the
 // DbServer15 client and the application name.
 using System;
+using System.Linq;
 using Soldevio.Data.DbsClient;
 
 namespace Soldevio.Data
@@ -22,10 +23,12 @@ namespace Soldevio.Data
             return new Guid(bytes);
         }
 
-        /// <summary>The data the engine is given for a template: the template's data in the store.</summary>
+        /// <summary>The data the engine is given for a template: the template's data in the store, the user's dictionary first.</summary>
         public TopicData MakeMyDataForTopic(int dirId, Guid topic)
         {
-            return GetDataManager().GetTopicData(dirId, topic);
+            var data = GetDataManager().GetTopicData(dirId, topic);
+            data.Dictionaries = new[] { GetOrCreateMyDictionary(dirId) }.Concat(data.Dictionaries ?? new Guid[0]).ToArray();
+            return data;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Soldevio.K9Provider
                 return Glossary.Default.Directions.Select(id => new K9DirectionInfo
                 {
                     Id = id,
-                    Name = id.GetSource().ToString() + "-" + id.GetTarget().ToString(),
+                    Name = id.DirIdToName(),
                     Topics = new List<K9TopicInfo> { new K9TopicInfo { Id = 0, Name = "General" } },
                 }).ToList();
             }
@@ -71,10 +71,13 @@ namespace Soldevio.K9Provider
             TextToSpeech.SpeakAsync(((Slid)slid).SlidToRFCPrefix(), text).Wait();
         }
 
-        /// <summary>The "My Soldevio" service of Core 9 is not part of this machine: it refuses.</summary>
+        /// <summary>
+        /// The "My Soldevio" service of Core 9 (the user's account) is not part of this machine:
+        /// the request is logged and nothing else is done.
+        /// </summary>
         public void ProcessMySoldevio(string clientName, string login, string password)
         {
-            throw new NotSupportedException("My Soldevio is not available");
+            BinaryModule.LogInfo(string.Format("My Soldevio requested by {0} for user '{1}'", clientName, login));
         }
     }
 }

@@ -116,19 +116,24 @@ namespace Soldevio.Translation
         /// <summary>
         /// Word-by-word translation: each known word becomes its first translation (keeping a
         /// leading capital), a known word form its word's translation; unknown words, spaces and
-        /// punctuation stay as they are.
+        /// punctuation stay as they are. Words of <paramref name="own"/> (lower case keys, e.g. a
+        /// template's dictionaries) come before the glossary's.
         /// </summary>
-        public string Translate(int dirId, string text)
+        public string Translate(int dirId, string text, IDictionary<string, string> own = null)
         {
             if (string.IsNullOrEmpty(text)) return text ?? "";
             var dir = _entries.Where(e => e.DirId == dirId).ToList();
             return Regex.Replace(text, @"\w+", m =>
             {
                 string word = m.Value;
-                var entry = dir.FirstOrDefault(e => string.Equals(e.Word, word, StringComparison.OrdinalIgnoreCase))
-                    ?? dir.FirstOrDefault(e => e.Forms.Values.Any(f => string.Equals(f, word, StringComparison.OrdinalIgnoreCase)));
-                if (entry == null) return word;
-                string t = entry.Translations[0];
+                string t;
+                if (own == null || !own.TryGetValue(word.ToLowerInvariant(), out t))
+                {
+                    var entry = dir.FirstOrDefault(e => string.Equals(e.Word, word, StringComparison.OrdinalIgnoreCase))
+                        ?? dir.FirstOrDefault(e => e.Forms.Values.Any(f => string.Equals(f, word, StringComparison.OrdinalIgnoreCase)));
+                    if (entry == null) return word;
+                    t = entry.Translations[0];
+                }
                 if (char.IsUpper(word[0]) && t.Length > 0)
                     t = char.ToUpper(t[0], CultureInfo.InvariantCulture) + t.Substring(1);
                 return t;

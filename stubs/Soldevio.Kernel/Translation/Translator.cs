@@ -41,9 +41,10 @@ namespace Soldevio.Translation
             return string.Join(" ", (text ?? "").Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()));
         }
 
+        /// <summary>Translates with the words of the template's dictionaries (first one wins) before the glossary's.</summary>
         public string TranslateText(int dirId, string text, Guid topic, TopicData topicData)
         {
-            return Glossary.Default.Translate(dirId, text);
+            return Glossary.Default.Translate(dirId, text, DataManager.GetDictionaryWords(dirId, topicData == null ? null : topicData.Dictionaries));
         }
 
         /// <summary>
