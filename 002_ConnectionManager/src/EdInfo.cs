@@ -69,7 +69,7 @@ namespace ConnectionManager
                     if (_isSourceSpeakerAvailable)
                     {
                         strHTML += string.Format("<div class=\"ed-speaker ed-speaker-active\" onclick=\"window.external.Speak('{0}', '{1}');\"></div>",
-                                                 sourceLang.SlidToRFCPrefix(), edP.cf);
+                                                 edP.cf, sourceLang.SlidToRFCPrefix());
                     }
                     strHTML += string.Format("<span class=\"ed-info-canonic\">{0}</span>", edP.cf);
 

@@ -134,6 +134,8 @@ namespace ConnectionManager.Tests
                 r = c.TranslateText("house");
                 Assert.True(r.IsFromED);
                 Assert.Contains("<span class=\"ed-info-canonic\">house</span>", r.Value);
+                // The speaker link passes text and language, as in Core 9's and the server's entries.
+                Assert.Contains("onclick=\"window.external.Speak('house', 'en');\"", r.Value);
                 Assert.Contains("<span class=\"ed-info-psp\">noun</span>", r.Value);
                 Assert.Contains("<div class=\"ed-word-forms\">house / houses</div>", r.Value);
                 Assert.Contains("<span class=\"ed-info-trans\">здание</span>", r.Value);
@@ -266,6 +268,7 @@ namespace ConnectionManager.Tests
                 Assert.True(r.IsFromED);
                 Assert.Contains("<span class=\"ed-info-canonic\">house</span><span>&nbsp;&nbsp;</span><span class=\"ed-info-psp\"> noun</span><br><span class=\"ed-word-forms\">houses</span>", r.Value);
                 Assert.Contains("<span class=\"ed-info-trans\">дом</span>", r.Value);
+                Assert.Contains("onclick=\"window.external.Speak('house', 'en');\"", r.Value);
                 r = c.TranslateText("we love the new city");
                 Assert.False(r.IsFromED);
                 Assert.Equal("мы любить the новый город", r.Value);
