@@ -9,8 +9,5 @@ namespace Soldevio.Data
         public string Name { get; set; }
 
         public DirectionOrigin Origin { get; set; }
-
-        /// <summary>The provider of an external direction (DirectionCaps.Provider).</summary>
-        public string Provider { get; set; }
     }
 }

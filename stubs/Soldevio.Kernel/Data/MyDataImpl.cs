@@ -23,10 +23,12 @@ namespace Soldevio.Data
             return new Guid(bytes);
         }
 
-        /// <summary>The data the engine is given for a template: the template of the store, or a blank one.</summary>
+        /// <summary>The data the engine is given for a template: the template's data in the store, the user's dictionary first.</summary>
         public TopicData MakeMyDataForTopic(int dirId, Guid topic)
         {
-            return GetDataManager().GetTopicData(dirId, topic);
+            var data = GetDataManager().GetTopicData(dirId, topic);
+            data.Dictionaries = new[] { GetOrCreateMyDictionary(dirId) }.Concat(data.Dictionaries ?? new Guid[0]).ToArray();
+            return data;
         }
     }
 }
