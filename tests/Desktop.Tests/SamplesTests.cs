@@ -25,11 +25,12 @@ namespace Desktop.Tests
             int er = Soldevio.Slid.EN.MakeDirId(Soldevio.Slid.RU);
 
             var stats = SamplesProvider.GetSampleStats(er, "court").Result;
-            Assert.Equal(3, stats.Single(x => x.Key == "").Value);
             Assert.Equal(2, stats.Single(x => x.Key == "law").Value);
+            Assert.Equal(1, stats.Single(x => x.Key == "news").Value);
+            Assert.Equal(1, stats.Single(x => x.Key == "").Value);
 
             var page = SamplesProvider.GetSamples(er, "court", 0, 2).Result;
-            Assert.Equal(3, page.Totals);
+            Assert.Equal(4, page.Totals);
             Assert.Equal(2, page.Samples.Count());
             var first = page.Samples.First();
             Assert.Equal("The ", first.Source.CommonText[0]);

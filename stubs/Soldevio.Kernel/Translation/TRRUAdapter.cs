@@ -72,13 +72,10 @@ namespace Soldevio.Translation
             return Corpus().Where(f => Runs(f[2], text).Length > 0);
         }
 
-        /// <summary>How many samples of the text each corpus has; the first item ("") is the total.</summary>
+        /// <summary>How many samples of the text each corpus has ("" for samples of no corpus).</summary>
         public KeyValuePairSOfStringInt32[] GetSampleStats(string text)
         {
-            var found = Matches(text).ToArray();
-            var stats = new List<KeyValuePairSOfStringInt32> { new KeyValuePairSOfStringInt32 { Key = "", Value = found.Length } };
-            stats.AddRange(found.GroupBy(f => f[1]).Select(g => new KeyValuePairSOfStringInt32 { Key = g.Key, Value = g.Count() }));
-            return stats.ToArray();
+            return Matches(text).GroupBy(f => f[1]).Select(g => new KeyValuePairSOfStringInt32 { Key = g.Key, Value = g.Count() }).ToArray();
         }
 
         /// <summary>One page of the samples of the text (in a corpus when one is named, with the
@@ -92,7 +89,7 @@ namespace Soldevio.Translation
             return new FindSamplesResult
             {
                 Totals = found.Length,
-                Corpuses = GetSampleStats(text).Skip(1).ToArray(),
+                Corpuses = GetSampleStats(text),
                 Samples = found.Skip(page * perPage).Take(perPage).Select(f => new Sample
                 {
                     CorpusId = f[1],

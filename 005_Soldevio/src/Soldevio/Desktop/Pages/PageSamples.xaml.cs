@@ -21,7 +21,11 @@ namespace Soldevio.Desktop
 		{
 			InitializeComponent();
 			languageBar.Fill();
-			linksBox.SelectionChanged += async corpus => await ShowSamples(corpus ?? "");
+			linksBox.OtherText = Localizer.Localize("otherCorpora");
+			GlobalApp.AddLocalizedObject(linksBox);
+			// The links box reports the text shown: the total and the "other" entry mean no corpus.
+			linksBox.SelectionChanged += async text =>
+				await ShowSamples(text == Localizer.Localize("totalCount") || text == linksBox.OtherText ? "" : text);
 		}
 
 		private async void languageBar_ActionClick()
