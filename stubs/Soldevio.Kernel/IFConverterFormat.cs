@@ -1,13 +1,13 @@
 // Stand-in for the kernel's Soldevio.IFConverterFormat: the document formats of the converters
-// (IFConvertersManager). The names the parts use for "no format" (Unknown, None) are one value.
+// (IFConvertersManager). The names the parts use for "no format, detect it" (Unknown, None, Defaults) are one value.
 namespace Soldevio
 {
     public enum IFConverterFormat
     {
         Unknown = 0,
         None = Unknown,
-        Defaults = 1,
-        ConverterFormat_9_1_BodyText,
+        Defaults = Unknown,
+        ConverterFormat_9_1_BodyText = 2,
         ConverterFormat_H_W_H_W_HTML,
         ConverterFormat_W_W_W_W_HTML,
         ConverterFormat_3_1_Help_RTF,
