@@ -22,7 +22,14 @@ namespace Soldevio.Desktop
 			InitializeComponent();
 			languageBar.Fill();
 			wbHandler = new WebBrowserBehavior(wbHtml) { IsWebBrowserContextMenuEnabled = false, IsScriptErrorsSuppressed = true };
-			wbHtml.ObjectForScripting = new SoldevioBrowserObject();
+			// The entry's popup looks a translation up back in the reverse direction, opens the
+			// samples or speaks it in the target language.
+			wbHtml.ObjectForScripting = new SoldevioBrowserObject
+			{
+				EdSearchAction = text => Dispatcher.Invoke(async () => await Lookup(new EdHistoryItem(languageBar.ReversedDirection, text))),
+				SamplesSearchAction = text => Dispatcher.Invoke(() => GlobalApp.Window.Navigate("Pages/PageSamples.xaml")),
+				SpeakTargetAction = text => TextToSpeech.SpeakAsync(languageBar.Direction.GetTargetSlid().SlidToRFCPrefix(), text).WithHandleException(this),
+			};
 		}
 
 		/// <summary>
