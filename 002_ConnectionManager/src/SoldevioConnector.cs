@@ -1527,7 +1527,7 @@ namespace ConnectionManager
 
                         return new Topic()
                         {
-                            Name = guid,
+                            Name = rawname,
                             Id = guid
                         };
                     }).ToArray();
@@ -2175,6 +2175,7 @@ namespace ConnectionManager
                 new EndpointAddress(CM_Settings.ConnectionAddress));
 
             ptstempserver.ClientCredentials.Windows.ClientCredential = CredentialCache.DefaultNetworkCredentials;
+            ptstempserver.ClientCredentials.UserName.UserName = Environment.UserName; // Mono's HTTP channel asks a user name for Windows (Negotiate) credentials
 
             // CopyBehavior needs an existing client, because the behaviors, including the
             // inspector and its cookie list, are moved from it. Initialization instead builds a
@@ -3417,7 +3418,7 @@ namespace ConnectionManager
         {
             // Speech is started asynchronously and null is returned, so the callback receives no
             // audio data in Core 10 mode.
-            TextToSpeech.SpeakAsync(Text, Language);
+            TextToSpeech.SpeakAsync(Language, Text);
             return null;
         }
 

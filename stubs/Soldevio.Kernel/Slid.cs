@@ -72,6 +72,13 @@ namespace Soldevio
 
         public static Slid GetTargetSlid(this int dirId) { return dirId.GetTarget(); }
 
+        /// <summary>The base language of a dialect; the table holds no dialects, so a language is its own base.</summary>
+        public static Slid DialectToLang(Slid slid)
+        {
+            var info = Info(slid);
+            return info == null ? Slid.Unknown : info.Slid;
+        }
+
         /// <summary>"en" (or "en-US") to Slid.EN; anything unknown gives Slid.Unknown.</summary>
         public static Slid RFCPrefixToSlid(this string prefix)
         {
@@ -117,17 +124,25 @@ namespace Soldevio
             return src == null || tgt == null ? "" : new string(new[] { src.Letter, tgt.Letter });
         }
 
-        /// <summary>Direction id to its RFC prefixes joined ("en-ru").</summary>
-        public static string DirIdToRFCPrefix(this int dirId)
+        /// <summary>Direction id to its name from the language names ("English-Russian").</summary>
+        public static string DirIdToName(this int dirId)
         {
-            return dirId.GetSource().SlidToRFCPrefix() + "-" + dirId.GetTarget().SlidToRFCPrefix();
+            var src = Info(dirId.GetSource());
+            var tgt = Info(dirId.GetTarget());
+            return (src == null ? "" : src.Name) + "-" + (tgt == null ? "" : tgt.Name);
         }
 
-        /// <summary>"en-ru" (or "enru") to a direction id; 0 when either side is unknown.</summary>
+        /// <summary>Direction id to its RFC prefixes in brackets ("[en][ru]"), as the connector splits them.</summary>
+        public static string DirIdToRFCPrefix(this int dirId)
+        {
+            return "[" + dirId.GetSource().SlidToRFCPrefix() + "][" + dirId.GetTarget().SlidToRFCPrefix() + "]";
+        }
+
+        /// <summary>"en-ru" (or "enru", "[en][ru]") to a direction id; 0 when either side is unknown.</summary>
         public static int RFCPrefixToDirId(this string prefix)
         {
             if (string.IsNullOrEmpty(prefix)) return 0;
-            string p = prefix.Replace("-", "").Replace("_", "");
+            string p = prefix.Replace("-", "").Replace("_", "").Replace("[", "").Replace("]", "");
             if (p.Length != 4) return 0;
             Slid src = p.Substring(0, 2).RFCPrefixToSlid(), tgt = p.Substring(2, 2).RFCPrefixToSlid();
             return src == Slid.Unknown || tgt == Slid.Unknown ? 0 : src.MakeDirId(tgt);

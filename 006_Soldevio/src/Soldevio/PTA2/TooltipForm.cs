@@ -1,4 +1,5 @@
 using ConnectionManager;
+using Extensions;
 using Soldevio.PTA2.Code;
 using Soldevio.PTA2.Properties;
 using System;
@@ -264,6 +265,7 @@ namespace Soldevio.PTA2
         private PictureButton pictureButtonCopy;
         private LinkLabel labelStatus;
         public System.Windows.Forms.Timer FilesQueueTimer;
+        private bool FilesQueueConnecting = false;
         private PictureButton pictureButtonPin;
         private PictureButton pictureButtonSearch;
         private PictureButton pictureButtonLogo;
@@ -586,7 +588,7 @@ namespace Soldevio.PTA2
                 {
                     // The OCR text is kept beside the image so that the URL check, web search and
                     // dictionary link can use it.
-                    OriginalObject.BackupText = Extensions.RemoveTrash(ResultValue);
+                    OriginalObject.BackupText = Extensions.Extensions.RemoveTrash(ResultValue);
 
                     result = CheckForUrl();
                 });
@@ -1604,7 +1606,7 @@ namespace Soldevio.PTA2
             {
                 case TextGrabber.GrabResultType.Text:
                     {
-                        OriginalObject.StringValue = Extensions.RemoveTrash(result.Value as string);
+                        OriginalObject.StringValue = Extensions.Extensions.RemoveTrash(result.Value as string);
                         break;
                     }
                 case TextGrabber.GrabResultType.Files:
@@ -1616,7 +1618,7 @@ namespace Soldevio.PTA2
                         {
                             // Only a hotkey grab translates copied files. A selection grab that
                             // yields files is treated as empty.
-                            OriginalObject.FilesValue2 = result.Value;
+                            OriginalObject.FilesValue2 = result.Value as string[];
                             if (OriginalObject.FilesValue2 == null)
                                 return;
 
@@ -2031,7 +2033,7 @@ namespace Soldevio.PTA2
         {
             // The screen is chosen by the release point, so the popup is corrected on the monitor
             // where the selection ended.
-            var screen = Extensions.ScreenAtPoint(Screen.AllScreens, GrabbedUpCoords, true);
+            var screen = Extensions.Extensions.ScreenAtPoint(Screen.AllScreens, GrabbedUpCoords, true);
             this.CorrectPosition(screen);
         }
 
@@ -2179,9 +2181,14 @@ namespace Soldevio.PTA2
             lock (((System.Collections.ICollection)Program.FilesQueue).SyncRoot)
             {
                 // The timer keeps ticking until the connector is ready. The queue stays untouched
-                // meanwhile.
+                // meanwhile; queued files start the connection once, as a capture does.
                 if (!TranslationCore.IsInitialized)
                 {
+                    if (Program.FilesQueue.Count > 0 && !FilesQueueConnecting)
+                    {
+                        FilesQueueConnecting = true;
+                        CheckConnection();
+                    }
                     return;
                 }
 
