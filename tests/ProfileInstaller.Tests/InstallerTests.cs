@@ -21,7 +21,7 @@ namespace ProfileInstaller.Tests
 
                 Assert.Equal(new[] { RS.DoneInstall }, installer.Messages);
                 var dm = installer.Manager;
-                var topic = Assert.Single(dm.GetTopicsForUser(Distrib.ER));
+                var topic = Assert.Single(Profiles(dm, Distrib.ER));
                 Assert.Equal(Distrib.TopicGuid, topic.Guid);
                 Assert.Equal("Legal", topic.Name);
                 Assert.Equal("Юридический", dm.GetLocalizedString(1049, "Topic_" + topic.Guid));
@@ -41,7 +41,7 @@ namespace ProfileInstaller.Tests
 
                 // the connector's (002) view: another user sees it through the share with everyone
                 var user = new DataManager("someone", ConfigurationManager.SoldevioConnectionString, false);
-                Assert.Equal(topic.Guid, Assert.Single(user.GetTopicsForUser(Distrib.ER)).Guid);
+                Assert.Equal(topic.Guid, Assert.Single(Profiles(user, Distrib.ER)).Guid);
             }
         }
 
@@ -54,8 +54,8 @@ namespace ProfileInstaller.Tests
                 installer.Install(distrib);
                 installer.Install(distrib);
 
-                Assert.Single(installer.Manager.GetTopicsForUser(Distrib.ER));
-                Assert.Empty(installer.Manager.GetTopicsForUser(SlidExtensions.PrefixToDirId("jk")));
+                Assert.Single(Profiles(installer.Manager, Distrib.ER));
+                Assert.Empty(Profiles(installer.Manager, SlidExtensions.PrefixToDirId("jk")));
             }
         }
 
@@ -72,7 +72,7 @@ namespace ProfileInstaller.Tests
                     On<DeleteProfilesForm>(f => Check(f, "A (English-Russian)")),
                     On<ChooseOperationForm>(f => Click(f, "buttonCancel")));
 
-                Assert.Equal(new[] { "B" }, dm.GetTopicsForUser(Distrib.ER).Select(x => x.Name));
+                Assert.Equal(new[] { "B" }, Profiles(dm, Distrib.ER).Select(x => x.Name));
             }
         }
 
@@ -111,6 +111,12 @@ namespace ProfileInstaller.Tests
             }
         }
 
+        // the installed profiles, without the engine's general topic of the direction
+        static Soldevio.Data.TopicInfo[] Profiles(DataManager dm, int dirId)
+        {
+            return dm.GetTopicsForUser(dirId).Where(x => x.Type == TopicType.Profile).ToArray();
+        }
+
         static void Check(Form form, string item)
         {
             var list = Get<CheckedListBox>(form, "listItems");
@@ -144,7 +150,7 @@ namespace ProfileInstaller.Tests
                     On<ChooseOperationForm>(f => Click(f, "buttonCancel")));
 
                 Assert.Equal(new[] { RS.Err_WrongLicNum }, installer.Messages);
-                Assert.Empty(installer.Manager.GetTopicsForUser(Distrib.ER));
+                Assert.Empty(Profiles(installer.Manager, Distrib.ER));
             }
         }
 
@@ -156,7 +162,7 @@ namespace ProfileInstaller.Tests
                 installer.Install(Distrib.Write(wwt: new byte[] { 5, 0, 0 }));
 
                 Assert.StartsWith(RS.DoneInstall_SeriourErr + ": ", Assert.Single(installer.Messages));
-                Assert.Empty(installer.Manager.GetTopicsForUser(Distrib.ER));
+                Assert.Empty(Profiles(installer.Manager, Distrib.ER));
             }
         }
 
@@ -170,7 +176,7 @@ namespace ProfileInstaller.Tests
                 installer.Install(distrib);
 
                 Assert.StartsWith(RS.Err_Unpacking + " ", Assert.Single(installer.Messages));
-                Assert.Empty(installer.Manager.GetTopicsForUser(Distrib.ER));
+                Assert.Empty(Profiles(installer.Manager, Distrib.ER));
             }
         }
     }
