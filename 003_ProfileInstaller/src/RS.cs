@@ -4,8 +4,8 @@ using System.Resources;
 namespace ProfileInstaller
 {
     /// <summary>
-    /// The program's strings (RS.resx: Russian, the neutral language; RS.en.resx: English), read
-    /// in the thread's UI culture.
+    /// The program's strings (RS.resx: Russian, the neutral language; RS.en.resx: English;
+    /// RS.de.resx: German), read in the thread's UI culture.
     /// </summary>
     internal class RS
     {
