@@ -331,7 +331,7 @@ namespace System.Windows.Forms
 
 		internal class Style
 		{
-			public bool Bold, Italic, Underline, Hidden;
+			public bool Bold, Italic, Underline, Hidden, Inline;
 			public float SizePx = 13;
 			public Color Color = Color.Black;
 			public string Action;
@@ -423,7 +423,7 @@ namespace System.Windows.Forms
 						if (frame.Style.Action != null && result.Count == frame.TokenCount)
 							result.Add(new Token { Kind = TokenKind.Icon, Style = frame.Style });
 						stack.RemoveRange(k, stack.Count - k);
-						if (Blocks.Contains(name)) addBreak();
+						if (Blocks.Contains(name) && !frame.Style.Inline) addBreak();
 						continue;
 					}
 
@@ -432,11 +432,15 @@ namespace System.Windows.Forms
 						result.Add(new Token { Kind = TokenKind.Break, Style = stack.Last().Style });
 						continue;
 					}
-					if (Blocks.Contains(name)) addBreak();
-					if (Voids.Contains(name) || selfClosing) continue;
+					if (Voids.Contains(name) || selfClosing)
+					{
+						if (Blocks.Contains(name)) addBreak();
+						continue;
+					}
 
 					var style = stack.Last().Style.Clone();
 					style.Action = null;
+					style.Inline = false;
 					if (name == "b" || name == "strong" || name.Length == 2 && name[0] == 'h' && char.IsDigit(name[1])) style.Bold = true;
 					if (name == "i" || name == "em") style.Italic = true;
 
@@ -460,6 +464,7 @@ namespace System.Windows.Forms
 						style.Color = Color.FromArgb(15, 105, 90);
 					}
 
+					if (Blocks.Contains(name) && !style.Inline) addBreak();
 					stack.Add(new Frame { Name = name, Style = style, TokenCount = result.Count });
 				}
 
@@ -515,7 +520,7 @@ namespace System.Windows.Forms
 							case "color": style.Color = ColorTranslator.FromHtml(val); break;
 							case "font-weight": style.Bold = val == "bold" || val == "bolder" || (val.Length == 3 && val[0] >= '6'); break;
 							case "font-style": style.Italic = val == "italic"; break;
-							case "display": style.Hidden = val == "none"; break;
+							case "display": style.Hidden = val == "none"; style.Inline = val.StartsWith("inline"); break;
 							case "font-size":
 								if (val.EndsWith("px")) style.SizePx = float.Parse(val.Substring(0, val.Length - 2), Globalization.CultureInfo.InvariantCulture);
 								else if (val.EndsWith("pt")) style.SizePx = float.Parse(val.Substring(0, val.Length - 2), Globalization.CultureInfo.InvariantCulture) * 4 / 3;
