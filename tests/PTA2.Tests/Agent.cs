@@ -31,6 +31,8 @@ namespace Soldevio.PTA2.Tests
 		{
 			// Loopback calls go direct, whatever proxy the environment names.
 			WebRequest.DefaultWebProxy = new WebProxy();
+			// Sound goes to ALSA's null device: there is no sound card here.
+			Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "asound.conf"));
 			// Opened off the test thread, so the service does not run on its synchronization context.
 			int port = FreePort();
 			Server = System.Threading.Tasks.Task.Run(() => new PtsServerHost(port, false)).Result;

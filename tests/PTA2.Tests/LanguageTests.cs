@@ -20,9 +20,11 @@ namespace Soldevio.PTA2.Tests
 			var list = Agent.Field<ListForm>(form, "listform");
 
 			// The source list (auto-detection is always on, so its entry is left out).
-			Agent.Ui(() => Agent.Call(form, "linkLanguageFrom_LinkClicked", null, null));
-			Assert.True(Agent.Ui(() => list.Visible));
-			Assert.Contains("English", Agent.Ui(() => list.Controls.OfType<Label>().Select(x => x.Text).ToList()));
+			Agent.WaitFor(() =>
+			{
+				Agent.Call(form, "linkLanguageFrom_LinkClicked", null, null);
+				return list.Visible && list.Controls.OfType<Label>().Any(x => x.Text == "English");
+			}, "source list");
 			Agent.ClickListItem(list, "English");
 			Assert.Equal("English", Link(form, "linkLanguageFrom"));
 

@@ -17,7 +17,8 @@ namespace Soldevio.PTA2
 	/// <summary>
 	/// Reads the cookies that the user's browser keeps, from the cookie files (Netscape
 	/// cookies.txt lines: domain, subdomains, path, secure, expiry, name, value) in the folder
-	/// named by the appSetting CookiesFolder, or else the system's cookie folder.
+	/// named by the appSetting CookiesFolder (or the SOLDEVIO_COOKIESFOLDER environment variable),
+	/// or else the system's cookie folder.
 	/// </summary>
 	public static class CookieManager
 	{
@@ -25,6 +26,8 @@ namespace Soldevio.PTA2
 		{
 			var result = new List<Cookie>();
 			string folder = ConfigurationManager.AppSettings["CookiesFolder"];
+			if (string.IsNullOrEmpty(folder))
+				folder = Environment.GetEnvironmentVariable("SOLDEVIO_COOKIESFOLDER");
 			if (string.IsNullOrEmpty(folder))
 				folder = Environment.GetFolderPath(Environment.SpecialFolder.Cookies);
 			if (string.IsNullOrEmpty(folder) || !Directory.Exists(folder))

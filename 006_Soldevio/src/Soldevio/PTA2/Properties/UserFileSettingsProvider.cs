@@ -13,6 +13,9 @@ namespace Soldevio.PTA2.Properties
 	/// </summary>
 	internal class UserFileSettingsProvider : SettingsProvider
 	{
+		// Settings are saved from worker threads too (the connector's cookies).
+		private static readonly object FileLock = new object();
+
 		public override string ApplicationName { get; set; }
 
 		public override void Initialize(string name, NameValueCollection config)
@@ -39,7 +42,9 @@ namespace Soldevio.PTA2.Properties
 			string group = (string)context["GroupName"];
 			var app = ConfigurationManager.GetSection("applicationSettings/" + group) as ClientSettingsSection;
 			var user = ConfigurationManager.GetSection("userSettings/" + group) as ClientSettingsSection;
-			XElement saved = File.Exists(UserFile) ? XElement.Load(UserFile) : new XElement("settings");
+			XElement saved;
+			lock (FileLock)
+				saved = File.Exists(UserFile) ? XElement.Load(UserFile) : new XElement("settings");
 
 			var values = new SettingsPropertyValueCollection();
 			foreach (SettingsProperty p in collection)
@@ -64,6 +69,8 @@ namespace Soldevio.PTA2.Properties
 
 		public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection collection)
 		{
+			lock (FileLock)
+			{
 			XElement saved = File.Exists(UserFile) ? XElement.Load(UserFile) : new XElement("settings");
 			foreach (SettingsPropertyValue value in collection)
 			{
@@ -75,7 +82,13 @@ namespace Soldevio.PTA2.Properties
 				value.IsDirty = false;
 			}
 			Directory.CreateDirectory(Path.GetDirectoryName(UserFile));
-			saved.Save(UserFile);
+			// Written aside and moved in, so a reader never sees half a file.
+			string temp = UserFile + ".tmp";
+			saved.Save(temp);
+			if (File.Exists(UserFile))
+				File.Delete(UserFile);
+			File.Move(temp, UserFile);
+			}
 		}
 	}
 }
