@@ -86,6 +86,14 @@ namespace Soldevio.PTA2.Tests
 		}
 
 		/// <summary>
+		/// Runs on the UI thread without waiting (for calls that open a modal window).
+		/// </summary>
+		public static void UiPost(Action a)
+		{
+			UiControl.BeginInvoke(a);
+		}
+
+		/// <summary>
 		/// Starts the agent (once) and waits for the connector's first initialization.
 		/// </summary>
 		public static TooltipForm Start()
