@@ -19,6 +19,13 @@ namespace ConnectionManager.Tests
         public readonly ManualResetEventSlim CookiesSaved = new ManualResetEventSlim();
         public static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
 
+        static ServerConnection()
+        {
+            // Mono's HttpUtility otherwise reads its encoder from the web configuration, which swaps
+            // the process's configuration for it (the test's connection strings are lost).
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+        }
+
         public ServerConnection(WorkingMode mode, bool authEnabled = false)
         {
             // Loopback calls go direct, whatever proxy the environment names.
