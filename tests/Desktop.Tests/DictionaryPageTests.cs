@@ -18,7 +18,7 @@ namespace Desktop.Tests
 
             int main = html.IndexOf(".ed-speaker", StringComparison.Ordinal);
             int popup = html.IndexOf(".popUp", StringComparison.Ordinal);
-            int jquery = html.IndexOf("window.jQuery", StringComparison.Ordinal);
+            int jquery = html.IndexOf("jQuery v1.11.3", StringComparison.Ordinal);
             int body = html.IndexOf("<body", StringComparison.Ordinal);
             Assert.True(0 < main && main < popup && popup < jquery && jquery < body);
             Assert.EndsWith("<div class=\"ed-info-cf\">word</div></body></html>", html);
