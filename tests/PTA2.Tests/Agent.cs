@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Extensions;
-using PtsServer;
 using Soldevio.PTA2.Properties;
 using Xunit;
 
@@ -22,7 +21,8 @@ namespace Soldevio.PTA2.Tests
 	/// </summary>
 	public static class Agent
 	{
-		public static readonly PtsServerHost Server;
+		public static readonly string SoapAddress, RssAddress;
+		static readonly System.Diagnostics.Process Server;
 		public static readonly List<string> Errors = new List<string>();
 		static readonly Thread UiThread;
 		static Control UiControl;
@@ -34,10 +34,18 @@ namespace Soldevio.PTA2.Tests
 			// Sound goes to ALSA's null device: there is no sound card here.
 			Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "asound.conf"));
 			// Opened off the test thread, so the service does not run on its synchronization context.
+			// The server stand-in runs in its own process, as it does for the agent; Enter (end of
+			// its input) stops it when the tests end.
 			int port = FreePort();
-			Server = System.Threading.Tasks.Task.Run(() => new PtsServerHost(port, false)).Result;
+			Server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono",
+				"\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PtsServer.exe") + "\" " + port)
+				{ UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+			Server.StandardOutput.ReadLine();
+			AppDomain.CurrentDomain.ProcessExit += (s, e) => { Server.StandardInput.Close(); Server.WaitForExit(5000); };
+			SoapAddress = "http://127.0.0.1:" + port + "/Services/v1/soap.svc";
+			RssAddress = "http://127.0.0.1:" + port + "/rss/";
 
-			Settings.Default.ConnectionAddress = Server.SoapAddress;
+			Settings.Default.ConnectionAddress = SoapAddress;
 			Settings.Default.LastDirection = 0;
 			Settings.Default.Language = "en";
 

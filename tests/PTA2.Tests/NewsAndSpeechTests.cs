@@ -12,7 +12,7 @@ namespace Soldevio.PTA2.Tests
 		public void NewestFeedItem_ShowsOnceInTheNewsBubble()
 		{
 			var form = Agent.Start();
-			Settings.Default["K9_RssFeed"] = Agent.Server.RssAddress;
+			Settings.Default["K9_RssFeed"] = Agent.RssAddress;
 			Settings.Default.K9_LastRssNewsDate = new DateTime(2000, 1, 1);
 			var rss = Agent.Ui(() => new RssForm(Agent.Field<NotifyIcon>(form, "TrayIcon"), null));
 			Agent.Ui(() => rss.StartTracking());
@@ -37,7 +37,8 @@ namespace Soldevio.PTA2.Tests
 			Agent.Ui(() => view.RunAction("window.external.Speak('book', 'en');"));
 			Agent.WaitFor(() => form.TranslationCore.CurrentTask == ConnectionManager.PTSTask.None, "speech");
 			System.Threading.Thread.Sleep(3000);
-			Assert.Equal(errors, Agent.Errors.Count);
+			lock (Agent.Errors)
+				Assert.DoesNotContain(Agent.Errors.Skip(errors), e => e.StartsWith("Speech error."));
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace Soldevio.PTA2.Tests
 					Assert.True(s.CheckSettings(false));
 					address.Text = " ";
 					Assert.False(s.CheckSettings(false));
-					address.Text = Agent.Server.SoapAddress;
+					address.Text = Agent.SoapAddress;
 					useAuth.Checked = true;
 					Control<TextBox>(s, "AuthLogin").Text = "user";
 					Control<TextBox>(s, "AuthPassword").Text = "";
@@ -64,7 +64,7 @@ namespace Soldevio.PTA2.Tests
 			Assert.NotEqual("secret", Settings.Default.AuthPassword);
 			Assert.Equal("secret", Settings.Default.AuthPassword.DecryptData());
 			Assert.Equal("secret", form.TranslationCore.CM_Settings.AuthPassword);
-			Assert.Equal(Agent.Server.SoapAddress, form.TranslationCore.CM_Settings.ConnectionAddress);
+			Assert.Equal(Agent.SoapAddress, form.TranslationCore.CM_Settings.ConnectionAddress);
 			Assert.True(form.TranslationCore.RemoveLinebreaks);
 
 			Agent.Ui(() => { Control<TextBox>(s, "AuthPassword").Text = ""; s.LoadSettings(); });
@@ -84,20 +84,20 @@ namespace Soldevio.PTA2.Tests
 			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(dir);
 			string presets = Convert.ToBase64String(Encoding.UTF8.GetBytes(
-				"ServiceUrl:" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Agent.Server.SoapAddress)) + ";UseAuth:false"));
+				"ServiceUrl:" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Agent.SoapAddress)) + ";UseAuth:false"));
 			File.WriteAllText(Path.Combine(dir, "cookies.txt"), "127.0.0.1\tFALSE\t/\tFALSE\t0\tSoldevioAgentData\t" + presets + "\n");
 			Environment.SetEnvironmentVariable("SOLDEVIO_COOKIESFOLDER", dir);
 			try
 			{
 				Settings.Default.ConnectionAddress = "";
 				Agent.Ui(() => s.LoadSettings());
-				Assert.Equal(Agent.Server.SoapAddress, Agent.Ui(() => Control<TextBox>(s, "ConnectionAddress").Text));
-				Assert.Equal(Agent.Server.SoapAddress, Settings.Default.ConnectionAddress);
+				Assert.Equal(Agent.SoapAddress, Agent.Ui(() => Control<TextBox>(s, "ConnectionAddress").Text));
+				Assert.Equal(Agent.SoapAddress, Settings.Default.ConnectionAddress);
 			}
 			finally
 			{
 				Environment.SetEnvironmentVariable("SOLDEVIO_COOKIESFOLDER", null);
-				Settings.Default.ConnectionAddress = Agent.Server.SoapAddress;
+				Settings.Default.ConnectionAddress = Agent.SoapAddress;
 			}
 		}
 	}
