@@ -16,7 +16,7 @@ namespace Soldevio.PTA2.Tests
 			return dir;
 		}
 
-		[Fact]
+		[Fact(Skip = "Under Mono the connector's SOAP calls made from TQForm's polling often hang until the send timeout (see README)")]
 		public void DroppedFiles_AreTranslated()
 		{
 			var form = Agent.Start();
