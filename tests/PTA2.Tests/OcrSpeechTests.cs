@@ -1,0 +1,87 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Soldevio.PTA2.Tests
+{
+	public class OcrSpeechTests
+	{
+		static void Mouse(Form f, string what, int x, int y)
+		{
+			typeof(Form).GetMethod(what, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null)
+				.Invoke(f, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
+		[Fact]
+		public void CapturedScreenArea_IsRecognizedAndTranslated_AfterTheLanguageQuestion()
+		{
+			var form = Agent.Start();
+			var view = Agent.Field<WebBrowserEx>(form, "MainView");
+			Form page = null;
+			Agent.Ui(() =>
+			{
+				page = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 100, 500, 120), BackColor = Color.White, TopMost = true };
+				page.Controls.Add(new Label { Text = "new book", Font = new Font(FontFamily.GenericSansSerif, 40), ForeColor = Color.Black, AutoSize = true, Location = new Point(20, 20) });
+				page.Show();
+				form.TranslationCore._ActiveDirectionSrc = 0;
+			});
+			try
+			{
+				System.Threading.Thread.Sleep(500);
+				// The screen hotkey's action, as the settings wire it.
+				view.BeginInvoke(new Action(() => Agent.Call(form, "ProcessScreenGrabbing")));
+				var capture = Agent.Field<ScreenCaptureForm>(form, "ScreenCaptureForm");
+				Agent.WaitFor(() => capture.Visible, "capture window", 20);
+				Agent.Ui(() =>
+				{
+					Mouse(capture, "OnMouseDown", 105, 105);
+					Mouse(capture, "OnMouseMove", 595, 215);
+					Mouse(capture, "OnMouseUp", 595, 215);
+				});
+
+				// No source language: the agent asks for one, and the image is sent once chosen.
+				Agent.WaitFor(() => Application.OpenForms.OfType<InputLanguageForm>().Any(), "language question", 20);
+				var list = Agent.Ui(() =>
+				{
+					var ask = Application.OpenForms.OfType<InputLanguageForm>().First();
+					ask.SelectionHandler(ask, Agent.Field<ListForm>(ask, "listform"));
+					return Agent.Field<ListForm>(ask, "listform");
+				});
+				Jobs.ClickListItem(list, "English");
+				Agent.WaitFor(() => view.Document.Body.InnerText.Contains("книга"), "recognized translation", 90);
+				Assert.Equal("новый книга", Agent.Ui(() => view.Document.Body.InnerText).Trim());
+			}
+			finally
+			{
+				Agent.Ui(() => page.Close());
+			}
+		}
+
+		[Fact]
+		public void SpeakLink_PlaysTheServersSpeech()
+		{
+			var form = Agent.Start();
+			var callback = Agent.Field<WebBrowserCallback>(form, "wbCallback");
+			int errors = Agent.Errors.Count;
+			bool played = false;
+			var core = Agent.Field<ConnectionManager.SoldevioConnector.TextToSpeechCallbackCore>(form, "TextToSpeechCallbackCore");
+			typeof(TooltipForm).GetField("TextToSpeechCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form,
+				new ConnectionManager.SoldevioConnector.TextToSpeechCallbackCore((data, ex) => { core(data, ex); played = data != null && data.Length > 44 && System.Text.Encoding.ASCII.GetString(data, 0, 4) == "RIFF"; }));
+			try
+			{
+				// What the dictionary page's speaker calls through window.external.
+				Agent.Ui(() => callback.Speak("book", "en"));
+				Agent.WaitFor(() => played, "speech played", 60);
+				Agent.WaitFor(() => form.TranslationCore.CurrentTask == ConnectionManager.PTSTask.None, "task end", 30);
+				Assert.Equal(errors, Agent.Errors.Count);
+			}
+			finally
+			{
+				typeof(TooltipForm).GetField("TextToSpeechCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, core);
+			}
+		}
+	}
+}
