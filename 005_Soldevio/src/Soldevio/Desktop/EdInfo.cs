@@ -1,5 +1,4 @@
 using Soldevio.ED;
-using Soldevio.ED.Xml;
 using Soldevio.Logging;
 using System;
 using System.Collections.Generic;
@@ -8,9 +7,8 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using Soldevio.Data;
-using CSharpTest.Net.Bases;
+using ConnectionManager;
 using Soldevio;
-using CSharpTest.Net.Collections;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -97,7 +95,7 @@ namespace Soldevio.Desktop
             {
                 var bodyHtml = "";
                 var dict = dataManager.GetGeneralDictionaryInfo(_dirId);
-                string dictGuid = dict.Guid;
+                string dictGuid = dict.Guid.ToString();
 
                 List<string> parts = new List<string>();
 
