@@ -14,22 +14,25 @@ namespace Soldevio.PTA2.Tests
 	/// </summary>
 	public static class Jobs
 	{
-		/// <summary>Links opened with Process.Start(url) are written here by tests/PTA2.Tests/xdg-open.</summary>
-		public static readonly string OpenedLinks = Path.Combine(Path.GetTempPath(), "pta2-opened-" + Guid.NewGuid().ToString("N") + ".txt");
-
-		static Jobs()
+		/// <summary>
+		/// Mono's Process.Start(url) here runs a program of that name (relative to the current
+		/// folder) and opens no browser: a stand-in "page" there records the address it was
+		/// opened with. Returns the record file; Remove(url) deletes the page.
+		/// </summary>
+		public static string Page(string url)
 		{
-			string bin = Path.Combine(Path.GetTempPath(), "pta2-bin-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(bin);
-			string opener = Path.Combine(bin, "xdg-open");
-			File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" >> \"" + OpenedLinks + "\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit(10000);
-			Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+			string page = Path.GetFullPath(url.Replace("://", ":/"));
+			string record = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+			Directory.CreateDirectory(Path.GetDirectoryName(page));
+			File.WriteAllText(page, "#!/bin/sh\necho \"$0\" > \"" + record + "\"\n");
+			System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("chmod", "+x \"" + page + "\"") { UseShellExecute = false }).WaitForExit(10000);
+			return record;
 		}
 
-		public static string[] Links()
+		public static void RemovePage(string url)
 		{
-			return File.Exists(OpenedLinks) ? File.ReadAllLines(OpenedLinks) : new string[0];
+			string root = Path.GetFullPath(url.Substring(0, url.IndexOf("://") + 1));
+			if (Directory.Exists(root)) Directory.Delete(root, true);
 		}
 
 		public static void SetAppSetting(string key, string value)

@@ -57,6 +57,8 @@ namespace Soldevio.PTA2.Tests
 			finally
 			{
 				Agent.Ui(() => page.Close());
+				// Other tests wait for their own translation in the popup.
+				Agent.Ui(() => Agent.Call(form, "SetMainViewText", "", false));
 			}
 		}
 

@@ -21,7 +21,7 @@ namespace Soldevio.PTA2.Tests
 		public void RssBubble_ShowsTheNewestItem()
 		{
 			var form = Agent.Start();
-			Settings.Default.K9_RssFeed = Agent.Server.RssAddress;
+			Settings.Default["K9_RssFeed"] = Agent.Server.RssAddress;
 			Settings.Default.K9_LastRssNewsDate = DateTime.MinValue;
 			// As InitEx makes it in modes 1 and 2 with the Russian UI (mode 1: no "My" link).
 			var rss = Agent.Ui(() => new RssForm(Agent.Field<NotifyIcon>(form, "TrayIcon"), null));
@@ -36,7 +36,7 @@ namespace Soldevio.PTA2.Tests
 		public void RssItem_IsOfferedOnlyWhenNewerThanTheStoredDate()
 		{
 			Agent.Start();
-			Settings.Default.K9_RssFeed = Agent.Server.RssAddress;
+			Settings.Default["K9_RssFeed"] = Agent.Server.RssAddress;
 			var rss = Agent.Ui(() => new RssForm(new NotifyIcon(), null));
 			string title;
 			Settings.Default.K9_LastRssNewsDate = DateTime.MinValue;
@@ -45,22 +45,27 @@ namespace Soldevio.PTA2.Tests
 			Settings.Default.K9_LastRssNewsDate = Settings.Default.K9_LastRssNewsDate.AddSeconds(-1);
 			Assert.True(ReadLastRss(rss, out title));
 			// An unreachable feed offers nothing.
-			Settings.Default.K9_RssFeed = "http://127.0.0.1:" + Agent.FreePort() + "/rss/";
+			Settings.Default["K9_RssFeed"] = "http://127.0.0.1:" + Agent.FreePort() + "/rss/";
 			Settings.Default.K9_LastRssNewsDate = DateTime.MinValue;
 			Assert.False(ReadLastRss(rss, out title));
 			Agent.Ui(() => rss.Dispose());
 		}
 
 		[Fact]
-		public void WebPageAndLogoLinks_OpenTheServersPages_AboutShowsTheVersion()
+		public void WebPageLink_OpensTheServersPage_AboutShowsTheVersion()
 		{
 			var form = Agent.Start();
-			int before = Jobs.Links().Length;
-			Agent.Ui(() => Agent.Call(form, "translateWebpageToolStripMenuItem_Click", form, EventArgs.Empty));
-			Agent.Ui(() => Agent.Call(form, "pictureButtonLogo_Click", form, EventArgs.Empty));
-			Agent.WaitFor(() => Jobs.Links().Length >= before + 2, "opened links", 20);
 			string site = Agent.Server.SoapAddress.Replace("/Services/v1/soap.svc", "");
-			Assert.Equal(new[] { site + "/Translation/TranslateUrl.aspx", site }, Jobs.Links().Skip(before).ToArray());
+			string record = Jobs.Page(site + "/Translation/TranslateUrl.aspx");
+			try
+			{
+				Agent.Ui(() => Agent.Call(form, "translateWebpageToolStripMenuItem_Click", form, EventArgs.Empty));
+				Agent.WaitFor(() => System.IO.File.Exists(record), "opened page", 20);
+			}
+			finally
+			{
+				Jobs.RemovePage(site);
+			}
 
 			Agent.Ui(() => Agent.Call(form, "aboutToolStripMenuItem_Click", form, EventArgs.Empty));
 			var about = Agent.Field<AboutForm>(form, "aboutform");

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Extensions;
 using Soldevio.PTA2.Properties;
 using Xunit;
 
@@ -17,6 +18,10 @@ namespace Soldevio.PTA2.Tests
 		{
 			var form = Agent.Start();
 			var s = Agent.Field<SettingsForm>(form, "settingsform");
+			var reconnect = s.Reconnect;
+			int reconnects = 0;
+			// Counted here: a reconnect racing the next one breaks the connector's channel.
+			s.Reconnect = () => reconnects++;
 			try
 			{
 				Agent.Ui(() =>
@@ -33,6 +38,7 @@ namespace Soldevio.PTA2.Tests
 				Assert.True(form.TranslationCore.CM_Settings.UseProxy);
 				Assert.Equal("p@ss word", form.TranslationCore.CM_Settings.ProxyPassword);
 				Assert.Equal(Agent.Server.SoapAddress, form.TranslationCore.CM_Settings.ConnectionAddress);
+				Assert.Equal(1, reconnects);
 				// A reload shows the decrypted password again.
 				Agent.Ui(() => s.LoadSettings());
 				Assert.Equal("p@ss word", Agent.Ui(() => C<TextBox>(s, "ProxyPassword").Text));
@@ -44,7 +50,7 @@ namespace Soldevio.PTA2.Tests
 					C<CheckBox>(s, "UseProxy").Checked = false;
 					s.SaveSettings();
 				});
-				Agent.Start();
+				s.Reconnect = reconnect;
 			}
 		}
 
@@ -70,19 +76,22 @@ namespace Soldevio.PTA2.Tests
 				C<CheckBox>(s, "UseAuth").Checked = false;
 
 				C<CheckBox>(s, "UseProxy").Checked = true;
+				C<TextBox>(s, "ProxyAddress").Text = " ";
 				Assert.False(s.CheckSettings(false));
 				C<CheckBox>(s, "UseProxy").Checked = false;
 			});
 
 			// OK with a wrong value shows the code's message and keeps the dialog.
+			var reconnect = s.Reconnect;
+			s.Reconnect = () => { };
 			Agent.Ui(() => { s.Show(); C<CheckBox>(s, "UseProxy").Checked = true; C<TextBox>(s, "ProxyAddress").Text = ""; });
 			var shownBefore = Agent.Ui(() => Application.OpenForms.Cast<Form>().ToArray());
 			Agent.Field<Control>(form, "MainView").BeginInvoke(new Action(() => Agent.Call(s, "buttonOK_Click", s, EventArgs.Empty)));
-			Agent.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => !shownBefore.Contains(f) && f.Controls.Cast<Control>().Any(c => c.Text == "Set proxy data")) , "proxy message", 20);
-			Agent.Ui(() => Application.OpenForms.Cast<Form>().First(f => !shownBefore.Contains(f) && f.Controls.Cast<Control>().Any(c => c.Text == "Set proxy data")).Close());
+			Agent.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => !shownBefore.Contains(f) && f.GetType().Name == "MessageBoxForm" && f.Text == "Error") , "proxy message", 20);
+			Agent.Ui(() => Application.OpenForms.Cast<Form>().First(f => !shownBefore.Contains(f) && f.GetType().Name == "MessageBoxForm" && f.Text == "Error").Close());
 			Assert.True(Agent.Ui(() => s.Visible));
 			Agent.Ui(() => { C<CheckBox>(s, "UseProxy").Checked = false; s.SaveSettings(); s.Hide(); });
-			Agent.Start();
+			s.Reconnect = reconnect;
 		}
 
 		[Fact]

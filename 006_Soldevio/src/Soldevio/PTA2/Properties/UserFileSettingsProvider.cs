@@ -62,6 +62,8 @@ namespace Soldevio.PTA2.Properties
 			return values;
 		}
 
+		// The connector's thread saves the cookie while the UI thread saves the rest.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection collection)
 		{
 			XElement saved = File.Exists(UserFile) ? XElement.Load(UserFile) : new XElement("settings");
