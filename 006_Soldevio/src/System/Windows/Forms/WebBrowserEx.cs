@@ -129,7 +129,7 @@ namespace System.Windows.Forms
 
 		private void LayoutContent(int width, out int contentWidth, out int height)
 		{
-			boxes = new List<Box>();
+			var boxes = new List<Box>();
 			int x = Margin_, y = Margin_, lineHeight = 0, lineStart = 0;
 			contentWidth = 0;
 			int maxX = Math.Max(width - Margin_, 20);
@@ -177,6 +177,7 @@ namespace System.Windows.Forms
 
 			height = y + lineHeight + Margin_;
 			contentHeight = height;
+			this.boxes = boxes;
 		}
 
 		private static Dictionary<string, Font> fonts = new Dictionary<string, Font>();
@@ -199,8 +200,10 @@ namespace System.Windows.Forms
 			e.Graphics.Clear(BackColor);
 			int a = Math.Min(selStart, selEnd), b = Math.Max(selStart, selEnd);
 
-			foreach (var box in boxes)
+			var tokens = this.tokens;
+			foreach (var box in this.boxes)
 			{
+				if (box.Token >= tokens.Count) continue;
 				var t = tokens[box.Token];
 				var r = new Rectangle(box.Bounds.X, box.Bounds.Y - scrollY, box.Bounds.Width, box.Bounds.Height);
 				if (r.Bottom < 0 || r.Top > Height) continue;
@@ -328,7 +331,7 @@ namespace System.Windows.Forms
 
 		internal class Style
 		{
-			public bool Bold, Italic, Underline, Hidden;
+			public bool Bold, Italic, Underline, Hidden, Inline;
 			public float SizePx = 13;
 			public Color Color = Color.Black;
 			public string Action;
@@ -420,7 +423,7 @@ namespace System.Windows.Forms
 						if (frame.Style.Action != null && result.Count == frame.TokenCount)
 							result.Add(new Token { Kind = TokenKind.Icon, Style = frame.Style });
 						stack.RemoveRange(k, stack.Count - k);
-						if (Blocks.Contains(name)) addBreak();
+						if (Blocks.Contains(name) && !frame.Style.Inline) addBreak();
 						continue;
 					}
 
@@ -429,11 +432,15 @@ namespace System.Windows.Forms
 						result.Add(new Token { Kind = TokenKind.Break, Style = stack.Last().Style });
 						continue;
 					}
-					if (Blocks.Contains(name)) addBreak();
-					if (Voids.Contains(name) || selfClosing) continue;
+					if (Voids.Contains(name) || selfClosing)
+					{
+						if (Blocks.Contains(name)) addBreak();
+						continue;
+					}
 
 					var style = stack.Last().Style.Clone();
 					style.Action = null;
+					style.Inline = false;
 					if (name == "b" || name == "strong" || name.Length == 2 && name[0] == 'h' && char.IsDigit(name[1])) style.Bold = true;
 					if (name == "i" || name == "em") style.Italic = true;
 
@@ -457,6 +464,7 @@ namespace System.Windows.Forms
 						style.Color = Color.FromArgb(15, 105, 90);
 					}
 
+					if (Blocks.Contains(name) && !style.Inline) addBreak();
 					stack.Add(new Frame { Name = name, Style = style, TokenCount = result.Count });
 				}
 
@@ -512,7 +520,7 @@ namespace System.Windows.Forms
 							case "color": style.Color = ColorTranslator.FromHtml(val); break;
 							case "font-weight": style.Bold = val == "bold" || val == "bolder" || (val.Length == 3 && val[0] >= '6'); break;
 							case "font-style": style.Italic = val == "italic"; break;
-							case "display": style.Hidden = val == "none"; break;
+							case "display": style.Hidden = val == "none"; style.Inline = val.StartsWith("inline"); break;
 							case "font-size":
 								if (val.EndsWith("px")) style.SizePx = float.Parse(val.Substring(0, val.Length - 2), Globalization.CultureInfo.InvariantCulture);
 								else if (val.EndsWith("pt")) style.SizePx = float.Parse(val.Substring(0, val.Length - 2), Globalization.CultureInfo.InvariantCulture) * 4 / 3;

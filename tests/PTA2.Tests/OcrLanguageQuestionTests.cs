@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Soldevio.PTA2.Tests
 {
-	public class OcrSpeechTests
+	public class OcrLanguageQuestionTests
 	{
 		static void Mouse(Form f, string what, int x, int y)
 		{
@@ -16,7 +16,7 @@ namespace Soldevio.PTA2.Tests
 		}
 
 		[Fact]
-		public void CapturedScreenArea_IsRecognizedAndTranslated_AfterTheLanguageQuestion()
+		public void CapturedScreenArea_WithoutASourceLanguage_IsTranslatedAfterTheLanguageQuestion()
 		{
 			var form = Agent.Start();
 			var view = Agent.Field<WebBrowserEx>(form, "MainView");
@@ -24,7 +24,7 @@ namespace Soldevio.PTA2.Tests
 			Agent.Ui(() =>
 			{
 				page = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(100, 100, 500, 120), BackColor = Color.White, TopMost = true };
-				page.Controls.Add(new Label { Text = "new book", Font = new Font(FontFamily.GenericSansSerif, 40), ForeColor = Color.Black, AutoSize = true, Location = new Point(20, 20) });
+				page.Controls.Add(new Label { Text = "new book", Font = new Font("DejaVu Sans", 40), ForeColor = Color.Black, AutoSize = true, Location = new Point(20, 20) });
 				page.Show();
 				form.TranslationCore._ActiveDirectionSrc = 0;
 			});
@@ -32,7 +32,7 @@ namespace Soldevio.PTA2.Tests
 			{
 				System.Threading.Thread.Sleep(500);
 				// The screen hotkey's action, as the settings wire it.
-				view.BeginInvoke(new Action(() => Agent.Call(form, "ProcessScreenGrabbing")));
+				Agent.UiPost(() => Agent.Call(form, "ProcessScreenGrabbing"));
 				var capture = Agent.Field<ScreenCaptureForm>(form, "ScreenCaptureForm");
 				Agent.WaitFor(() => capture.Visible, "capture window", 20);
 				Agent.Ui(() =>
@@ -50,7 +50,7 @@ namespace Soldevio.PTA2.Tests
 					ask.SelectionHandler(ask, Agent.Field<ListForm>(ask, "listform"));
 					return Agent.Field<ListForm>(ask, "listform");
 				});
-				Jobs.ClickListItem(list, "English");
+				Agent.ClickListItem(list, "English");
 				Agent.WaitFor(() => view.Document.Body.InnerText.Contains("книга"), "recognized translation", 90);
 				Assert.Equal("новый книга", Agent.Ui(() => view.Document.Body.InnerText).Trim());
 			}
@@ -59,30 +59,6 @@ namespace Soldevio.PTA2.Tests
 				Agent.Ui(() => page.Close());
 				// Other tests wait for their own translation in the popup.
 				Agent.Ui(() => Agent.Call(form, "SetMainViewText", "", false));
-			}
-		}
-
-		[Fact]
-		public void SpeakLink_PlaysTheServersSpeech()
-		{
-			var form = Agent.Start();
-			var callback = Agent.Field<WebBrowserCallback>(form, "wbCallback");
-			int errors = Agent.Errors.Count;
-			bool played = false;
-			var core = Agent.Field<ConnectionManager.SoldevioConnector.TextToSpeechCallbackCore>(form, "TextToSpeechCallbackCore");
-			typeof(TooltipForm).GetField("TextToSpeechCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form,
-				new ConnectionManager.SoldevioConnector.TextToSpeechCallbackCore((data, ex) => { core(data, ex); played = data != null && data.Length > 44 && System.Text.Encoding.ASCII.GetString(data, 0, 4) == "RIFF"; }));
-			try
-			{
-				// What the dictionary page's speaker calls through window.external.
-				Agent.Ui(() => callback.Speak("book", "en"));
-				Agent.WaitFor(() => played, "speech played", 60);
-				Agent.WaitFor(() => form.TranslationCore.CurrentTask == ConnectionManager.PTSTask.None, "task end", 30);
-				Assert.Equal(errors, Agent.Errors.Count);
-			}
-			finally
-			{
-				typeof(TooltipForm).GetField("TextToSpeechCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, core);
 			}
 		}
 	}
