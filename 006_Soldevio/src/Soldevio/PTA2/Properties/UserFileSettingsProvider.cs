@@ -67,8 +67,6 @@ namespace Soldevio.PTA2.Properties
 			return values;
 		}
 
-		// The connector's thread saves the cookie while the UI thread saves the rest.
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public override void SetPropertyValues(SettingsContext context, SettingsPropertyValueCollection collection)
 		{
 			lock (FileLock)
