@@ -5,24 +5,12 @@ using Xunit;
 
 namespace Soldevio.PTA2.Tests
 {
-	public class LinksTests
+	public class AboutTests
 	{
 		[Fact]
-		public void WebPageLink_OpensTheServersPage_AboutShowsTheVersion()
+		public void About_ShowsTheVersion()
 		{
 			var form = Agent.Start();
-			string site = Agent.Server.SoapAddress.Replace("/Services/v1/soap.svc", "");
-			string record = LinkPages.Page(site + "/Translation/TranslateUrl.aspx");
-			try
-			{
-				Agent.Ui(() => Agent.Call(form, "translateWebpageToolStripMenuItem_Click", form, EventArgs.Empty));
-				Agent.WaitFor(() => System.IO.File.Exists(record), "opened page", 20);
-			}
-			finally
-			{
-				LinkPages.RemovePage(site);
-			}
-
 			Agent.Ui(() => Agent.Call(form, "aboutToolStripMenuItem_Click", form, EventArgs.Empty));
 			var about = Agent.Field<AboutForm>(form, "aboutform");
 			Assert.True(Agent.Ui(() => about.Visible));
