@@ -27,6 +27,7 @@ namespace Soldevio.PTA2.Tests
 				page.Controls.Add(new Label { Text = "new book", Font = new Font("DejaVu Sans", 40), ForeColor = Color.Black, AutoSize = true, Location = new Point(20, 20) });
 				page.Show();
 				form.TranslationCore._ActiveDirectionSrc = 0;
+				Agent.Call(form, "SetMainViewText", "", false);
 			});
 			try
 			{
