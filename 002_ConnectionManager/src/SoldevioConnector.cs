@@ -2203,6 +2203,7 @@ namespace ConnectionManager
                 ptstempserver.ChannelFactory.Endpoint.Behaviors.Add(b);
             }
 
+            ptstempserver.Open(); // Mono makes the channel on first use without a lock, racing Abort above
             WS_PTS10_PTS10Server_ = ptstempserver;
         }
 

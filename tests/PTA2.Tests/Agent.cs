@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using ConnectionManager;
 using Extensions;
 using Soldevio.PTA2.Properties;
 using Xunit;
@@ -53,6 +54,8 @@ namespace Soldevio.PTA2.Tests
 			Control ui = null;
 			UiThread = new Thread(() =>
 			{
+				// As in Program.Main, the agent starts on the thread before its message loop runs.
+				Program.Start(new string[0]);
 				ui = new Control();
 				ui.CreateControl();
 				var closer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -106,13 +109,29 @@ namespace Soldevio.PTA2.Tests
 		/// </summary>
 		public static TooltipForm Start()
 		{
-			if (Program.mainform == null)
+			if (Initializations < 0)
 			{
-				Ui(() => Program.Start(new string[0]));
-				Ui(() => Call(Program.mainform, "InitializeCM", true));
+				Initializations = 0;
+				// Initializations are counted as their callbacks end.
+				var field = typeof(TooltipForm).GetField("InitializationCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic);
+				var callback = (SoldevioConnector.InitializationCallbackCore)field.GetValue(Program.mainform);
+				field.SetValue(Program.mainform, new SoldevioConnector.InitializationCallbackCore((r, ex) => { callback(r, ex); Interlocked.Increment(ref Initializations); }));
+				Reconnecting(() => Call(Program.mainform, "InitializeCM", true));
 			}
-			WaitFor(() => Program.mainform.TranslationCore.IsInitialized && Program.mainform.TranslationCore.CurrentTask == ConnectionManager.PTSTask.None, "initialization");
+			WaitFor(() => Program.mainform.TranslationCore.IsInitialized && Program.mainform.TranslationCore.CurrentTask == PTSTask.None, "initialization");
 			return Program.mainform;
+		}
+
+		static int Initializations = -1;
+
+		/// <summary>
+		/// Runs on the UI thread an action that reconnects, and waits for the new initialization.
+		/// </summary>
+		public static void Reconnecting(Action action)
+		{
+			int before = Initializations;
+			Ui(action);
+			WaitFor(() => Initializations > before, "initialization");
 		}
 
 		public static void WaitFor(Func<bool> condition, string what, int seconds = 60)
@@ -124,6 +143,15 @@ namespace Soldevio.PTA2.Tests
 					throw new TimeoutException(what + "; errors: " + string.Join("; ", Errors));
 				Thread.Sleep(100);
 			}
+		}
+
+		/// <summary>
+		/// Waits until TQForm has stopped polling: a later task replaces the connector's client, and
+		/// with it a status call still in progress.
+		/// </summary>
+		public static void WaitForDocuments(TooltipForm form)
+		{
+			WaitFor(() => !Field<System.Windows.Forms.Timer>(form.tqform, "timerTQ").Enabled, "document polling");
 		}
 
 		public static object Call(object target, string method, params object[] args)

@@ -8,7 +8,7 @@ namespace Soldevio.PTA2.Tests
 {
 	public class DocumentTests
 	{
-		[Fact(Skip = "Under Mono the connector's SOAP calls made from TQForm's polling often hang until the send timeout (see README)")]
+		[Fact]
 		public void QueuedFiles_AreTranslatedAndSavedNextToTheOriginal()
 		{
 			var form = Agent.Start();
@@ -43,6 +43,7 @@ namespace Soldevio.PTA2.Tests
 			Assert.True(Agent.Ui(() => box.LinkTrans.Visible));
 			Assert.Equal(100, Agent.Ui(() => box.ProgressTrans.Value));
 			Assert.Empty(Program.FilesQueue);
+			Agent.WaitForDocuments(form);
 		}
 	}
 }

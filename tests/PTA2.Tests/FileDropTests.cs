@@ -16,7 +16,7 @@ namespace Soldevio.PTA2.Tests
 			return dir;
 		}
 
-		[Fact(Skip = "Under Mono the connector's SOAP calls made from TQForm's polling often hang until the send timeout (see README)")]
+		[Fact]
 		public void DroppedFiles_AreTranslated()
 		{
 			var form = Agent.Start();
@@ -27,9 +27,10 @@ namespace Soldevio.PTA2.Tests
 			Agent.Drop(form, data);
 			Agent.WaitFor(() => File.Exists(Path.ChangeExtension(doc, null) + "_translation.txt"), "translated document", 90);
 			Assert.Equal("the новый книга", File.ReadAllText(Path.ChangeExtension(doc, null) + "_translation.txt").Trim());
+			Agent.WaitForDocuments(form);
 		}
 
-		[Fact(Skip = "Under Mono the connector's SOAP calls made from TQForm's polling often hang until the send timeout (see README)")]
+		[Fact]
 		public void DroppedMailAttachments_AreWrittenToATemporaryFolderAndTranslated()
 		{
 			var form = Agent.Start();
@@ -50,6 +51,7 @@ namespace Soldevio.PTA2.Tests
 			Agent.WaitFor(() => Agent.Field<Panel>(form.tqform, "panelTQ").Controls.Count == boxes + 2, "queued attachments", 90);
 			// Only each attachment's file name is kept.
 			Assert.Equal(new[] { "extra.txt", "mail.txt" }, Agent.Ui(() => Agent.Field<Panel>(form.tqform, "panelTQ").Controls.OfType<TqGroupBox>().Skip(boxes).Select(x => x.Text).OrderBy(x => x).ToArray()));
+			Agent.WaitForDocuments(form);
 		}
 	}
 }

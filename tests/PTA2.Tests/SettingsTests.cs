@@ -53,7 +53,7 @@ namespace Soldevio.PTA2.Tests
 		{
 			var form = Agent.Start();
 			var s = Agent.Field<SettingsForm>(form, "settingsform");
-			Agent.Ui(() =>
+			Agent.Reconnecting(() =>
 			{
 				s.LoadSettings();
 				Control<TextBox>(s, "AuthLogin").Text = "user";
@@ -70,10 +70,7 @@ namespace Soldevio.PTA2.Tests
 			Agent.Ui(() => { Control<TextBox>(s, "AuthPassword").Text = ""; s.LoadSettings(); });
 			Assert.Equal("secret", Agent.Ui(() => Control<TextBox>(s, "AuthPassword").Text));
 
-			// Saving reconnects.
-			Agent.Start();
-			Agent.Ui(() => { Control<CheckBox>(s, "RemoveLinebreaksCheckbox").Checked = false; s.SaveSettings(); });
-			Agent.Start();
+			Agent.Reconnecting(() => { Control<CheckBox>(s, "RemoveLinebreaksCheckbox").Checked = false; s.SaveSettings(); });
 		}
 
 		[Fact]

@@ -50,6 +50,11 @@ namespace Soldevio.PTA2
 		/// </summary>
 		public static void Start(string[] files)
 		{
+			// Mono's web requests post their continuations to the calling thread's context: the
+			// connector's SOAP calls made on this thread (TQForm's polling) would wait on themselves.
+			WindowsFormsSynchronizationContext.AutoInstall = false;
+			SynchronizationContext.SetSynchronizationContext(null);
+
 			Localizer.ResourseBase = "Soldevio.PTA2.Localization.Strings";
 			// The saved UI language, else the system's (English on an invariant system).
 			string lang = Settings.Default.Language;
