@@ -56,6 +56,10 @@ namespace Soldevio.PTA2.Tests
 			{
 				// As in Program.Main, the agent starts on the thread before its message loop runs.
 				Program.Start(new string[0]);
+				// Initializations are counted as their callbacks end.
+				var field = typeof(TooltipForm).GetField("InitializationCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic);
+				var callback = (SoldevioConnector.InitializationCallbackCore)field.GetValue(Program.mainform);
+				field.SetValue(Program.mainform, new SoldevioConnector.InitializationCallbackCore((r, ex) => { callback(r, ex); Interlocked.Increment(ref Initializations); }));
 				ui = new Control();
 				ui.CreateControl();
 				var closer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -109,20 +113,13 @@ namespace Soldevio.PTA2.Tests
 		/// </summary>
 		public static TooltipForm Start()
 		{
-			if (Initializations < 0)
-			{
-				Initializations = 0;
-				// Initializations are counted as their callbacks end.
-				var field = typeof(TooltipForm).GetField("InitializationCallbackCore", BindingFlags.Instance | BindingFlags.NonPublic);
-				var callback = (SoldevioConnector.InitializationCallbackCore)field.GetValue(Program.mainform);
-				field.SetValue(Program.mainform, new SoldevioConnector.InitializationCallbackCore((r, ex) => { callback(r, ex); Interlocked.Increment(ref Initializations); }));
+			if (Initializations == 0)
 				Reconnecting(() => Call(Program.mainform, "InitializeCM", true));
-			}
 			WaitFor(() => Program.mainform.TranslationCore.IsInitialized && Program.mainform.TranslationCore.CurrentTask == PTSTask.None, "initialization");
 			return Program.mainform;
 		}
 
-		static int Initializations = -1;
+		static int Initializations;
 
 		/// <summary>
 		/// Runs on the UI thread an action that reconnects, and waits for the new initialization.
