@@ -3,6 +3,11 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Soldevio.DbServer15;
+using Xunit;
+
+// As in the other parts' tests: one store for the run, and Mono crashed loading 005's references
+// from two test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Desktop.Tests
 {
