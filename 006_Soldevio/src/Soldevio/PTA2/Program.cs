@@ -63,6 +63,9 @@ namespace Soldevio.PTA2
 			Localizer.InitLocalizedResource(lang);
 
 			mainform = new TooltipForm();
+			// The connector's callbacks reach this thread through InvokeEx only once the form has a
+			// handle; SetVisibleCore creates it and keeps the form hidden.
+			mainform.Visible = true;
 			mainform.InitEx();
 
 			lock (((ICollection)FilesQueue).SyncRoot)
