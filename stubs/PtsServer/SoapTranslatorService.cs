@@ -107,14 +107,10 @@ namespace PtsServer
 
         ExTranslateResult Translate(string text, string lFrom, string lTo, bool removeLinebreaks)
         {
-            // The cookies the client sent are kept (the session); every translation reply
-            // refreshes the licence cookie, as the server does.
+            // The cookies the client sent are kept (the session).
             object request;
             if (OperationContext.Current.IncomingMessageProperties.TryGetValue(HttpRequestMessageProperty.Name, out request))
                 _engine.LastRequestCookies = ((HttpRequestMessageProperty)request).Headers[HttpRequestHeader.Cookie];
-            var reply = new HttpResponseMessageProperty();
-            reply.Headers[HttpResponseHeader.SetCookie] = "PTSLicense=" + DateTime.UtcNow.Ticks + "; path=/";
-            OperationContext.Current.OutgoingMessageProperties[HttpResponseMessageProperty.Name] = reply;
 
             int dirId = _engine.DirId(lFrom, lTo);
             text = text ?? "";

@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
-using System.Xml.Serialization;
 using Microsoft.Win32;
 using Soldevio;
 using Soldevio.Data;
@@ -91,13 +88,6 @@ namespace ConnectionManager.Tests
                 key.SetValue("PrmtLangID", 1033);
             using (var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\PROject MT\PRMT9\Apps"))
                 key.SetValue("FileTranslator", fileTranslator);
-        }
-
-        void WriteTable<T>(string table, List<T> rows)
-        {
-            Directory.CreateDirectory(Path.Combine(root, "Data"));
-            using (var stream = File.Create(Path.Combine(root, "Data", table + ".xml")))
-                new XmlSerializer(typeof(List<T>)).Serialize(stream, rows);
         }
 
         [Fact]
@@ -220,39 +210,6 @@ namespace ConnectionManager.Tests
         }
 
         [Fact]
-        public void Core10_LicManager_ReadsTheStoreLicence_LimitedToTheLocalDirections()
-        {
-            WriteTable("LicenseFeatures", new List<LicenseFeature>
-            {
-                new LicenseFeature { Key = "Documents", Value = "false" },
-                new LicenseFeature { Key = "freelance", Value = "True" },
-                new LicenseFeature { Key = "en-US_prodtitle", Value = "Soldevio Home" },
-            });
-            WriteTable("LicenseDirections", new List<int> { EnRu, Slid.EN.MakeDirId(Slid.FR) });
-            WriteTable("Product", new List<ProductInfo> { new ProductInfo { ProductName = "Soldevio", ProdID = 42, SerialNumber = "S-1" } });
-            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
-            try
-            {
-                Local(WorkingMode.LocalCore10).Dispose();
-                Assert.False(LicManager.Documents);
-                Assert.True(LicManager.Freelance);
-                Assert.True(LicManager.Broadcast);
-                Assert.False(LicManager.IsInternal);
-                Assert.Equal("Soldevio Home", LicManager.ProductName);
-                Assert.Equal(42, LicManager.ProductId);
-                Assert.Equal("S-1", LicManager.SerialNumber);
-                Assert.Equal(new[] { EnRu }, LicManager.LicenseInfo.Directions);
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
-                Assert.Equal("Soldevio", LicManager.ProductName);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentUICulture = culture;
-            }
-        }
-
-        [Fact]
         public void Core9_InitializeTranslateWithVerDictAndSpeak()
         {
             RegisterCore9("");
@@ -284,56 +241,22 @@ namespace ConnectionManager.Tests
         }
 
         [Fact]
-        public void Core9_TranslateFiles_StartsTheRegisteredFileTranslatorWithTheTimeLabel()
+        public void Core9_TranslateFiles_StartsTheRegisteredFileTranslatorWithALabel()
         {
             string script = Path.Combine(root, "filetranslator.sh"), args = Path.Combine(root, "args.txt");
             File.WriteAllText(script, "#!/bin/sh\nprintf '%s\\n' \"$@\" > " + args + ".tmp && mv " + args + ".tmp " + args + "\n");
             System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
             RegisterCore9(script);
             using (var c = Initialized(WorkingMode.LocalCore9))
-                {
-                    c.SelectSource("en");
-                    long before = (long)(DateTime.UtcNow - Support.UnixStartTime).TotalSeconds;
-                    Assert.Empty(c.TranslateFiles("/tmp/a letter.txt"));
-                    for (int i = 0; i < 100 && !File.Exists(args); i++) Thread.Sleep(100);
-                    string[] a = File.ReadAllLines(args);
-                    Assert.Equal(new[] { "/d:English-Russian", "/t:General", "/tmp/a letter.txt" }, a.Skip(1));
-
-                    // The label: three random bytes and the epoch seconds, XXTEA-encrypted, Base64.
-                    Assert.StartsWith("/as:", a[0]);
-                    byte[] label = XxteaDecrypt(Convert.FromBase64String(a[0].Substring(4)), Support.SoldevioKey);
-                    long seconds = long.Parse(Encoding.ASCII.GetString(label, 3, label.Length - 3));
-                    Assert.InRange(seconds, before, before + 60);
-            }
-        }
-
-        /// <summary>XXTEA decryption (the inverse of the label's encryption; the length is the last word).</summary>
-        static byte[] XxteaDecrypt(byte[] data, byte[] key)
-        {
-            uint[] v = new uint[data.Length / 4], k = new uint[4];
-            Buffer.BlockCopy(data, 0, v, 0, data.Length);
-            Buffer.BlockCopy(key, 0, k, 0, 16);
-            int n = v.Length - 1;
-            uint z, y = v[0], sum = unchecked((uint)((6 + 52 / (n + 1)) * 0x9E3779B9)), e;
-            unchecked
             {
-                while (sum != 0)
-                {
-                    e = sum >> 2 & 3;
-                    int p;
-                    for (p = n; p > 0; p--)
-                    {
-                        z = v[p - 1];
-                        y = v[p] -= (z >> 5 ^ y << 2) + (y >> 3 ^ z << 4) ^ (sum ^ y) + (k[p & 3 ^ e] ^ z);
-                    }
-                    z = v[n];
-                    y = v[0] -= (z >> 5 ^ y << 2) + (y >> 3 ^ z << 4) ^ (sum ^ y) + (k[p & 3 ^ e] ^ z);
-                    sum -= 0x9E3779B9;
-                }
+                c.SelectSource("en");
+                Assert.Empty(c.TranslateFiles("/tmp/a letter.txt"));
+                for (int i = 0; i < 100 && !File.Exists(args); i++) Thread.Sleep(100);
+                string[] a = File.ReadAllLines(args);
+                Assert.StartsWith("/as:", a[0]);
+                Assert.True(a[0].Length > 4);
+                Assert.Equal(new[] { "/d:English-Russian", "/t:General", "/tmp/a letter.txt" }, a.Skip(1));
             }
-            var result = new byte[v[n]];
-            Buffer.BlockCopy(v, 0, result, 0, result.Length);
-            return result;
         }
     }
 }

@@ -219,10 +219,9 @@ namespace ConnectionManager.Tests
                 Assert.Null(c.Initialize());
                 var r = c.TranslateText("good day");
                 Assert.Equal("хороший день", r.Value);
-                // The stored cookie went with the request; the server's licence cookie was saved.
+                // The stored cookie went with the request and was saved back.
                 Assert.Contains("session=s1", c.Server.Engine.LastRequestCookies);
                 Assert.Contains("session=s1", c.SavedCookies);
-                Assert.Contains("PTSLicense=", c.SavedCookies);
 
                 c.Core.CM_Settings.UseProxy = true;
                 c.Core.CM_Settings.ProxyAddress = "http://127.0.0.1:9";

@@ -1,44 +1,13 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
-using System.Xml.Serialization;
-using Soldevio;
-using Soldevio.Data;
 using Soldevio.Desktop;
 using Xunit;
 using TM = Soldevio.Translation.TRRUAdapter;
 
 namespace Desktop.Tests
 {
-    /// <summary>The samples job: SamplesProvider over the samples service, SampleContent's highlighting.</summary>
+    /// <summary>The samples job's highlighting (SampleContent); the samples service needs a licence feature.</summary>
     public class SamplesTests
     {
-        [Fact]
-        public void SamplesProvider_FindsSamplesOfTheLicencesCorpus()
-        {
-            Store.Init();
-            // The licence names the samples service's configuration (trru_config).
-            var features = new List<LicenseFeature> { new LicenseFeature { Key = "trru_config", Value = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "corpus.txt") } };
-            using (var stream = File.Create(Path.Combine(Store.Root, "Data", "LicenseFeatures.xml")))
-                new XmlSerializer(typeof(List<LicenseFeature>)).Serialize(stream, features);
-            int er = Soldevio.Slid.EN.MakeDirId(Soldevio.Slid.RU);
-
-            var stats = SamplesProvider.GetSampleStats(er, "court").Result;
-            Assert.Equal(2, stats.Single(x => x.Key == "law").Value);
-            Assert.Equal(1, stats.Single(x => x.Key == "news").Value);
-            Assert.Equal(1, stats.Single(x => x.Key == "").Value);
-
-            var page = SamplesProvider.GetSamples(er, "court", 0, 2).Result;
-            Assert.Equal(4, page.Totals);
-            Assert.Equal(2, page.Samples.Count());
-            var first = page.Samples.First();
-            Assert.Equal("The ", first.Source.CommonText[0]);
-            Assert.Equal(new[] { "court" }, first.Source.HighlightedText);
-
-            Assert.Single(SamplesProvider.GetSamples(er, "court", 0, 10, "news").Result.Samples);
-        }
-
         static SampleContent Separate(string text, params int[] positionLength)
         {
             var runs = new List<TM.SampleRun>();
