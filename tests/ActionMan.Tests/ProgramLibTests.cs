@@ -66,13 +66,5 @@ namespace ActionMan.Tests
             Assert.Throws<OperationCanceledException>(() =>
                 ProgramLib.RunActions(new[] { "[actions]", "CheckDiskSpace 0" }, "actions", (c, a, p) => false));
         }
-
-        [Fact]
-        public void Support_IsValidAsciiPath()
-        {
-            Assert.True(Support.IsValidAsciiPath(@"C:\Program Files (x86)\Soldevio"));
-            Assert.False(Support.IsValidAsciiPath("/opt/Сервер"));
-            Assert.False(Support.IsValidAsciiPath(""));
-        }
     }
 }

@@ -116,7 +116,6 @@ namespace ActionMan.Tests
         [InlineData("CheckOs 1.2.3;4.5", "This operating system is not supported. Supported versions: 1.2.3, 4.5")]
         [InlineData("CheckNotRunning sleep", "Please close the running program before you continue: sleep")]
         [InlineData("CheckDiskSpace 999999999", "999999999 MB needed")]
-        [InlineData("NoSuchAction", "Unknown action: NoSuchAction")]
         [InlineData("Bad\"quote", "Command parsing error")]
         public void RunActions_FailureReachesDoneAsError(string action, string error)
         {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ConnectionManager.Tests
 {
-    /// <summary>HtmlGenerator and WordFormsComparer on word forms (job 8).</summary>
+    /// <summary>HtmlGenerator and WordFormsComparer on word forms.</summary>
     public class WordFormsTests
     {
         static FormsGroup Group(HtmlGenerator g, string description, params string[] forms)

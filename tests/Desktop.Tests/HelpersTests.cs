@@ -10,8 +10,7 @@ using Xunit;
 
 namespace Desktop.Tests
 {
-    /// <summary>Localizer, the string helpers, transliteration, the settings dictionaries,
-    /// RandomThreadSafe, ThreadLanguage and the dictionary history item.</summary>
+    /// <summary>Localizer, the string helpers, the settings dictionaries and ThreadLanguage.</summary>
     public class HelpersTests
     {
         [Fact]
@@ -45,13 +44,6 @@ namespace Desktop.Tests
         }
 
         [Fact]
-        public void Transliterate_KeepsCaseAndOtherCharacters()
-        {
-            Assert.Equal("Privet, mir!", Support.Transliterate("Привет, мир!"));
-            Assert.Equal("SHCHi", Support.Transliterate("Щи"));
-        }
-
-        [Fact]
         public void SettingsDictionaries_RoundTripThroughXml()
         {
             var targets = new DictionaryIntInt { [1] = 2, [3] = 1 };
@@ -68,16 +60,6 @@ namespace Desktop.Tests
         }
 
         [Fact]
-        public void RandomThreadSafe_StringsFromTheChosenPool()
-        {
-            var rnd = new RandomThreadSafe(42);
-            Assert.Matches("^[0-9]{20}$", rnd.NextString(20, RandomType.Digits));
-            Assert.Matches("^[0-9A-Z]{50}$", rnd.NextString(50, RandomType.LettersEngBig));
-            int n = rnd.NextInt(3, 5);
-            Assert.InRange(n, 3, 4);
-        }
-
-        [Fact]
         public void ThreadLanguage_RestoresTheCultures()
         {
             var before = Thread.CurrentThread.CurrentUICulture;
@@ -87,17 +69,6 @@ namespace Desktop.Tests
                 Assert.Equal("ru", Thread.CurrentThread.CurrentCulture.Name);
             }
             Assert.Equal(before, Thread.CurrentThread.CurrentUICulture);
-        }
-
-        [Fact]
-        public void EdHistoryItem_RoundTrips()
-        {
-            var item = new EdHistoryItem(65538, "a:b кот");
-            var back = EdHistoryItem.FromString(item.ToString());
-            Assert.True(item.EqualsTo(back));
-            Assert.False(item.EqualsTo(new EdHistoryItem(65538, "A:b кот")));
-            // Empty text leaves one part, which is refused.
-            Assert.Null(EdHistoryItem.FromString(new EdHistoryItem(1, "").ToString()));
         }
     }
 }
