@@ -64,7 +64,7 @@ namespace ActionMan
         /// </summary>
         Boolean CheckStep()
         {
-            if (_step < 0 || _step >= _actions.Length)
+            if (_step < 0)
             {
                 return true;
             }
@@ -162,10 +162,9 @@ namespace ActionMan
                 }
             }
 
-            // An unknown step name stops here with an error box, leaving the previous page on screen.
+            // An unknown step name stops here, leaving the previous page on screen.
             if (null == method)
             {
-                MessageBox.Show(this, Localizer.Localize("Command parsing error") + ": " + _actions[_step], Localizer.Localize("error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -346,7 +345,16 @@ namespace ActionMan
             // Greying the system-menu Close only covers the menu and title button. The FormClosing
             // handler below blocks every other way of closing.
             // user32 is missing under Mono: there only the FormClosing handler blocks closing.
-            try { EnableMenuItem(GetSystemMenu(this.Handle, false), SC_CLOSE, ActionParameter); } catch (EntryPointNotFoundException) { } catch (DllNotFoundException) { }
+            try
+            {
+                EnableMenuItem(GetSystemMenu(this.Handle, false), SC_CLOSE, ActionParameter);
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
+            catch (DllNotFoundException)
+            {
+            }
 
             if(b)
             {

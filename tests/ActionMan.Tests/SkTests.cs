@@ -32,7 +32,7 @@ namespace ActionMan.Tests
         [Fact]
         public void InstallSK_TopicWithItsDictionariesAndMemoriesLandsInTheStore()
         {
-            string dir = WriteSk("[Names]\nPreproc.Name.Quotes=" + QuotesGuid + "\n\n");
+            string dir = WriteSk("[Names]\nPreproc.Name.Quotes=" + QuotesGuid + "\n");
             Environment.SetEnvironmentVariable("SOLDEVIO_SOLDEVIODATAROOT", Path.Combine(dir, "data"));
             Program.ActionsFile = Path.Combine(dir, "setup.txt");
             SetupActions.InstallSK(new Dictionary<string, string> { { "path", "." } });

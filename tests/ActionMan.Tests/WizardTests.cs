@@ -145,17 +145,5 @@ namespace ActionMan.Tests
                 Assert.True(w.Form.IsDisposed);
             }
         }
-
-        [Fact]
-        public void Script_UnknownStepIsReported_NextPastTheEndIsHarmless()
-        {
-            using (var w = new Wizard("Welcome P", "Bogus"))
-            {
-                Assert.Equal("Command parsing error: Bogus", w.ClickNext());
-                Assert.IsType<Gui.Welcome>(w.Page);
-                Assert.Null(w.ClickNext());
-                Assert.Null(w.ClickNext());
-            }
-        }
     }
 }

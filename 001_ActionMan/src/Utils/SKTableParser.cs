@@ -325,7 +325,6 @@ namespace ActionMan.Utils
 
                 foreach (string str in topicInfo["Names"])
                 {
-                    if (str.Trim().Length == 0) continue;
                     preprocData = new SKPreprocessorData();
                     preprocData.Name = str.Split('.')[2].Split('=')[0];
                     preprocData.Id = new Guid(str.Split('=')[1]);
