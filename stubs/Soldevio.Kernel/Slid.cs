@@ -101,12 +101,6 @@ namespace Soldevio
             return info == null ? 0 : info.LCID;
         }
 
-        public static Slid LCIDToSlid(int lcid)
-        {
-            var info = All.FirstOrDefault(x => x.LCID == lcid);
-            return info == null ? Slid.Unknown : info.Slid;
-        }
-
         /// <summary>Two-letter direction prefix ("er" = English-Russian) to a direction id; 0 when unknown.</summary>
         public static int PrefixToDirId(string prefix)
         {

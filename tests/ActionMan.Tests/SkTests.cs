@@ -41,7 +41,11 @@ namespace ActionMan.Tests
             int dirId = SlidExtensions.PrefixToDirId("er");
             var topic = store.GetTopicsForUser(dirId).Single(x => x.Type == TopicType.Profile);
             Assert.Equal(new Guid(TopicGuid), topic.Guid);
-            Assert.Equal("Компьютеры", store.GetLocalizedString(1049, "Topic_" + topic.Guid));
+            // in Russian, as the programs list it under a Russian UI
+            var ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ru-RU");
+            try { Assert.Equal("Компьютеры", store.GetTopicsForUser(dirId).Single(x => x.Type == TopicType.Profile).Name); }
+            finally { System.Threading.Thread.CurrentThread.CurrentUICulture = ui; }
 
             var data = store.GetTopicData(dirId, topic.Guid);
             Assert.Equal("computers", store.GetDictionariesInfo(dirId, data.Dictionaries).Single().Name);

@@ -24,7 +24,11 @@ namespace ProfileInstaller.Tests
                 var topic = Assert.Single(Profiles(dm, Distrib.ER));
                 Assert.Equal(Distrib.TopicGuid, topic.Guid);
                 Assert.Equal("Legal", topic.Name);
-                Assert.Equal("Юридический", dm.GetLocalizedString(1049, "Topic_" + topic.Guid));
+                // in Russian, as the programs list it under a Russian UI
+                var ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+                System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ru-RU");
+                try { Assert.Equal("Юридический", Assert.Single(Profiles(dm, Distrib.ER)).Name); }
+                finally { System.Threading.Thread.CurrentThread.CurrentUICulture = ui; }
 
                 var data = dm.GetTopicData(Distrib.ER, topic.Guid);
                 var dict = Assert.Single(dm.GetDictionariesInfo(Distrib.ER, data.Dictionaries));

@@ -20,13 +20,6 @@ namespace Soldevio.Data
             });
         }
 
-        /// <summary>The string of a key in a language; null when there is none.</summary>
-        public string GetLocalizedString(int lcid, string key)
-        {
-            var row = Load<LocalizedString>(LocalizedStringsTable).FirstOrDefault(x => x.Lcid == lcid && x.Key == key);
-            return row == null ? null : row.Value;
-        }
-
         void RemoveLocalizedStrings(string key)
         {
             Update<LocalizedString>(LocalizedStringsTable, rows => rows.RemoveAll(x => x.Key == key));
