@@ -1,13 +1,14 @@
+// Stand-in for the licence service's product helper (SoldevioProductHelper), which 003's
+// installer calls for licensed collections; 003_ProfileInstaller.csproj compiles it.
 using System;
 using System.Collections.Generic;
 
 namespace ProfileInstaller
 {
     /// <summary>
-    /// Keeps the products (licensed collections) of the installation for the licence service. The
-    /// licence service is not rebuilt here: products live for the run of the program, and
-    /// activation (RegisterProduct) is always refused, so a product that needs activation stays in
-    /// that state.
+    /// Keeps the products (licensed collections) of the installation: they live for the run of the
+    /// program, and activation (RegisterProduct) is always refused, so a product that needs
+    /// activation stays in that state.
     /// </summary>
     class SoldevioProductHelper
     {
