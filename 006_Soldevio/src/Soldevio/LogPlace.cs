@@ -1,11 +1,11 @@
 namespace Soldevio
 {
-	/// <summary>
-	/// The special folder Logger.Init puts its log folder under.
-	/// </summary>
-	public enum LogPlace
-	{
-		LocalApplicationData,
-		CommonApplicationData
-	}
+    /// <summary>
+    /// The special folder Logger.Init puts its log folder under.
+    /// </summary>
+    public enum LogPlace
+    {
+        LocalApplicationData,
+        CommonApplicationData
+    }
 }
