@@ -12,7 +12,8 @@ namespace Soldevio.Desktop
 	/// <summary>
 	/// Document translation: documents are added through DialogTranslateFile to the translation
 	/// queue, and the queue's documents are listed with their state and progress; a finished one
-	/// can be opened, a running one stopped, any one deleted.
+	/// can be opened, a running one stopped, a stopped or failed one edited and queued again, any
+	/// one deleted.
 	/// </summary>
 	public partial class PageTranslateFile : Page, ILocalized
 	{
@@ -77,6 +78,19 @@ namespace Soldevio.Desktop
 				stop.Click += (s, e) => TranslationQueue.UpdateFileState(info.Guid, UserDocumentState.Stopped).WithHandleException(this);
 				buttons.Children.Add(stop);
 			}
+			if (info.State == UserDocumentState.Stopped || info.State == UserDocumentState.Error)
+			{
+				// The dialog opens in edit mode on the document's settings; OK queues it again and
+				// deletes the old entry.
+				var edit = new ButtonEx(info.State == UserDocumentState.Error ? ButtonExMode.Repeat : ButtonExMode.Edit);
+				edit.Click += async (s, e) =>
+				{
+					var docInfo = await TranslationQueue.GetFileInfo(info.Guid);
+					if (docInfo != null && DialogTranslateFile.ShowDialog(this, ref docInfo) == true)
+						GlobalApp.OnUpdateTQ();
+				};
+				buttons.Children.Add(edit);
+			}
 			var delete = new ButtonEx(ButtonExMode.Delete) { ToolTip = Localizer.Localize("delete") };
 			delete.Click += async (s, e) =>
 			{
@@ -90,7 +104,7 @@ namespace Soldevio.Desktop
 
 		private void languageBar_ActionClick()
 		{
-			var docInfo = new UserDocumentInfo { DirId = languageBar.Direction, TopicId = languageBar.Topic, Format = IFConverterFormat.Unknown };
+			var docInfo = new UserDocumentInfo { DirId = languageBar.Direction, TopicId = languageBar.Topic, Format = IFConverterFormat.Unknown, Name = "\n" };
 			if (DialogTranslateFile.ShowDialog(this, ref docInfo) == true)
 				GlobalApp.OnUpdateTQ();
 		}
