@@ -1,12 +1,14 @@
-// Stand-in for the kernel's Soldevio.IFConvertersManager: the document converters. Plain text
-// and HTML are read as they are; images (JPEG, PNG, TIFF, BMP) are recognized by Debian's
-// tesseract-ocr in the language of property "Direction"'s source.
+// Stand-in for the kernel's Soldevio.IFConvertersManager: the document converters. The
+// intermediate file is UTF-16 text: plain text and HTML are read as text (UTF-8 unless marked);
+// images (JPEG, PNG, TIFF, BMP) are recognized by Debian's tesseract-ocr in the language of
+// property "Direction"'s source.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Soldevio
 {
@@ -26,16 +28,17 @@ namespace Soldevio
 
         public IEnumerable<IFConverterInfo> OrederedConverters { get { return _converters.OrderBy(x => x.Name); } }
 
-        /// <summary>The format of a file from its first bytes (images) or its extension.</summary>
+        /// <summary>The format of a file from its first bytes (images, HTML markup) or its extension.</summary>
         public IFConverterFormat DetectFormat(string path)
         {
-            var head = new byte[8];
+            var head = new byte[1024];
             int n;
             using (var f = File.OpenRead(path)) n = f.Read(head, 0, head.Length);
             if (n >= 4 && head[0] == 0x89 && head[1] == 'P' && head[2] == 'N' && head[3] == 'G') return IFConverterFormat.IMAGE_PNG;
             if (n >= 3 && head[0] == 0xFF && head[1] == 0xD8 && head[2] == 0xFF) return IFConverterFormat.IMAGE_JPEG;
             if (n >= 2 && head[0] == 'B' && head[1] == 'M') return IFConverterFormat.IMAGE_BMP;
             if (n >= 4 && ((head[0] == 'I' && head[1] == 'I' && head[2] == 42) || (head[0] == 'M' && head[1] == 'M' && head[3] == 42))) return IFConverterFormat.IMAGE_TIFF;
+            if (Regex.IsMatch(Encoding.UTF8.GetString(head, 0, n), @"<(!doctype\s+)?html\b", RegexOptions.IgnoreCase)) return IFConverterFormat.Html;
             string ext = Path.GetExtension(path).ToLowerInvariant();
             var info = _converters.FirstOrDefault(x => x.Extension == ext || (ext == ".htm" && x.Format == IFConverterFormat.Html));
             return info == null ? IFConverterFormat.Unknown : info.Format;
@@ -64,7 +67,7 @@ namespace Soldevio
             {
                 if (!IsImage)
                 {
-                    File.Copy(sourceFile, ifFile, true);
+                    File.WriteAllText(ifFile, File.ReadAllText(sourceFile), Encoding.Unicode);
                     return;
                 }
                 object dir = Properties == null ? null : Properties.GetValue("Direction");
@@ -80,7 +83,7 @@ namespace Soldevio
                     string error = p.StandardError.ReadToEnd();
                     p.WaitForExit();
                     if (p.ExitCode != 0) throw new InvalidOperationException("tesseract: " + error.Trim());
-                    File.WriteAllText(ifFile, text, Encoding.UTF8);
+                    File.WriteAllText(ifFile, text, Encoding.Unicode);
                 }
             }
 

@@ -1,5 +1,5 @@
 // Stand-in for the kernel's Soldevio.IIFConverter: converts a document of its format to the
-// intermediate format (IF, plain text here) and back.
+// intermediate format (IF, UTF-16 text here) and back.
 using System;
 
 namespace Soldevio
