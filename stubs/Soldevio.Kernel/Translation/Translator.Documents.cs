@@ -1,8 +1,9 @@
 // Stand-in for the kernel's Soldevio.Translation.Translator, the members the desktop client's
 // translation queue calls: one-argument language detection, the direction and topic events, and
 // document translation. A document is translated from the intermediate format (UTF-16 text) line
-// by line with the glossary translator, reporting the stages (Open, Translate, Save, Close, then
-// Initialize when done or Stoped when stopped) and each stage's progress.
+// by line with the glossary translator and the topic's dictionaries, reporting the stages (Open,
+// Translate, Save, Close, then Initialize when done or Stoped when stopped) and each stage's
+// progress.
 using System;
 using System.IO;
 using System.Text;
@@ -57,10 +58,11 @@ namespace Soldevio.Translation
             Progress(100);
             if (!Stage(AsyncFormatTranslateState.Translate)) return AsyncFormatTranslateState.Stoped;
             var result = new string[lines.Length];
+            var topicData = DataManager.GetTopicData(dirId, topicId);
             for (int i = 0; i < lines.Length; i++)
             {
                 if (_stopFormat) { Stage(AsyncFormatTranslateState.Stoped); return AsyncFormatTranslateState.Stoped; }
-                result[i] = TranslateText(dirId, lines[i], topicId, null);
+                result[i] = TranslateText(dirId, lines[i], topicId, topicData);
                 Progress((i + 1) * 100 / lines.Length);
             }
             if (!Stage(AsyncFormatTranslateState.Save)) return AsyncFormatTranslateState.Stoped;
