@@ -1,7 +1,7 @@
 // Stand-in for the kernel's Soldevio.Data.DataManager, the members about the application and the
 // product: the application (table "Application"), the product (table "Product"), the direction
-// capabilities (table "DirectionCaps": DirId, Provider), the general dictionary of a direction and
-// the licence check, which always refuses here (there is no licence on this machine).
+// capabilities (table "DirectionCaps": DirId, Provider), the engine's general dictionary of a
+// direction and the licence check, which always refuses here (there is no licence on this machine).
 using System;
 using System.Linq;
 
@@ -40,10 +40,10 @@ namespace Soldevio.Data
             return new DirectionCaps { Provider = row == null ? "" : row.Provider };
         }
 
-        /// <summary>The general (first built-in) dictionary of a direction; null when it has none.</summary>
+        /// <summary>The engine's built-in General dictionary of a direction (its id is made from the direction's).</summary>
         public DictionaryInfo GetGeneralDictionaryInfo(int dirId)
         {
-            return GetDictionariesInfo(dirId).FirstOrDefault();
+            return new DictionaryInfo { Guid = new Guid(dirId, 0x7064, 0, new byte[8]), DirId = dirId, Name = "General", Type = DictType.General, OwnerId = BuildinPrincipals.SystemId };
         }
 
         /// <summary>The licence check: the stand-in has no licence and always refuses.</summary>
