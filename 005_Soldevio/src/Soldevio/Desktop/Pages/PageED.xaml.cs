@@ -22,12 +22,12 @@ namespace Soldevio.Desktop
 			InitializeComponent();
 			languageBar.Fill();
 			wbHandler = new WebBrowserBehavior(wbHtml) { IsWebBrowserContextMenuEnabled = false, IsScriptErrorsSuppressed = true };
-			// The entry's popup looks a translation up back in the reverse direction, opens the
-			// samples or speaks it in the target language.
+			// The entry's popup looks a translation up back in the reverse direction, searches its
+			// samples there or speaks it in the target language.
 			wbHtml.ObjectForScripting = new SoldevioBrowserObject
 			{
 				EdSearchAction = text => Dispatcher.Invoke(async () => await Lookup(new EdHistoryItem(languageBar.ReversedDirection, text))),
-				SamplesSearchAction = text => Dispatcher.Invoke(() => GlobalApp.Window.Navigate("Pages/PageSamples.xaml")),
+				SamplesSearchAction = text => Dispatcher.Invoke(() => ((PageSamples)GlobalApp.Window.Navigate("Pages/PageSamples.xaml")).Search(languageBar.ReversedDirection, text)),
 				SpeakTargetAction = text => TextToSpeech.SpeakAsync(languageBar.Direction.GetTargetSlid().SlidToRFCPrefix(), text).WithHandleException(this),
 			};
 		}

@@ -28,6 +28,14 @@ namespace Soldevio.Desktop
 				await ShowSamples(text == Localizer.Localize("totalCount") || text == linksBox.OtherText ? "" : text);
 		}
 
+		/// <summary>Searches a phrase in a direction, as the dictionary page's popup asks.</summary>
+		public void Search(int dirId, string text)
+		{
+			languageBar.Direction = dirId;
+			languageBar.tbPhrase.Text = text;
+			languageBar_ActionClick();
+		}
+
 		private async void languageBar_ActionClick()
 		{
 			phrase = languageBar.tbPhrase.Text.Trim();
