@@ -9,11 +9,15 @@ using Soldevio.ED;
 namespace Soldevio.Desktop
 {
 	/// <summary>
-	/// My dictionary: the entries of the user's dictionary of the language bar's direction, added
-	/// and edited with DialogEditMyDictionary, deleted by their key.
+	/// My dictionary: the words of the user's dictionary of the language bar's direction, one row
+	/// a word with its translations joined by ';', added and edited with DialogEditMyDictionary,
+	/// deleted by their key.
 	/// </summary>
 	public partial class PageMyDictionary : Page, ILocalized
 	{
+		/// <summary>DialogEditMyDictionary's "detect automatically"; it is stored as Any.</summary>
+		const PartOfSpeech DetectPartOfSpeech = (PartOfSpeech)1000;
+
 		public PageMyDictionary()
 		{
 			InitializeComponent();
@@ -36,7 +40,8 @@ namespace Soldevio.Desktop
 			string phrase = languageBar.tbPhrase.Text;
 			return Task.Factory.StartNew(() =>
 			{
-				var rows = GlobalApp.UserDM.GetDictionaryEntries(dirId, GlobalApp.MyData.GetOrCreateMyDictionary(dirId));
+				var rows = GlobalApp.UserDM.GetDictionaryEntries(dirId, GlobalApp.MyData.GetOrCreateMyDictionary(dirId))
+					.GroupBy(x => x.Source).Select(g => { var row = g.First(); row.Translation = string.Join(";", g.Select(x => x.Translation)); return row; }).ToArray();
 				return PageMyData.Page(rows, x => x.Source, phrase, rowStartIndex, rowsCount, totalRowsCount);
 			});
 		}
@@ -76,7 +81,7 @@ namespace Soldevio.Desktop
 		{
 			dynamic entry = data;
 			foreach (string translation in entry.Translations)
-				GlobalApp.MyData.SetMyDictEntry(dirId, (string)entry.Source, translation, (PartOfSpeech)entry.PartOfSpeech);
+				GlobalApp.MyData.SetMyDictEntry(dirId, (string)entry.Source, translation, entry.PartOfSpeech == DetectPartOfSpeech ? PartOfSpeech.Any : (PartOfSpeech)entry.PartOfSpeech);
 			GlobalApp.OnUpdateMyDictionary();
 		}
 
@@ -84,7 +89,7 @@ namespace Soldevio.Desktop
 		{
 			object data;
 			int dirId = languageBar.Direction;
-			if (DialogEditMyDictionary.ShowDialog(this, TitleMode.ADD_MODE, dirId, languageBar.tbPhrase.Text, "", PartOfSpeech.Any, out data) == true)
+			if (DialogEditMyDictionary.ShowDialog(this, TitleMode.ADD_MODE, dirId, languageBar.tbPhrase.Text, "", DetectPartOfSpeech, out data) == true)
 				Store(dirId, data);
 		}
 	}
