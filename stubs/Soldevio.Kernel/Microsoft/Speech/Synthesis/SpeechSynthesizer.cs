@@ -1,7 +1,10 @@
 // Stand-in for Microsoft.Speech.Synthesis (the Speech Platform runtime, which no registry serves):
 // SpeechSynthesizer, InstalledVoice and VoiceInfo with the members the desktop client calls. It
 // hands on to Debian's espeak-ng: its voices are the installed voices, and speaking runs
-// espeak-ng on the default audio device.
+// espeak-ng on the default audio device. As on the Speech Platform, the events come from a
+// thread of their own: SpeakStarted once espeak-ng begins to speak (it reads the text up to its
+// end, which SpeakAsync closes last, and writes each clause's phonemes as it speaks it), then
+// SpeakCompleted when it ends or is cancelled.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -65,13 +68,19 @@ namespace Microsoft.Speech.Synthesis
 
         public void SpeakAsync(string text)
         {
-            var psi = new ProcessStartInfo("espeak-ng", string.Format("-v {0} -a {1} --stdin", _voice ?? "en", Volume * 2))
-            { UseShellExecute = false, RedirectStandardInput = true, CreateNoWindow = true };
-            _process = new Process { StartInfo = psi, EnableRaisingEvents = true };
-            _process.Exited += (s, e) => { var h = SpeakCompleted; if (h != null) h(this, EventArgs.Empty); };
-            _process.Start();
-            var started = SpeakStarted;
-            if (started != null) started(this, EventArgs.Empty);
+            var psi = new ProcessStartInfo("espeak-ng", string.Format("-v {0} -a {1} -x --stdin", _voice ?? "en", Volume * 2))
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, CreateNoWindow = true };
+            var process = _process = Process.Start(psi);
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                process.StandardOutput.Read();
+                var started = SpeakStarted;
+                if (started != null) started(this, EventArgs.Empty);
+                process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                var completed = SpeakCompleted;
+                if (completed != null) completed(this, EventArgs.Empty);
+            });
             _process.StandardInput.Write(text);
             _process.StandardInput.Close();
         }
