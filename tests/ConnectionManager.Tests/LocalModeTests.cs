@@ -60,8 +60,10 @@ namespace ConnectionManager.Tests
             InstanceManager.ListenCommands(new IpcProperties("soldevio_desktop_ipc", "ipc://soldevio_desktop/service"));
         }
 
-        string[] Commands()
+        /// <summary>The commands received once <paramref name="count"/> have come (the channel acknowledges before its handler runs).</summary>
+        string[] Commands(int count)
         {
+            SpinWait.SpinUntil(() => { lock (received) return received.Count >= count; }, 10000);
             lock (received) return received.Select(x => (string)x[0]).ToArray();
         }
 
@@ -155,10 +157,10 @@ namespace ConnectionManager.Tests
                 ListenAsDesktopClient();
                 c.SelectSource("en");
                 Assert.Empty(c.TranslateFiles(file, file + "2"));
+                Assert.Equal("-ping", Commands(3)[0]);
                 var sent = received.Where(x => (string)x[0] == "-translate-file").ToArray();
                 Assert.Equal(new object[] { "-translate-file", file, EnRu, Guid.Parse(c.Core.CurrentTemplate()) }, sent[0]);
                 Assert.Equal(file + "2", sent[1][1]);
-                Assert.Equal("-ping", Commands()[0]);
             }
         }
 
@@ -205,7 +207,7 @@ namespace ConnectionManager.Tests
                 // The licence check stays in force: refused, and the desktop client is asked to check.
                 ListenAsDesktopClient();
                 Assert.False(c.Core.LC10_TryCheckLicense());
-                Assert.Equal(new[] { "-ping", "-check-license" }, Commands());
+                Assert.Equal(new[] { "-ping", "-check-license" }, Commands(2));
             }
         }
 
