@@ -131,6 +131,7 @@ namespace ActionMan
         /// "InstallSK path=SK\er": the SK tables (profiles.txt, dicts.txt, tm.txt) of a folder
         /// (relative to the script's). Each topic goes into the data store as a profile with its
         /// dictionaries, memories, rules, preprocessors and localized names, shared with everyone.
+        /// Dictionaries and memories keep the ids of dicts.txt and tm.txt, so a reinstall replaces them.
         /// </summary>
         public static void InstallSK(Dictionary<string, string> prms)
         {
@@ -147,7 +148,7 @@ namespace ActionMan
                 {
                     if (!imported.ContainsKey(dict.Path))
                     {
-                        DictionaryInfo info = manager.ImportDictionary(dict.DirId, dict.Path, dict.Name);
+                        DictionaryInfo info = manager.ImportDictionary(dict.DirId, dict.Path, dict.Name, dict.Id);
                         info.Type = DictType.Profile;
                         manager.SetDictionaryInfo(info);
                         manager.ShareDictionary(info.DirId, info.Guid, ObjectPermissionType.Read, everyone);
@@ -162,7 +163,7 @@ namespace ActionMan
                 {
                     if (!imported.ContainsKey(tm.Path))
                     {
-                        MemoryInfo info = manager.ImportMemory(tm.DirId, tm.Path, tm.Name);
+                        MemoryInfo info = manager.ImportMemory(tm.DirId, tm.Path, tm.Name, tm.Id);
                         info.Type = MemoryType.Profile;
                         manager.SetMemoryInfo(info);
                         manager.ShareMemory(info.DirId, info.Guid, ObjectPermissionType.Read, everyone);

@@ -13,6 +13,8 @@ namespace ActionMan.Tests
     {
         const string TopicGuid = "3b6f0a4e-8d21-4c7b-9f15-2a8e6d4c1b07";
         const string QuotesGuid = "6f1c2b0e-4a57-4c1e-9a3d-2f7b8c9d0e11";
+        const string DictGuid = "5a4b3c2d-1e0f-4a9b-8c7d-6e5f4a3b2c1d";
+        const string MemoryGuid = "7e6d5c4b-3a29-4181-9f0e-d1c2b3a49586";
 
         /// <summary>An SK folder: one topic with two dictionaries (one not in dicts.txt) and a memory.</summary>
         static string WriteSk(string names)
@@ -22,8 +24,8 @@ namespace ActionMan.Tests
                 "[er.Computers]\nDirection=er\nGuid=" + TopicGuid + "\nName.E=Computers\nName.R=Компьютеры\n" +
                 "Dict.1=computers.adc\nDict.2=missing.adc\nTMBase.1=Computers\nAlgo.1=R1|V1;bad;R2|V2\n" +
                 "TextType=Technical\nPreproc.1=Quotes\nPreproc.2=5\n");
-            File.WriteAllText(Path.Combine(dir, "dicts.txt"), "[computers.adc]\nDirection=er\nName.E=Computers\nSize=1\n");
-            File.WriteAllText(Path.Combine(dir, "tm.txt"), "[computers_er]\nDirection=er\nName.R=Память\n");
+            File.WriteAllText(Path.Combine(dir, "dicts.txt"), "[computers.adc]\nDirection=er\nGuid=" + DictGuid + "\nName.E=Computers\nSize=1\n");
+            File.WriteAllText(Path.Combine(dir, "tm.txt"), "[computers_er]\nDirection=er\nGuid=" + MemoryGuid + "\nName.R=Память\n");
             File.WriteAllText(Path.Combine(dir, "computers.adc"), "computer=компьютер\n");
             File.WriteAllText(Path.Combine(dir, "computers_er.ptd"), "file\tфайл\n");
             return dir;
@@ -35,7 +37,10 @@ namespace ActionMan.Tests
             string dir = WriteSk("[Names]\nPreproc.Name.Quotes=" + QuotesGuid + "\n\n");
             Environment.SetEnvironmentVariable("SOLDEVIO_SOLDEVIODATAROOT", Path.Combine(dir, "data"));
             Program.ActionsFile = Path.Combine(dir, "setup.txt");
-            SetupActions.InstallSK(new Dictionary<string, string> { { "path", "." } });
+            var prms = new Dictionary<string, string> { { "path", "." } };
+            SetupActions.InstallSK(prms);
+            // a reinstall replaces the dictionaries and memories of the same ids
+            SetupActions.InstallSK(prms);
 
             var store = new DataManager(BuildinPrincipals.SystemId);
             int dirId = SlidExtensions.PrefixToDirId("er");
@@ -44,8 +49,11 @@ namespace ActionMan.Tests
             Assert.Equal("Компьютеры", store.GetLocalizedString(1049, "Topic_" + topic.Guid));
 
             var data = store.GetTopicData(dirId, topic.Guid);
-            Assert.Equal("computers", store.GetDictionariesInfo(dirId, data.Dictionaries).Single().Name);
-            Assert.Equal("computers_er", store.GetMemoriesInfo(dirId, data.Memories).Single().Name);
+            var dict = store.GetDictionariesInfo(dirId).Single();
+            var memory = store.GetMemoriesInfo(dirId).Single();
+            Assert.Equal(("computers", new Guid(DictGuid)), (dict.Name, dict.Guid));
+            Assert.Equal(("computers_er", new Guid(MemoryGuid)), (memory.Name, memory.Guid));
+            Assert.Equal(new[] { dict.Guid, memory.Guid }, data.Dictionaries.Concat(data.Memories));
             Assert.Equal(new[] { "R1=V1", "R2=V2" }, data.Rules.Select(r => r.RuleId + "=" + r.ValueId));
             Assert.Equal(new Guid(QuotesGuid), data.Preprocessors.Single().Id);
             Assert.Equal(new byte[] { 1, 0, 1 }, data.Preprocessors.Single().Data);

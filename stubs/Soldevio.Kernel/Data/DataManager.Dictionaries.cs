@@ -11,12 +11,13 @@ namespace Soldevio.Data
     {
         const string DictionariesTable = "Dictionaries";
 
-        /// <summary>Copies a dictionary file into the store; the name is the file's when none is given.</summary>
-        public DictionaryInfo ImportDictionary(int dirId, string fileName, string name)
+        /// <summary>Copies a dictionary file into the store; the name is the file's when none is given. A given id
+        /// replaces the dictionary of that id, an empty one gets a new id.</summary>
+        public DictionaryInfo ImportDictionary(int dirId, string fileName, string name, Guid id = default(Guid))
         {
             var info = new DictionaryInfo
             {
-                Guid = Guid.NewGuid(),
+                Guid = id == Guid.Empty ? Guid.NewGuid() : id,
                 DirId = dirId,
                 Name = name ?? Path.GetFileNameWithoutExtension(fileName),
                 Type = DictType.User,
@@ -26,7 +27,7 @@ namespace Soldevio.Data
             string folder = Path.Combine(Folder, "Dictionaries");
             Directory.CreateDirectory(folder);
             info.FileName = info.Guid + Path.GetExtension(fileName);
-            File.Copy(fileName, Path.Combine(folder, info.FileName));
+            File.Copy(fileName, Path.Combine(folder, info.FileName), true);
             SetDictionaryInfo(info);
             return info;
         }

@@ -11,12 +11,13 @@ namespace Soldevio.Data
     {
         const string MemoriesTable = "Memories";
 
-        /// <summary>Copies a memory file into the store; the name is the file's when none is given.</summary>
-        public MemoryInfo ImportMemory(int dirId, string fileName, string name)
+        /// <summary>Copies a memory file into the store; the name is the file's when none is given. A given id
+        /// replaces the memory of that id, an empty one gets a new id.</summary>
+        public MemoryInfo ImportMemory(int dirId, string fileName, string name, Guid id = default(Guid))
         {
             var info = new MemoryInfo
             {
-                Guid = Guid.NewGuid(),
+                Guid = id == Guid.Empty ? Guid.NewGuid() : id,
                 DirId = dirId,
                 Name = name ?? Path.GetFileNameWithoutExtension(fileName),
                 Type = MemoryType.User,
@@ -26,7 +27,7 @@ namespace Soldevio.Data
             string folder = Path.Combine(Folder, "Memories");
             Directory.CreateDirectory(folder);
             info.FileName = info.Guid + Path.GetExtension(fileName);
-            File.Copy(fileName, Path.Combine(folder, info.FileName));
+            File.Copy(fileName, Path.Combine(folder, info.FileName), true);
             SetMemoryInfo(info);
             return info;
         }
