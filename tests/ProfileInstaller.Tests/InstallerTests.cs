@@ -50,11 +50,16 @@ namespace ProfileInstaller.Tests
         {
             using (var installer = new Installer())
             {
-                string distrib = Distrib.Write(extraProfile: "OtherJK");
+                string distrib = Distrib.Write(extraProfile: "OtherJK", topicFile: "<TopicPackage><Info><Name>Legal</Name></Info><Data><Rules>"
+                    + "<TransRuleSelectedValue><RuleId>7</RuleId><ValueId>70</ValueId></TransRuleSelectedValue>"
+                    + "<TransRuleSelectedValue><RuleId>2</RuleId><ValueId>20</ValueId></TransRuleSelectedValue></Rules></Data></TopicPackage>");
                 installer.Install(distrib);
                 installer.Install(distrib);
 
-                Assert.Single(Profiles(installer.Manager, Distrib.ER));
+                var topic = Assert.Single(Profiles(installer.Manager, Distrib.ER));
+                // the topic file's rules stay beside the setup file's, which set rule 2 anew
+                var rules = installer.Manager.GetTopicData(Distrib.ER, topic.Guid).Rules;
+                Assert.Equal(new[] { "7:70", "1:11", "2:21" }, rules.Select(x => x.RuleId + ":" + x.ValueId));
                 Assert.Empty(Profiles(installer.Manager, SlidExtensions.PrefixToDirId("jk")));
             }
         }

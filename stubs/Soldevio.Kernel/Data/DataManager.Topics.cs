@@ -90,6 +90,11 @@ namespace Soldevio.Data
             data.ModifyDate = DateTime.Now;
             Update<TopicData>(TopicDataTable, rows =>
             {
+                // rules already stored (a topic file's predefined rules) stay, but for those the new data sets
+                var old = rows.FirstOrDefault(x => x.TopicId == topicId);
+                if (old != null && old.Rules != null)
+                    data.Rules = old.Rules.Where(r => data.Rules == null || !data.Rules.Any(x => x.RuleId == r.RuleId))
+                        .Concat(data.Rules ?? new TransRuleSelectedValue[0]).ToArray();
                 rows.RemoveAll(x => x.TopicId == topicId);
                 rows.Add(data);
             });
