@@ -29,7 +29,7 @@ namespace ProfileInstaller
             this.labelPath.Location = new System.Drawing.Point(12, 9);
             this.labelPath.Name = "labelPath";
             this.labelPath.Size = new System.Drawing.Size(440, 23);
-            this.labelPath.Text = "Folder of the profile collection distribution:";
+            this.labelPath.Text = RS.DistribPath;
             // 
             // textPath
             // 
@@ -42,7 +42,7 @@ namespace ProfileInstaller
             this.buttonBrowse.Location = new System.Drawing.Point(377, 33);
             this.buttonBrowse.Name = "buttonBrowse";
             this.buttonBrowse.Size = new System.Drawing.Size(75, 25);
-            this.buttonBrowse.Text = "Browse...";
+            this.buttonBrowse.Text = RS.Btn_Browse;
             this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
             // 
             // buttonOK
@@ -50,7 +50,7 @@ namespace ProfileInstaller
             this.buttonOK.Location = new System.Drawing.Point(296, 72);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 25);
-            this.buttonOK.Text = "Next";
+            this.buttonOK.Text = RS.Btn_Next;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
@@ -59,7 +59,7 @@ namespace ProfileInstaller
             this.buttonCancel.Location = new System.Drawing.Point(377, 72);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
-            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Text = RS.Btn_Cancel;
             // 
             // ChooseDistribPathForm
             // 
@@ -76,7 +76,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "ChooseDistribPathForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Profile Installer";
+            this.Text = RS.ProgTitle;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -31,7 +31,7 @@ namespace ProfileInstaller
             this.labelTitle.Location = new System.Drawing.Point(12, 9);
             this.labelTitle.Name = "labelTitle";
             this.labelTitle.Size = new System.Drawing.Size(360, 23);
-            this.labelTitle.Text = "Choose the operation:";
+            this.labelTitle.Text = RS.ChooseOperation;
             // 
             // radioInstall
             // 
@@ -40,35 +40,35 @@ namespace ProfileInstaller
             this.radioInstall.Name = "radioInstall";
             this.radioInstall.Size = new System.Drawing.Size(340, 24);
             this.radioInstall.TabStop = true;
-            this.radioInstall.Text = "Install a profile collection";
+            this.radioInstall.Text = RS.Op_Install;
             // 
             // radioDeleteProfiles
             // 
             this.radioDeleteProfiles.Location = new System.Drawing.Point(24, 66);
             this.radioDeleteProfiles.Name = "radioDeleteProfiles";
             this.radioDeleteProfiles.Size = new System.Drawing.Size(340, 24);
-            this.radioDeleteProfiles.Text = "Delete installed profiles";
+            this.radioDeleteProfiles.Text = RS.Op_DeleteProfiles;
             // 
             // radioDeleteDicts
             // 
             this.radioDeleteDicts.Location = new System.Drawing.Point(24, 94);
             this.radioDeleteDicts.Name = "radioDeleteDicts";
             this.radioDeleteDicts.Size = new System.Drawing.Size(340, 24);
-            this.radioDeleteDicts.Text = "Delete installed dictionaries";
+            this.radioDeleteDicts.Text = RS.Op_DeleteDicts;
             // 
             // radioDeleteTMs
             // 
             this.radioDeleteTMs.Location = new System.Drawing.Point(24, 122);
             this.radioDeleteTMs.Name = "radioDeleteTMs";
             this.radioDeleteTMs.Size = new System.Drawing.Size(340, 24);
-            this.radioDeleteTMs.Text = "Delete installed translation memories";
+            this.radioDeleteTMs.Text = RS.Op_DeleteTMs;
             // 
             // buttonOK
             // 
             this.buttonOK.Location = new System.Drawing.Point(216, 160);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 25);
-            this.buttonOK.Text = "OK";
+            this.buttonOK.Text = RS.Btn_OK;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
@@ -77,7 +77,7 @@ namespace ProfileInstaller
             this.buttonCancel.Location = new System.Drawing.Point(297, 160);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
-            this.buttonCancel.Text = "Exit";
+            this.buttonCancel.Text = RS.Btn_Exit;
             // 
             // ChooseOperationForm
             // 
@@ -96,7 +96,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "ChooseOperationForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Profile Installer";
+            this.Text = RS.ProgTitle;
             this.ResumeLayout(false);
         }
 

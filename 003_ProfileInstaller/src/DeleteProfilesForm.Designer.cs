@@ -28,7 +28,7 @@ namespace ProfileInstaller
             this.labelTitle.Location = new System.Drawing.Point(12, 9);
             this.labelTitle.Name = "labelTitle";
             this.labelTitle.Size = new System.Drawing.Size(440, 23);
-            this.labelTitle.Text = "Check the profiles to delete:";
+            this.labelTitle.Text = RS.DeleteProfiles;
             // 
             // listItems
             // 
@@ -42,7 +42,7 @@ namespace ProfileInstaller
             this.buttonDelete.Location = new System.Drawing.Point(296, 245);
             this.buttonDelete.Name = "buttonDelete";
             this.buttonDelete.Size = new System.Drawing.Size(75, 25);
-            this.buttonDelete.Text = "Delete";
+            this.buttonDelete.Text = RS.Btn_Delete;
             this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
             // 
             // buttonClose
@@ -51,7 +51,7 @@ namespace ProfileInstaller
             this.buttonClose.Location = new System.Drawing.Point(377, 245);
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Size = new System.Drawing.Size(75, 25);
-            this.buttonClose.Text = "Close";
+            this.buttonClose.Text = RS.Btn_Close;
             // 
             // DeleteProfilesForm
             // 
@@ -66,7 +66,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "DeleteProfilesForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Delete profiles";
+            this.Text = RS.DeleteProfiles_Title;
             this.ResumeLayout(false);
         }
 

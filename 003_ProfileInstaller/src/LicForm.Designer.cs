@@ -29,7 +29,7 @@ namespace ProfileInstaller
             this.labelLicNum.Location = new System.Drawing.Point(12, 9);
             this.labelLicNum.Name = "labelLicNum";
             this.labelLicNum.Size = new System.Drawing.Size(360, 23);
-            this.labelLicNum.Text = "Licence number of the collection:";
+            this.labelLicNum.Text = RS.LicNum;
             // 
             // textLicNum
             // 
@@ -43,14 +43,14 @@ namespace ProfileInstaller
             this.buttonBack.Location = new System.Drawing.Point(135, 72);
             this.buttonBack.Name = "buttonBack";
             this.buttonBack.Size = new System.Drawing.Size(75, 25);
-            this.buttonBack.Text = "Back";
+            this.buttonBack.Text = RS.Btn_Back;
             // 
             // buttonOK
             // 
             this.buttonOK.Location = new System.Drawing.Point(216, 72);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 25);
-            this.buttonOK.Text = "Next";
+            this.buttonOK.Text = RS.Btn_Next;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
@@ -59,7 +59,7 @@ namespace ProfileInstaller
             this.buttonCancel.Location = new System.Drawing.Point(297, 72);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
-            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Text = RS.Btn_Cancel;
             // 
             // LicForm
             // 
@@ -76,7 +76,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "LicForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Licence number";
+            this.Text = RS.LicNum_Title;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -52,7 +52,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "ProgressForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Installing profiles";
+            this.Text = RS.Progress_Title;
             this.ResumeLayout(false);
         }
 

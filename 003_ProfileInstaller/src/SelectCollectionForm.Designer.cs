@@ -30,7 +30,7 @@ namespace ProfileInstaller
             this.labelTitle.Location = new System.Drawing.Point(12, 9);
             this.labelTitle.Name = "labelTitle";
             this.labelTitle.Size = new System.Drawing.Size(440, 23);
-            this.labelTitle.Text = "Choose the collection to install:";
+            this.labelTitle.Text = RS.SelectCollection;
             // 
             // listCollections
             // 
@@ -51,14 +51,14 @@ namespace ProfileInstaller
             this.buttonBack.Location = new System.Drawing.Point(215, 205);
             this.buttonBack.Name = "buttonBack";
             this.buttonBack.Size = new System.Drawing.Size(75, 25);
-            this.buttonBack.Text = "Back";
+            this.buttonBack.Text = RS.Btn_Back;
             // 
             // buttonOK
             // 
             this.buttonOK.Location = new System.Drawing.Point(296, 205);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 25);
-            this.buttonOK.Text = "Next";
+            this.buttonOK.Text = RS.Btn_Next;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
             // 
             // buttonCancel
@@ -67,7 +67,7 @@ namespace ProfileInstaller
             this.buttonCancel.Location = new System.Drawing.Point(377, 205);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
-            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Text = RS.Btn_Cancel;
             // 
             // SelectCollectionForm
             // 
@@ -85,7 +85,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "SelectCollectionForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Profile collection";
+            this.Text = RS.SelectCollection_Title;
             this.ResumeLayout(false);
         }
 

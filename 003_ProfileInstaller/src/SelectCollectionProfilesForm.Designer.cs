@@ -52,14 +52,14 @@ namespace ProfileInstaller
             this.buttonBack.Location = new System.Drawing.Point(215, 262);
             this.buttonBack.Name = "buttonBack";
             this.buttonBack.Size = new System.Drawing.Size(75, 25);
-            this.buttonBack.Text = "Back";
+            this.buttonBack.Text = RS.Btn_Back;
             // 
             // buttonInstall
             // 
             this.buttonInstall.Location = new System.Drawing.Point(296, 262);
             this.buttonInstall.Name = "buttonInstall";
             this.buttonInstall.Size = new System.Drawing.Size(75, 25);
-            this.buttonInstall.Text = "Install";
+            this.buttonInstall.Text = RS.Btn_Install;
             this.buttonInstall.Click += new System.EventHandler(this.buttonInstall_Click);
             // 
             // buttonCancel
@@ -68,7 +68,7 @@ namespace ProfileInstaller
             this.buttonCancel.Location = new System.Drawing.Point(377, 262);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
-            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Text = RS.Btn_Cancel;
             // 
             // SelectCollectionProfilesForm
             // 
@@ -86,7 +86,7 @@ namespace ProfileInstaller
             this.MinimizeBox = false;
             this.Name = "SelectCollectionProfilesForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Profiles to install";
+            this.Text = RS.SelectProfiles_Title;
             this.ResumeLayout(false);
         }
 

@@ -72,7 +72,7 @@ namespace ProfileInstaller
                     nSize += tm.GetSize(s_nMarkSizeCounter);
             }
             buttonInstall.Enabled = any;
-            labelSize.Text = "Size: " + (nSize / 1024) + " KB";
+            labelSize.Text = string.Format(RS.ProfilesSize, nSize / 1024);
         }
 
         private void buttonInstall_Click(object sender, EventArgs e)

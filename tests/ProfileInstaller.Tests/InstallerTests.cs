@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Soldevio;
 using Soldevio.Configuration;
@@ -135,10 +137,14 @@ namespace ProfileInstaller.Tests
         {
             using (var installer = new Installer())
             {
+                // with the system's UI language Russian, the forms speak it as the messages do
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("ru");
+                string[] texts = null;
                 installer.Run(On<ChooseOperationForm>(f => Click(f, "buttonOK")),
-                    On<ChooseDistribPathForm>(f => { Get<TextBox>(f, "textPath").Text = NewDir(); Click(f, "buttonOK"); }),
+                    On<ChooseDistribPathForm>(f => { texts = new[] { f.Text, Get<Button>(f, "buttonOK").Text }; Get<TextBox>(f, "textPath").Text = NewDir(); Click(f, "buttonOK"); }),
                     On<ChooseOperationForm>(f => Click(f, "buttonCancel")));
 
+                Assert.Equal(new[] { "Установка профилей", "Далее" }, texts);
                 Assert.Equal(new[] { RS.Err_NoCollectionDistrib }, installer.Messages);
             }
         }
