@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Soldevio;
 using Soldevio.Configuration;
@@ -54,11 +56,16 @@ namespace ProfileInstaller.Tests
         {
             using (var installer = new Installer())
             {
-                string distrib = Distrib.Write(extraProfile: "OtherJK");
+                string distrib = Distrib.Write(extraProfile: "OtherJK", topicFile: "<TopicPackage><Info><Name>Legal</Name></Info><Data><Rules>"
+                    + "<TransRuleSelectedValue><RuleId>7</RuleId><ValueId>70</ValueId></TransRuleSelectedValue>"
+                    + "<TransRuleSelectedValue><RuleId>2</RuleId><ValueId>20</ValueId></TransRuleSelectedValue></Rules></Data></TopicPackage>");
                 installer.Install(distrib);
                 installer.Install(distrib);
 
-                Assert.Single(Profiles(installer.Manager, Distrib.ER));
+                var topic = Assert.Single(Profiles(installer.Manager, Distrib.ER));
+                // the topic file's rules stay beside the setup file's, which set rule 2 anew
+                var rules = installer.Manager.GetTopicData(Distrib.ER, topic.Guid).Rules;
+                Assert.Equal(new[] { "7:70", "1:11", "2:21" }, rules.Select(x => x.RuleId + ":" + x.ValueId));
                 Assert.Empty(Profiles(installer.Manager, SlidExtensions.PrefixToDirId("jk")));
             }
         }
@@ -134,10 +141,14 @@ namespace ProfileInstaller.Tests
         {
             using (var installer = new Installer())
             {
+                // with the system's UI language Russian, the forms speak it as the messages do
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("ru");
+                string[] texts = null;
                 installer.Run(On<ChooseOperationForm>(f => Click(f, "buttonOK")),
-                    On<ChooseDistribPathForm>(f => { Get<TextBox>(f, "textPath").Text = NewDir(); Click(f, "buttonOK"); }),
+                    On<ChooseDistribPathForm>(f => { texts = new[] { f.Text, Get<Button>(f, "buttonOK").Text }; Get<TextBox>(f, "textPath").Text = NewDir(); Click(f, "buttonOK"); }),
                     On<ChooseOperationForm>(f => Click(f, "buttonCancel")));
 
+                Assert.Equal(new[] { "Установка профилей", "Далее" }, texts);
                 Assert.Equal(new[] { RS.Err_NoCollectionDistrib }, installer.Messages);
             }
         }
