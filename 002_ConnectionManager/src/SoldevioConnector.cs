@@ -1317,6 +1317,22 @@ namespace ConnectionManager
             }
         }
 
+        /// <summary>
+        /// Keeps the HTTP reply of the last call: Mono's client channel does not make the reply the
+        /// operation context's incoming message, so its properties are null there.
+        /// </summary>
+        private class WS_PTS10_ReplyKeeper : IEndpointBehavior, IClientMessageInspector
+        {
+            public object Reply;
+
+            public void AddBindingParameters(ServiceEndpoint endpoint, BindingParameterCollection bindingParameters) { }
+            public void ApplyClientBehavior(ServiceEndpoint endpoint, ClientRuntime clientRuntime) { clientRuntime.MessageInspectors.Add(this); }
+            public void ApplyDispatchBehavior(ServiceEndpoint endpoint, EndpointDispatcher endpointDispatcher) { }
+            public void Validate(ServiceEndpoint endpoint) { }
+            public void AfterReceiveReply(ref Message reply, object correlationState) { reply.Properties.TryGetValue(HttpResponseMessageProperty.Name, out Reply); }
+            public object BeforeSendRequest(ref Message request, IClientChannel channel) { return null; }
+        }
+
         private class WS_PTS10_PTSMessageInspector : IClientMessageInspector
         {
             public delegate void SaveCookieCallback(string Cookie);
@@ -2238,14 +2254,17 @@ namespace ConnectionManager
                         new BasicHttpBinding() { UseDefaultWebProxy = true, BypassProxyOnLocal = false, Security = new BasicHttpSecurity() { Mode = CM_Settings.IsHTTPS ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None } },
                         new EndpointAddress(ExtentedAuthAddress)
                         );
+                    var keeper = new WS_PTS10_ReplyKeeper();
+                    auth.Endpoint.Behaviors.Add(keeper);
 
                     // The scope makes OperationContext.Current refer to this Login call, so its
-                    // reply headers, which carry the auth cookie, can be read.
+                    // reply headers, which carry the auth cookie, can be read (under Mono, from the keeper).
                     using (var s = new OperationContextScope(auth.InnerChannel))
                     {
                         auth.Login(CM_Settings.AuthLogin, CM_Settings.AuthPassword, "", true);
 
-                        var r = (HttpResponseMessageProperty)(OperationContext.Current.IncomingMessageProperties[HttpResponseMessageProperty.Name]);
+                        var p = OperationContext.Current.IncomingMessageProperties;
+                        var r = (HttpResponseMessageProperty)(p != null ? p[HttpResponseMessageProperty.Name] : keeper.Reply);
                         string x = r.Headers[HttpResponseHeader.SetCookie];
                         authCookie = Support.FormatCookie(x);      //символ ';' разрешен только в определенных местах, поэтому необходимо NET-каноп.
 

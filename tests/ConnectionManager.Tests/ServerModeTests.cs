@@ -61,6 +61,22 @@ namespace ConnectionManager.Tests
         }
 
         [Fact]
+        public void Initialize_WithFormsAuth_LogsInAndSendsTheAuthCookie()
+        {
+            using (var c = new ServerConnection(WorkingMode.WebServicePTS10, authEnabled: true))
+            {
+                c.Core.CM_Settings.UseAuth = true;
+                c.Core.CM_Settings.AuthLogin = "user";
+                c.Core.CM_Settings.AuthPassword = "wrong";
+                Assert.NotNull(c.Initialize());
+                c.Core.CM_Settings.AuthPassword = "secret";
+                Assert.Null(c.Initialize());
+                Assert.Equal("Hello world", c.TranslateText("Привет мир").Value);
+                Assert.Contains(".ASPXAUTH=", c.Server.Engine.LastRequestCookies);
+            }
+        }
+
+        [Fact]
         public void Directions_ChooseReverseAndRestore()
         {
             using (var c = new ServerConnection(WorkingMode.WebServicePTS10))
