@@ -151,6 +151,18 @@ namespace System
 			return path;
 		}
 
+		/// <summary>
+		/// Opens an address or a file as the shell does. Off Windows it goes to xdg-open: Mono's
+		/// Process.Start no longer hands these to the system's opener.
+		/// </summary>
+		public static void OpenShell(string target)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start(new ProcessStartInfo("xdg-open", "\"" + target.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"") { UseShellExecute = false });
+			else
+				Process.Start(target);
+		}
+
 		[DllImport("user32.dll")]
 		private static extern int GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
 

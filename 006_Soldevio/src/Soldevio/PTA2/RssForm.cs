@@ -234,12 +234,12 @@ namespace Soldevio.PTA2
         {
             var url = e.Link.LinkData as string;
             Uri uri;
-            // Only absolute http or https addresses reach Process.Start. Any other string just
+            // Only absolute http or https addresses are opened. Any other string just
             // hides the bubble.
             if (Uri.TryCreate(url, UriKind.Absolute, out uri) &&
                 (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
             {
-                Process.Start(url); // open link
+                SupportTools.OpenShell(url); // open link
             }
             this.Hide();
         }

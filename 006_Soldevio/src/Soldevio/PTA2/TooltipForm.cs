@@ -1484,7 +1484,7 @@ namespace Soldevio.PTA2
                         }
 
                         ptsPath += String.Format("?url={0}&dirid={1}&tplid={2}", Uri.EscapeDataString(OriginalObject.UrlValue), TranslationCore.CurrentDirection(true, true), TranslationCore.CurrentTemplate());
-                        System.Diagnostics.Process.Start(ptsPath);
+                        SupportTools.OpenShell(ptsPath);
                         // True tells the caller the page was opened, so the text is not translated
                         // as well.
                         Result = true;
@@ -1493,7 +1493,7 @@ namespace Soldevio.PTA2
                     {
                         int dirIndex = TranslationCore.CurrentDirection(true, true);
                         string translateURL = TranslationCore.LC10_TranslateUrl(dirIndex, OriginalObject.UrlValue);
-                        System.Diagnostics.Process.Start(translateURL);
+                        SupportTools.OpenShell(translateURL);
                         Result = true;
                     }
                 }
@@ -2079,7 +2079,7 @@ namespace Soldevio.PTA2
                     return;
                 }
 
-                System.Diagnostics.Process.Start(ptsPath);
+                SupportTools.OpenShell(ptsPath);
             }
         }
 
@@ -2147,13 +2147,13 @@ namespace Soldevio.PTA2
                     }
 
                     ptsPath += String.Format("?url={0}&dirid={1}&tplid={2}", Uri.EscapeDataString(OriginalObject.UrlValue), TranslationCore.CurrentDirection(true, true), TranslationCore.CurrentTemplate());
-                    System.Diagnostics.Process.Start(ptsPath);
+                    SupportTools.OpenShell(ptsPath);
                 }
                 else if (Settings.Default.WorkingMode == 1)
                 {
                     int dirIndex = TranslationCore.CurrentDirection(true, true);
                     string translateURL = TranslationCore.LC10_TranslateUrl(dirIndex, OriginalObject.UrlValue);
-                    System.Diagnostics.Process.Start(translateURL);
+                    SupportTools.OpenShell(translateURL);
                 }
             }
             else
@@ -2168,7 +2168,7 @@ namespace Soldevio.PTA2
                 }
 
                 ptsPath += String.Format("?dirid={0}&key={1}", TranslationCore.CurrentDirection(false, true), Uri.EscapeDataString(OriginalObject.UrlValue));
-                System.Diagnostics.Process.Start(ptsPath);
+                SupportTools.OpenShell(ptsPath);
             }
         }
 
@@ -2249,7 +2249,7 @@ namespace Soldevio.PTA2
                 }
 
                 templt = String.Format(templt, values.ToArray());
-                System.Diagnostics.Process.Start(templt);
+                SupportTools.OpenShell(templt);
             }
             catch (Exception ex)
             {
@@ -2307,7 +2307,7 @@ namespace Soldevio.PTA2
             // The logo opens nothing when no server address is set.
             if (ptsAddress != null)
             {
-                System.Diagnostics.Process.Start(ptsAddress);
+                SupportTools.OpenShell(ptsAddress);
             }
         }
 

@@ -70,7 +70,7 @@ namespace Soldevio.PTA2
 		{
 			try
 			{
-				Process.Start(FilePathTrans);
+				SupportTools.OpenShell(FilePathTrans);
 			}
 			catch (Exception ex)
 			{
