@@ -23,6 +23,14 @@ namespace ProfileInstaller
             // Must run before the installer starts; a non-admin process launches an elevated copy
             // and exits, even if that launch fails.
             CheckAdminRights();
+            RunInstaller();
+        }
+
+        // Mono loads the types a method uses when it compiles it: the installer's are loaded in a
+        // method of its own, compiled once the resolver is hooked.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void RunInstaller()
+        {
             var soldevioProfileInstaller = new SoldevioProfileInstaller();
             soldevioProfileInstaller.Run();
         }

@@ -103,7 +103,7 @@ namespace Soldevio
             }
 
             // работаем только в корневой папке
-            name = Path.Combine(SoldevioRootFolder, kernelFolderName, name);
+            name = Path.Combine(SoldevioRootFolder ?? "", kernelFolderName, name);
 
             return File.Exists(name);
         }

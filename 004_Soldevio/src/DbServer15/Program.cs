@@ -1,5 +1,6 @@
 using System;
 using System.Configuration.Install;
+using System.Runtime.CompilerServices;
 using System.ServiceProcess;
 
 namespace Soldevio.DbServer15
@@ -17,6 +18,14 @@ namespace Soldevio.DbServer15
         /// Главная точка входа для приложения.
         /// </summary>
         private static void Main(string[] args)
+        {
+            Run(args);
+        }
+
+        // Mono loads the types a method uses when it compiles it, before the static constructor
+        // runs: the work is in a method of its own, compiled once the resolver is hooked.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void Run(string[] args)
         {
             // Run with no arguments under the service control manager; any argument runs as a
             // console host until Enter is pressed.

@@ -22,6 +22,8 @@ namespace Soldevio.PTA2
 		[STAThread]
 		static void Main(string[] args)
 		{
+			// Before Start, which Mono compiles (loading the kernel's types) only when it is called.
+			Resolver.InitResolver();
 			Logger.Init(Settings.Default.LogLevel, LogPlace.LocalApplicationData, "Soldevio", "PTA2");
 
 			// One agent per user session; MutexOverride names another mutex.
@@ -48,6 +50,7 @@ namespace Soldevio.PTA2
 		/// <summary>
 		/// Localizer, main form, connector; files from the command line go to FilesQueue.
 		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static void Start(string[] files)
 		{
 			// Mono's web requests post their continuations to the calling thread's context: the
