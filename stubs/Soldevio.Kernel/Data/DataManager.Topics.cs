@@ -90,7 +90,7 @@ namespace Soldevio.Data
             data.ModifyDate = DateTime.Now;
             Update<TopicData>(TopicDataTable, rows =>
             {
-                // rules already stored (a topic file's predefined rules) stay, but for those the new data sets
+                // Rules already stored (a topic file's predefined rules) stay, except those the new data sets.
                 var old = rows.FirstOrDefault(x => x.TopicId == topicId);
                 if (old != null && old.Rules != null)
                     data.Rules = old.Rules.Where(r => data.Rules == null || !data.Rules.Any(x => x.RuleId == r.RuleId))
