@@ -43,19 +43,19 @@ namespace ProfileInstaller
             // 
             this.labelInfo.Location = new System.Drawing.Point(12, 148);
             this.labelInfo.Name = "labelInfo";
-            this.labelInfo.Size = new System.Drawing.Size(440, 55);
+            this.labelInfo.Size = new System.Drawing.Size(440, 85);
             // 
             // buttonBack
             // 
             this.buttonBack.DialogResult = System.Windows.Forms.DialogResult.Retry;
-            this.buttonBack.Location = new System.Drawing.Point(215, 205);
+            this.buttonBack.Location = new System.Drawing.Point(215, 235);
             this.buttonBack.Name = "buttonBack";
             this.buttonBack.Size = new System.Drawing.Size(75, 25);
             this.buttonBack.Text = RS.Btn_Back;
             // 
             // buttonOK
             // 
-            this.buttonOK.Location = new System.Drawing.Point(296, 205);
+            this.buttonOK.Location = new System.Drawing.Point(296, 235);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 25);
             this.buttonOK.Text = RS.Btn_Next;
@@ -64,7 +64,7 @@ namespace ProfileInstaller
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(377, 205);
+            this.buttonCancel.Location = new System.Drawing.Point(377, 235);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
             this.buttonCancel.Text = RS.Btn_Cancel;
@@ -73,7 +73,7 @@ namespace ProfileInstaller
             // 
             this.AcceptButton = this.buttonOK;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(464, 242);
+            this.ClientSize = new System.Drawing.Size(464, 272);
             this.Controls.Add(this.labelTitle);
             this.Controls.Add(this.listCollections);
             this.Controls.Add(this.labelInfo);

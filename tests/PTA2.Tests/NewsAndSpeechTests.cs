@@ -17,7 +17,12 @@ namespace Soldevio.PTA2.Tests
 			var rss = Agent.Ui(() => new RssForm(Agent.Field<NotifyIcon>(form, "TrayIcon"), null));
 			Agent.Ui(() => rss.StartTracking());
 			Agent.WaitFor(() => rss.Visible, "news bubble");
-			Assert.StartsWith("New direction: ", Agent.Ui(() => Agent.Field<LinkLabel>(rss, "linkHeader").Text));
+			var header = Agent.Field<LinkLabel>(rss, "linkHeader");
+			Assert.StartsWith("New direction: ", Agent.Ui(() => header.Text));
+			// The whole title is the link, carrying the item's address.
+			var link = Agent.Ui(() => header.Links.Cast<LinkLabel.Link>().Single());
+			Assert.Equal(Agent.Ui(() => header.Text.Length), link.Length);
+			Assert.StartsWith(Agent.RssAddress.Replace("rss/", "Services/v1/directions/"), (string)link.LinkData);
 			Assert.True(Settings.Default.K9_LastRssNewsDate > new DateTime(2000, 1, 1));
 
 			// The same newest item is not news any more.

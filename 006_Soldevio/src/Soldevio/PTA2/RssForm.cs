@@ -173,7 +173,7 @@ namespace Soldevio.PTA2
                 linkHeader.Text = rss_title;
                 MainTextbox.Text = rss_summary;
 
-                var _link = new LinkLabel.Link();
+                var _link = new LinkLabel.Link(0, rss_title.Length);
                 // linkHeader_LinkClicked reads the URL back from LinkData.
                 _link.LinkData = rss_link;
 
