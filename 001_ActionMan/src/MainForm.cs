@@ -278,9 +278,8 @@ namespace ActionMan
 					}
 					// Each inner level overwrites _error, so the innermost exception decides the
 					// message.
-					while (e.InnerException != null)
+					do
 					{
-						e = e.InnerException;
 						if (e is InvalidOsException)
 						{
 							_error = Localizer.Localize("invalidOsMessage") + " ";
@@ -294,7 +293,7 @@ namespace ActionMan
 						{
 							_error = e.Message;
 						}
-					}
+					} while ((e = e.InnerException) != null);
 					ProgramLib.LogLine("Error: " + _error);
 					ProgramLib.LogLine(string.Format("Stack Trace: {0}", _error));
 				}
