@@ -16,13 +16,13 @@ namespace ActionMan.Tests
         const string DictGuid = "5a4b3c2d-1e0f-4a9b-8c7d-6e5f4a3b2c1d";
         const string MemoryGuid = "7e6d5c4b-3a29-4181-9f0e-d1c2b3a49586";
 
-        /// <summary>An SK folder: one topic with two dictionaries (one not in dicts.txt) and a memory.</summary>
+        /// <summary>An SK folder: one topic with two dictionaries (one not in dicts.txt, one named in another case there) and a memory.</summary>
         static string WriteSk(string names)
         {
             string dir = Temp.NewDir();
             File.WriteAllText(Path.Combine(dir, "profiles.txt"), names +
                 "[er.Computers]\nDirection=er\nGuid=" + TopicGuid + "\nName.E=Computers\nName.R=Компьютеры\n" +
-                "Dict.1=computers.adc\nDict.2=missing.adc\nTMBase.1=Computers\nAlgo.1=R1|V1;bad;R2|V2\n" +
+                "Dict.1=Computers.adc\nDict.2=missing.adc\nTMBase.1=Computers\nAlgo.1=R1|V1;bad;R2|V2\n" +
                 "TextType=Technical\nPreproc.1=Quotes\nPreproc.2=5\n");
             File.WriteAllText(Path.Combine(dir, "dicts.txt"), "[computers.adc]\nDirection=er\nGuid=" + DictGuid + "\nName.E=Computers\nSize=1\n");
             File.WriteAllText(Path.Combine(dir, "tm.txt"), "[computers_er]\nDirection=er\nGuid=" + MemoryGuid + "\nName.R=Память\n");

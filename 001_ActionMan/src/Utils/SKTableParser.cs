@@ -114,7 +114,7 @@ namespace ActionMan.Utils
                             else if (str.ToLower().Contains("tmbase."))
                                 si.TMs.Add((str.Split('=')[1] + "_" + si.Dir).ToLower());
                             else if (str.ToLower().Contains("dict."))
-                                si.Dicts.Add(str.Split('=')[1].Replace(".adc", ""));
+                                si.Dicts.Add(str.Split('=')[1].Replace(".adc", "").ToLower());
                             else
                             {
                                 // An algo. line does not end the chain: the checks from texttype
