@@ -691,7 +691,7 @@ namespace ProfileInstaller
             // cannot change while it is parsed.
             using (new Soldevio.Kernel8.ComStorage(tempFile, Soldevio.Kernel8.STGM.SHARE_DENY_WRITE))
             {
-                using (FileStream fileStream = File.Open(tempFile, FileMode.Open))
+                using (FileStream fileStream = File.Open(tempFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var wwtClasses = _manager.GetWwtClasses((int)topicInfo.m_lDirID);
 
