@@ -58,6 +58,8 @@ namespace Soldevio.DbServer15
             {
                 Task.Factory.StartNew(() =>
                                           {
+                                            try
+                                            {
                                               DbsCore.Net.Replicator.Start(Properties.Settings.Default.Partner);
                                               DbsCore.Logging.Log.Write(string.Format("Replicator started with: {0}", Properties.Settings.Default.Partner));
                                               if (Properties.Settings.Default.CacheLimit > 0)
@@ -81,6 +83,8 @@ namespace Soldevio.DbServer15
                                               // so requests can arrive while data is still
                                               // loading.
                                               DataBase.PreloadAsync();
+                                            }
+                                            catch (Exception e) { DbsCore.Logging.Log.LogError(e); }
                                           }, TaskCreationOptions.LongRunning);
             }
             else
