@@ -20,7 +20,7 @@ namespace Soldevio.Desktop
 			cbTransliterate.Items.Add(new ComboBoxItemEx(Localizer.Localize("yes"), "Yes"));
 			cbTransliterate.SelectedIndex = 0;
 			// cbClass gets one item per class from the user data; with no classes index 0 selects
-			// nothing and the read of SelectedItem after OK fails.
+			// nothing and the class read after OK is null.
 			foreach (var item in GlobalApp.UserDM.GetWwtClasses(dirId).Select(x => new ComboBoxItemEx(x.Name, x.Id)))
 			{
 				cbClass.Items.Add(item);
@@ -89,7 +89,7 @@ namespace Soldevio.Desktop
 				{
 					Word = page.tbWord.Text,
 					CaseSensitive = page.cbMatchCase.SelectedIndex > 0,
-					Class = ((ComboBoxItemEx)page.cbClass.SelectedItem).StringValue,
+					Class = page.cbClass.SelectedItem != null ? ((ComboBoxItemEx)page.cbClass.SelectedItem).StringValue : null,
 					Transliterate = page.cbTransliterate.SelectedIndex > 0,
 					RegExp = false,
 				};
