@@ -425,13 +425,14 @@ namespace Soldevio.Desktop
                     {
                         var ssDictInfos = dm.GetSynonymicSetDictInfos().Where(x => x.Lang == dirId.GetSourceSlid()).ToArray();
                         // Every element must parse as a Guid. FirstOrDefault below returns null
-                        // for a Guid not found for the source language, and reading Name then
-                        // throws.
+                        // for a Guid not found for the source language, and that Guid is skipped.
                         var ssDictGuids = ((IEnumerable<object>)ssDictGuidObj).Select(x => Guid.Parse(x.ToString())).ToArray();
                         for (int i = 0; i < ssDictGuids.Length; i++)
                         {
                             var ssDictGuid = ssDictGuids[i];
-                            sb.AppendFormat("{0}, ", ssDictInfos.FirstOrDefault(x => x.Guid == ssDictGuid).Name);
+                            var ssDictInfo = ssDictInfos.FirstOrDefault(x => x.Guid == ssDictGuid);
+                            if (ssDictInfo != null)
+                                sb.AppendFormat("{0}, ", ssDictInfo.Name);
                         }
                         if (sb.Length > 0)
                         {
