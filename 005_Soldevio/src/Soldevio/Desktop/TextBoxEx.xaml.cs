@@ -354,8 +354,9 @@ namespace Soldevio.Desktop
             if (preventAutoComplete) return;
             if (GetAutoComplete == null) return;
             
-            // Assumes the Loaded handler created the popup; a control hidden at load leaves it
-            // null.
+            // The Loaded handler creates the popup; a control hidden at load has none, so no
+            // list is shown.
+            if (selectionWindow == null) return;
             var SelectionGrid = (selectionWindow.Content as Grid);
             SelectionGrid.Children.Clear();
             Items.Clear();
