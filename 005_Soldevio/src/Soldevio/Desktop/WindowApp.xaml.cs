@@ -453,7 +453,7 @@ namespace Soldevio.Desktop
 								// The running instance is stopped first so the restarted process
 								// does not treat it as a duplicate.
 								InstanceManager.Stop();
-								Process.Start(System.Windows.Application.ResourceAssembly.Location);
+								Process.Start(Process.GetCurrentProcess().MainModule.FileName);
 								Dispatcher.Invoke(() => System.Windows.Application.Current.Shutdown());
 							}
 						);
