@@ -110,6 +110,7 @@ namespace Soldevio.TQ
                         }
                         // The upload runs only after the DeflateStream is disposed; uploading
                         // inside that block would send a stream missing its last compressed block.
+                        ms.Position = 0;
                         res = this.DbsApplication.UploadFile("data", name, ms, true);
                     }
                 }
