@@ -33,6 +33,11 @@ namespace System.Collections.Specialized
 			// must use the class name.
 			while (reader.Read() && (reader.NodeType != System.Xml.XmlNodeType.EndElement || reader.LocalName != thisName))
 			{
+				if (reader.NodeType != System.Xml.XmlNodeType.Element)
+				{
+					continue;
+				}
+
 				T1 key;
 				// A missing attribute arrives as null, which the shown parsers reject with
 				// FormatException.
