@@ -25,6 +25,7 @@ namespace System
  {
   // Both constructors overwrite the shared static generator that seeds every thread's instance.
   _global = new Random(Seed);
+  _local_impl = null;
  }
 
  //------------------------------------------------------------
