@@ -105,9 +105,8 @@ namespace System
 		{
 			try
 			{
-				// FileMode.Create truncates an existing file to zero length, so this check erases
-				// the file's contents.
-				using (var stream = new FileStream(file, FileMode.Create, FileAccess.Write)) { }
+				// FileMode.OpenOrCreate leaves an existing file's contents untouched.
+				using (var stream = new FileStream(file, FileMode.OpenOrCreate, FileAccess.Write)) { }
 				return true;
 			}
 			catch(Exception)
