@@ -177,7 +177,6 @@ namespace System.Windows
             // The region is in window coordinates from 0,0 and covers the full window rect.
             IntPtr hRgn = Native.CreateRectRgn(0, 0, winRect.Width, winRect.Height);
             Native.SetWindowRgn(this.handle, hRgn, true);
-            Native.DeleteObject(hRgn);
             return IntPtr.Zero;
         }
 
@@ -240,7 +239,7 @@ namespace System.Windows
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private IntPtr HandleWM_NCHITTEST(IntPtr hwnd, Native.WM msg, IntPtr wParam, IntPtr lParam, ref Boolean handled)
         {
-            Int32 lp = lParam.ToInt32();
+            Int32 lp = unchecked((Int32)lParam.ToInt64());
             // Coordinates are signed words because screens left of or above the primary monitor
             // are negative. For lParam 0x0005FFF6, x = -10 and y = 5.
             Int32 ptx = (lp << 16) >> 16;   //GET_X_LPARAM
