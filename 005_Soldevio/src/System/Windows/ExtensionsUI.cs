@@ -171,13 +171,17 @@ namespace System.Windows
             if (!Native.GetWindowRect(window.GetHandle(), out size))
                 throw new ArgumentException("Unknown window size");
 
-            if (size.Left < left) size.Left = left;
-            if (size.Top < top) size.Top = top;
-            if (size.Left + size.Width > right) size.Left = right - size.Width;
-            if (size.Top + size.Height > bottom) size.Top = bottom - size.Height;
+            var fromDevice = PresentationSource.FromVisual(window).CompositionTarget.TransformFromDevice;
+            var position = fromDevice.Transform(new Point(size.Left, size.Top));
+            var extent = fromDevice.Transform(new Vector(size.Width, size.Height));
 
-            window.Left = size.Left;
-            window.Top = size.Top;
+            if (position.X < left) position.X = left;
+            if (position.Y < top) position.Y = top;
+            if (position.X + extent.X > right) position.X = right - extent.X;
+            if (position.Y + extent.Y > bottom) position.Y = bottom - extent.Y;
+
+            window.Left = position.X;
+            window.Top = position.Y;
         }
 
         public static void CenterByScreen(this Window window)
@@ -199,10 +203,10 @@ namespace System.Windows
                 throw new ArgumentException("Window monitor not found");
 
             window.WindowStartupLocation = WindowStartupLocation.Manual;
-            // The work area offset is not added, so this centres relative to the origin. Example:
-            // work area 1920 wide and window 800 wide gives Left 560.
-            window.Left = (monitorInfo.WorkArea.Width - size.Width) / 2;
-            window.Top = (monitorInfo.WorkArea.Height - size.Height) / 2;
+            // The work area offset is added, so this centres on the window's own monitor. Example:
+            // work area at Left 0 and 1920 wide and window 800 wide gives Left 560 device pixels,
+            // then converted to device-independent units.
+            window.NormalizeRelativeWindowLocation(window, new Point((monitorInfo.WorkArea.Width - size.Width) / 2 + monitorInfo.WorkArea.Left, (monitorInfo.WorkArea.Height - size.Height) / 2 + monitorInfo.WorkArea.Top));
         }
 
         public static void CenterByOther(this Window window, Window other)
@@ -217,9 +221,8 @@ namespace System.Windows
 
             window.WindowStartupLocation = WindowStartupLocation.Manual;
             // Example: other window at Left 100 and 1000 wide, this window 400 wide, gives Left
-            // (1000-400)/2+100 = 400.
-            window.Left = (otherSize.Width - size.Width) / 2 + otherSize.Left;
-            window.Top = (otherSize.Height - size.Height) / 2 + otherSize.Top;
+            // (1000-400)/2+100 = 400 device pixels, then converted to device-independent units.
+            window.NormalizeRelativeWindowLocation(window, new Point((otherSize.Width - size.Width) / 2 + otherSize.Left, (otherSize.Height - size.Height) / 2 + otherSize.Top));
         }
         #endregion
 
