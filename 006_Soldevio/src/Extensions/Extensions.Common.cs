@@ -79,11 +79,21 @@ namespace Extensions
 		/// </summary>
 		public static T CloneObject<T>(this T item)
 		{
+			return CloneObject(item, new List<KeyValuePair<object, object>>());
+		}
+
+		private static T CloneObject<T>(T item, List<KeyValuePair<object, object>> visited)
+		{
 			if (item == null)
 				return default(T);
 
+			foreach (var pair in visited)
+				if (ReferenceEquals(pair.Key, item))
+					return (T)pair.Value;
+
 			FieldInfo[] fields = item.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 			T clonedObject = (T)Activator.CreateInstance(item.GetType());
+			visited.Add(new KeyValuePair<object, object>(item, clonedObject));
 
 			foreach (var field in fields)
 			{
@@ -94,7 +104,7 @@ namespace Extensions
 				else
 				{
 					var objValue = field.GetValue(item);
-					field.SetValue(clonedObject, objValue.CloneObject());
+					field.SetValue(clonedObject, CloneObject(objValue, visited));
 				}
 			}
 
