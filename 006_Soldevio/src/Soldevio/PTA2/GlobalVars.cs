@@ -80,7 +80,8 @@ namespace Soldevio.PTA2
 				string UriString = SmartConnectionAddress;
 
 				int idx = UriString.IndexOf(postfix);
-				UriString = UriString.Substring(0, idx);
+				if (idx >= 0)
+					UriString = UriString.Substring(0, idx);
 
 				return UriString;
 			}
