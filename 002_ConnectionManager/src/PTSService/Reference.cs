@@ -807,9 +807,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnSpeakCompleted(object state) {
-            if ((this.eb != null)) {
+            if ((this.speakCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.eb(this, new SpeakCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.speakCompleted(this, new SpeakCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -900,9 +900,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnTranslateFormatContextAsyncCompleted(object state) {
-            if ((this.ec != null)) {
+            if ((this.translateFormatContextAsyncCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ec(this, new TranslateFormatContextAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.translateFormatContextAsyncCompleted(this, new TranslateFormatContextAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -993,9 +993,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnTranslateFormatAsyncCompleted(object state) {
-            if ((this.ed != null)) {
+            if ((this.translateFormatAsyncCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ed(this, new TranslateFormatAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.translateFormatAsyncCompleted(this, new TranslateFormatAsyncCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1069,9 +1069,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetTranslateFormatAsyncStateCompleted(object state) {
-            if ((this.ee != null)) {
+            if ((this.getTranslateFormatAsyncStateCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ee(this, new GetTranslateFormatAsyncStateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getTranslateFormatAsyncStateCompleted(this, new GetTranslateFormatAsyncStateCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1140,9 +1140,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetTranslateFormatAsyncInfoCompleted(object state) {
-            if ((this.ef != null)) {
+            if ((this.getTranslateFormatAsyncInfoCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ef(this, new GetTranslateFormatAsyncInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getTranslateFormatAsyncInfoCompleted(this, new GetTranslateFormatAsyncInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1211,9 +1211,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetTranslateFormatAsyncResultCompleted(object state) {
-            if ((this.eg != null)) {
+            if ((this.getTranslateFormatAsyncResultCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.eg(this, new GetTranslateFormatAsyncResultCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getTranslateFormatAsyncResultCompleted(this, new GetTranslateFormatAsyncResultCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1260,9 +1260,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnRemoveTranslateFormatAsyncCompleted(object state) {
-            if ((this.eh != null)) {
+            if ((this.removeTranslateFormatAsyncCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.eh(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.removeTranslateFormatAsyncCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -1308,9 +1308,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnRemoveAllTranslateFormatAsyncCompleted(object state) {
-            if ((this.ei != null)) {
+            if ((this.removeAllTranslateFormatAsyncCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ei(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.removeAllTranslateFormatAsyncCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

@@ -5,7 +5,7 @@ namespace ConnectionManager.PTSService {
             add {
                 // Snapshot of the field. Every event below repeats this exact pattern against its
                 // own field, so a change to one accessor should be mirrored in all of them.
-                System.EventHandler<GetPPLCompletedEventArgs> inValue = this.dr;
+                System.EventHandler<GetPPLCompletedEventArgs> inValue = this.getPPLCompleted;
                 System.EventHandler<GetPPLCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
@@ -16,12 +16,12 @@ namespace ConnectionManager.PTSService {
                     // still holds the snapshot taken in resVal. If another thread changed it in
                     // between, CompareExchange returns the newer value and the loop retries with
                     // it. No lock is needed, and no concurrent subscription is lost.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dr, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getPPLCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetPPLCompletedEventArgs> inValue = this.dr;
+                System.EventHandler<GetPPLCompletedEventArgs> inValue = this.getPPLCompleted;
                 System.EventHandler<GetPPLCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
@@ -29,7 +29,7 @@ namespace ConnectionManager.PTSService {
                     // Same retry loop as add, but with Delegate.Remove. Removing a handler that
                     // was never added leaves the list unchanged, and removing the last one leaves
                     // null, so readers of the field must check for null before invoking.
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dr, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getPPLCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -37,22 +37,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetLanguagePairInfoCompletedEventArgs> GetLanguagePairInfoCompleted {
             add {
-                System.EventHandler<GetLanguagePairInfoCompletedEventArgs> inValue = this.ds;
+                System.EventHandler<GetLanguagePairInfoCompletedEventArgs> inValue = this.getLanguagePairInfoCompleted;
                 System.EventHandler<GetLanguagePairInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetLanguagePairInfoCompletedEventArgs> newVal = ((System.EventHandler<GetLanguagePairInfoCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ds, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getLanguagePairInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetLanguagePairInfoCompletedEventArgs> inValue = this.ds;
+                System.EventHandler<GetLanguagePairInfoCompletedEventArgs> inValue = this.getLanguagePairInfoCompleted;
                 System.EventHandler<GetLanguagePairInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetLanguagePairInfoCompletedEventArgs> newVal = ((System.EventHandler<GetLanguagePairInfoCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ds, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getLanguagePairInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -60,22 +60,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<TranslateTextContextCompletedEventArgs> TranslateTextContextCompleted {
             add {
-                System.EventHandler<TranslateTextContextCompletedEventArgs> inValue = this.dt;
+                System.EventHandler<TranslateTextContextCompletedEventArgs> inValue = this.translateTextContextCompleted;
                 System.EventHandler<TranslateTextContextCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateTextContextCompletedEventArgs> newVal = ((System.EventHandler<TranslateTextContextCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dt, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateTextContextCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<TranslateTextContextCompletedEventArgs> inValue = this.dt;
+                System.EventHandler<TranslateTextContextCompletedEventArgs> inValue = this.translateTextContextCompleted;
                 System.EventHandler<TranslateTextContextCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateTextContextCompletedEventArgs> newVal = ((System.EventHandler<TranslateTextContextCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dt, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateTextContextCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -83,22 +83,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<TranslateFormatContextCompletedEventArgs> TranslateFormatContextCompleted {
             add {
-                System.EventHandler<TranslateFormatContextCompletedEventArgs> inValue = this.du;
+                System.EventHandler<TranslateFormatContextCompletedEventArgs> inValue = this.translateFormatContextCompleted;
                 System.EventHandler<TranslateFormatContextCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateFormatContextCompletedEventArgs> newVal = ((System.EventHandler<TranslateFormatContextCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.du, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateFormatContextCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<TranslateFormatContextCompletedEventArgs> inValue = this.du;
+                System.EventHandler<TranslateFormatContextCompletedEventArgs> inValue = this.translateFormatContextCompleted;
                 System.EventHandler<TranslateFormatContextCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateFormatContextCompletedEventArgs> newVal = ((System.EventHandler<TranslateFormatContextCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.du, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateFormatContextCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -106,22 +106,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<DetectTextLanguageCompletedEventArgs> DetectTextLanguageCompleted {
             add {
-                System.EventHandler<DetectTextLanguageCompletedEventArgs> inValue = this.dv;
+                System.EventHandler<DetectTextLanguageCompletedEventArgs> inValue = this.detectTextLanguageCompleted;
                 System.EventHandler<DetectTextLanguageCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<DetectTextLanguageCompletedEventArgs> newVal = ((System.EventHandler<DetectTextLanguageCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dv, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.detectTextLanguageCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<DetectTextLanguageCompletedEventArgs> inValue = this.dv;
+                System.EventHandler<DetectTextLanguageCompletedEventArgs> inValue = this.detectTextLanguageCompleted;
                 System.EventHandler<DetectTextLanguageCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<DetectTextLanguageCompletedEventArgs> newVal = ((System.EventHandler<DetectTextLanguageCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dv, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.detectTextLanguageCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -129,22 +129,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetWordEDInfoCompletedEventArgs> GetWordEDInfoCompleted {
             add {
-                System.EventHandler<GetWordEDInfoCompletedEventArgs> inValue = this.dw;
+                System.EventHandler<GetWordEDInfoCompletedEventArgs> inValue = this.getWordEDInfoCompleted;
                 System.EventHandler<GetWordEDInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetWordEDInfoCompletedEventArgs> newVal = ((System.EventHandler<GetWordEDInfoCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dw, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getWordEDInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetWordEDInfoCompletedEventArgs> inValue = this.dw;
+                System.EventHandler<GetWordEDInfoCompletedEventArgs> inValue = this.getWordEDInfoCompleted;
                 System.EventHandler<GetWordEDInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetWordEDInfoCompletedEventArgs> newVal = ((System.EventHandler<GetWordEDInfoCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dw, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getWordEDInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -152,22 +152,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetTranslateUrlRefCompletedEventArgs> GetTranslateUrlRefCompleted {
             add {
-                System.EventHandler<GetTranslateUrlRefCompletedEventArgs> inValue = this.dx;
+                System.EventHandler<GetTranslateUrlRefCompletedEventArgs> inValue = this.getTranslateUrlRefCompleted;
                 System.EventHandler<GetTranslateUrlRefCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateUrlRefCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateUrlRefCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dx, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateUrlRefCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetTranslateUrlRefCompletedEventArgs> inValue = this.dx;
+                System.EventHandler<GetTranslateUrlRefCompletedEventArgs> inValue = this.getTranslateUrlRefCompleted;
                 System.EventHandler<GetTranslateUrlRefCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateUrlRefCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateUrlRefCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dx, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateUrlRefCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -179,22 +179,22 @@ namespace ConnectionManager.PTSService {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> AddUserCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.dy;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.addUserCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dy, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.addUserCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.dy;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.addUserCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dy, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.addUserCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -202,22 +202,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> AddWordToMyDictionaryCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.dz;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.addWordToMyDictionaryCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dz, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.addWordToMyDictionaryCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.dz;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.addWordToMyDictionaryCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.dz, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.addWordToMyDictionaryCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -225,22 +225,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<SpeakExCompletedEventArgs> SpeakExCompleted {
             add {
-                System.EventHandler<SpeakExCompletedEventArgs> inValue = this.ea;
+                System.EventHandler<SpeakExCompletedEventArgs> inValue = this.speakExCompleted;
                 System.EventHandler<SpeakExCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<SpeakExCompletedEventArgs> newVal = ((System.EventHandler<SpeakExCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ea, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.speakExCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<SpeakExCompletedEventArgs> inValue = this.ea;
+                System.EventHandler<SpeakExCompletedEventArgs> inValue = this.speakExCompleted;
                 System.EventHandler<SpeakExCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<SpeakExCompletedEventArgs> newVal = ((System.EventHandler<SpeakExCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ea, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.speakExCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -248,22 +248,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<SpeakCompletedEventArgs> SpeakCompleted {
             add {
-                System.EventHandler<SpeakCompletedEventArgs> inValue = this.eb;
+                System.EventHandler<SpeakCompletedEventArgs> inValue = this.speakCompleted;
                 System.EventHandler<SpeakCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<SpeakCompletedEventArgs> newVal = ((System.EventHandler<SpeakCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.eb, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.speakCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<SpeakCompletedEventArgs> inValue = this.eb;
+                System.EventHandler<SpeakCompletedEventArgs> inValue = this.speakCompleted;
                 System.EventHandler<SpeakCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<SpeakCompletedEventArgs> newVal = ((System.EventHandler<SpeakCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.eb, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.speakCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -271,22 +271,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> TranslateFormatContextAsyncCompleted {
             add {
-                System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> inValue = this.ec;
+                System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> inValue = this.translateFormatContextAsyncCompleted;
                 System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> newVal = ((System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ec, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateFormatContextAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> inValue = this.ec;
+                System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> inValue = this.translateFormatContextAsyncCompleted;
                 System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> newVal = ((System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ec, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateFormatContextAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -294,22 +294,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<TranslateFormatAsyncCompletedEventArgs> TranslateFormatAsyncCompleted {
             add {
-                System.EventHandler<TranslateFormatAsyncCompletedEventArgs> inValue = this.ed;
+                System.EventHandler<TranslateFormatAsyncCompletedEventArgs> inValue = this.translateFormatAsyncCompleted;
                 System.EventHandler<TranslateFormatAsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateFormatAsyncCompletedEventArgs> newVal = ((System.EventHandler<TranslateFormatAsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ed, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateFormatAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<TranslateFormatAsyncCompletedEventArgs> inValue = this.ed;
+                System.EventHandler<TranslateFormatAsyncCompletedEventArgs> inValue = this.translateFormatAsyncCompleted;
                 System.EventHandler<TranslateFormatAsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<TranslateFormatAsyncCompletedEventArgs> newVal = ((System.EventHandler<TranslateFormatAsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ed, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.translateFormatAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -317,22 +317,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> GetTranslateFormatAsyncStateCompleted {
             add {
-                System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> inValue = this.ee;
+                System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> inValue = this.getTranslateFormatAsyncStateCompleted;
                 System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ee, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateFormatAsyncStateCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> inValue = this.ee;
+                System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> inValue = this.getTranslateFormatAsyncStateCompleted;
                 System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ee, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateFormatAsyncStateCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -340,22 +340,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> GetTranslateFormatAsyncInfoCompleted {
             add {
-                System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> inValue = this.ef;
+                System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> inValue = this.getTranslateFormatAsyncInfoCompleted;
                 System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ef, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateFormatAsyncInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> inValue = this.ef;
+                System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> inValue = this.getTranslateFormatAsyncInfoCompleted;
                 System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ef, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateFormatAsyncInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -363,22 +363,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> GetTranslateFormatAsyncResultCompleted {
             add {
-                System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> inValue = this.eg;
+                System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> inValue = this.getTranslateFormatAsyncResultCompleted;
                 System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.eg, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateFormatAsyncResultCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> inValue = this.eg;
+                System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> inValue = this.getTranslateFormatAsyncResultCompleted;
                 System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> newVal = ((System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.eg, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getTranslateFormatAsyncResultCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -390,22 +390,22 @@ namespace ConnectionManager.PTSService {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RemoveTranslateFormatAsyncCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.eh;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.removeTranslateFormatAsyncCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.eh, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.removeTranslateFormatAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.eh;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.removeTranslateFormatAsyncCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.eh, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.removeTranslateFormatAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -413,22 +413,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> RemoveAllTranslateFormatAsyncCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.ei;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.removeAllTranslateFormatAsyncCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ei, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.removeAllTranslateFormatAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.ei;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.removeAllTranslateFormatAsyncCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ei, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.removeAllTranslateFormatAsyncCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -436,22 +436,22 @@ namespace ConnectionManager.PTSService {
         
         public event System.EventHandler<GetDocumentsInfoCompletedEventArgs> GetDocumentsInfoCompleted {
             add {
-                System.EventHandler<GetDocumentsInfoCompletedEventArgs> inValue = this.ej;
+                System.EventHandler<GetDocumentsInfoCompletedEventArgs> inValue = this.getDocumentsInfoCompleted;
                 System.EventHandler<GetDocumentsInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetDocumentsInfoCompletedEventArgs> newVal = ((System.EventHandler<GetDocumentsInfoCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ej, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getDocumentsInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<GetDocumentsInfoCompletedEventArgs> inValue = this.ej;
+                System.EventHandler<GetDocumentsInfoCompletedEventArgs> inValue = this.getDocumentsInfoCompleted;
                 System.EventHandler<GetDocumentsInfoCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<GetDocumentsInfoCompletedEventArgs> newVal = ((System.EventHandler<GetDocumentsInfoCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ej, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.getDocumentsInfoCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
@@ -463,22 +463,22 @@ namespace ConnectionManager.PTSService {
         /// </summary>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ImportSmtModelArchiveFromDataFileCompleted {
             add {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.ek;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.importSmtModelArchiveFromDataFileCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Combine(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ek, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.importSmtModelArchiveFromDataFileCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }
             remove {
-                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.ek;
+                System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> inValue = this.importSmtModelArchiveFromDataFileCompleted;
                 System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> resVal;
                 do {
                     resVal = inValue;
                     System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> newVal = ((System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs>)(System.Delegate.Remove(resVal, value)));
-                    inValue = System.Threading.Interlocked.CompareExchange(ref this.ek, newVal, resVal);
+                    inValue = System.Threading.Interlocked.CompareExchange(ref this.importSmtModelArchiveFromDataFileCompleted, newVal, resVal);
                 } 
                 while ((inValue != resVal));
             }

@@ -571,9 +571,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetPPLCompleted(object state) {
-            if ((this.dr != null)) {
+            if ((this.getPPLCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.dr(this, new GetPPLCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getPPLCompleted(this, new GetPPLCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -655,9 +655,9 @@ namespace ConnectionManager.PTSService {
         }
         
         private void OnGetLanguagePairInfoCompleted(object state) {
-            if ((this.ds != null)) {
+            if ((this.getLanguagePairInfoCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.ds(this, new GetLanguagePairInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getLanguagePairInfoCompleted(this, new GetLanguagePairInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         

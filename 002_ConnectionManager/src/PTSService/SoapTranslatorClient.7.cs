@@ -12,11 +12,11 @@ namespace ConnectionManager.PTSService {
 		/// and any error are dropped without notice.
 		/// </summary>
 		private void OnTranslateTextContextCompleted(object state) {
-			if ((this.dt != null)) {
+			if ((this.translateTextContextCompleted != null)) {
 				// InvokeAsync always passes an InvokeAsyncCompletedEventArgs here. Results is the
 				// array built by the matching OnEnd method, or null if the call failed.
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.dt(this, new TranslateTextContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.translateTextContextCompleted(this, new TranslateTextContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -146,9 +146,9 @@ namespace ConnectionManager.PTSService {
 		/// subscriber the translated data is lost.
 		/// </summary>
 		private void OnTranslateFormatContextCompleted(object state) {
-			if ((this.du != null)) {
+			if ((this.translateFormatContextCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.du(this, new TranslateFormatContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.translateFormatContextCompleted(this, new TranslateFormatContextCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -238,9 +238,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnDetectTextLanguageCompleted(object state) {
-			if ((this.dv != null)) {
+			if ((this.detectTextLanguageCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.dv(this, new DetectTextLanguageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.detectTextLanguageCompleted(this, new DetectTextLanguageCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -325,9 +325,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnGetWordEDInfoCompleted(object state) {
-			if ((this.dw != null)) {
+			if ((this.getWordEDInfoCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.dw(this, new GetWordEDInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.getWordEDInfoCompleted(this, new GetWordEDInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -420,9 +420,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnGetTranslateUrlRefCompleted(object state) {
-			if ((this.dx != null)) {
+			if ((this.getTranslateUrlRefCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.dx(this, new GetTranslateUrlRefCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.getTranslateUrlRefCompleted(this, new GetTranslateUrlRefCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -516,9 +516,9 @@ namespace ConnectionManager.PTSService {
 		/// the handler.
 		/// </summary>
 		private void OnAddUserCompleted(object state) {
-			if ((this.dy != null)) {
+			if ((this.addUserCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.dy(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+				this.addUserCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -606,9 +606,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnAddWordToMyDictionaryCompleted(object state) {
-			if ((this.dz != null)) {
+			if ((this.addWordToMyDictionaryCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.dz(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+				this.addWordToMyDictionaryCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		
@@ -701,9 +701,9 @@ namespace ConnectionManager.PTSService {
 		}
 		
 		private void OnSpeakExCompleted(object state) {
-			if ((this.ea != null)) {
+			if ((this.speakExCompleted != null)) {
 				InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-				this.ea(this, new SpeakExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+				this.speakExCompleted(this, new SpeakExCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
 			}
 		}
 		

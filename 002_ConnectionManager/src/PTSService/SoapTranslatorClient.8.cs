@@ -65,9 +65,9 @@ namespace ConnectionManager.PTSService {
         /// handler is attached to ej.
         /// </summary>
         private void OnGetDocumentsInfoCompleted(object state) {
-            if ((this.ej != null)) {
+            if ((this.getDocumentsInfoCompleted != null)) {
                 System.ServiceModel.ClientBase<ISoapTranslator>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ISoapTranslator>.InvokeAsyncCompletedEventArgs)(state));
-                this.ej(this, new GetDocumentsInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.getDocumentsInfoCompleted(this, new GetDocumentsInfoCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
@@ -170,9 +170,9 @@ namespace ConnectionManager.PTSService {
         /// skipped when ek is null.
         /// </summary>
         private void OnImportSmtModelArchiveFromDataFileCompleted(object state) {
-            if ((this.ek != null)) {
+            if ((this.importSmtModelArchiveFromDataFileCompleted != null)) {
                 System.ServiceModel.ClientBase<ISoapTranslator>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<ISoapTranslator>.InvokeAsyncCompletedEventArgs)(state));
-                this.ek(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
+                this.importSmtModelArchiveFromDataFileCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(e.Error, e.Cancelled, e.UserState));
             }
         }
         

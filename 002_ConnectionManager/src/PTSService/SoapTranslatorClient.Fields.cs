@@ -7,44 +7,44 @@ namespace ConnectionManager.PTSService {
     /// </summary>
     public partial class SoapTranslatorClient {
         
-        private System.EventHandler<GetPPLCompletedEventArgs> dr;
+        private System.EventHandler<GetPPLCompletedEventArgs> getPPLCompleted;
 
-        private System.EventHandler<GetLanguagePairInfoCompletedEventArgs> ds;
+        private System.EventHandler<GetLanguagePairInfoCompletedEventArgs> getLanguagePairInfoCompleted;
 
-        private System.EventHandler<TranslateTextContextCompletedEventArgs> dt;
+        private System.EventHandler<TranslateTextContextCompletedEventArgs> translateTextContextCompleted;
 
-        private System.EventHandler<TranslateFormatContextCompletedEventArgs> du;
+        private System.EventHandler<TranslateFormatContextCompletedEventArgs> translateFormatContextCompleted;
 
-        private System.EventHandler<DetectTextLanguageCompletedEventArgs> dv;
+        private System.EventHandler<DetectTextLanguageCompletedEventArgs> detectTextLanguageCompleted;
 
-        private System.EventHandler<GetWordEDInfoCompletedEventArgs> dw;
+        private System.EventHandler<GetWordEDInfoCompletedEventArgs> getWordEDInfoCompleted;
 
-        private System.EventHandler<GetTranslateUrlRefCompletedEventArgs> dx;
+        private System.EventHandler<GetTranslateUrlRefCompletedEventArgs> getTranslateUrlRefCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dy;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> addUserCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> dz;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> addWordToMyDictionaryCompleted;
 
-        private System.EventHandler<SpeakExCompletedEventArgs> ea;
+        private System.EventHandler<SpeakExCompletedEventArgs> speakExCompleted;
 
-        private System.EventHandler<SpeakCompletedEventArgs> eb;
+        private System.EventHandler<SpeakCompletedEventArgs> speakCompleted;
 
-        private System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> ec;
+        private System.EventHandler<TranslateFormatContextAsyncCompletedEventArgs> translateFormatContextAsyncCompleted;
 
-        private System.EventHandler<TranslateFormatAsyncCompletedEventArgs> ed;
+        private System.EventHandler<TranslateFormatAsyncCompletedEventArgs> translateFormatAsyncCompleted;
 
-        private System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> ee;
+        private System.EventHandler<GetTranslateFormatAsyncStateCompletedEventArgs> getTranslateFormatAsyncStateCompleted;
 
-        private System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> ef;
+        private System.EventHandler<GetTranslateFormatAsyncInfoCompletedEventArgs> getTranslateFormatAsyncInfoCompleted;
 
-        private System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> eg;
+        private System.EventHandler<GetTranslateFormatAsyncResultCompletedEventArgs> getTranslateFormatAsyncResultCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> eh;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> removeTranslateFormatAsyncCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ei;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> removeAllTranslateFormatAsyncCompleted;
 
-        private System.EventHandler<GetDocumentsInfoCompletedEventArgs> ej;
+        private System.EventHandler<GetDocumentsInfoCompletedEventArgs> getDocumentsInfoCompleted;
 
-        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> ek;
+        private System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> importSmtModelArchiveFromDataFileCompleted;
     }
 }
