@@ -2,8 +2,8 @@ namespace ConnectionManager.PTSService {
     
     
     /// <summary>
-    /// The backing fields of the events that SoapTranslatorClient.3.cs declares with custom
-    /// accessors; the completion handlers raise the events through these fields.
+    /// The backing fields of the events that SoapTranslatorClient.EventAccessors.cs declares with
+    /// custom accessors; the completion handlers raise the events through these fields.
     /// </summary>
     public partial class SoapTranslatorClient {
         
