@@ -79,7 +79,7 @@ namespace Soldevio.PTA2
 			{
 				// Indexes are taken before the removal. From that index on, every box, including
 				// the removed one, moves up one step to close the gap.
-				var all_elems_with_height = tq_form.panelTQ.Controls.OfType<TqGroupBox>().Select((v, i) => new g<int, TqGroupBox>(i, v)).ToArray();
+				var all_elems_with_height = tq_form.panelTQ.Controls.OfType<TqGroupBox>().Select((v, i) => new IndexedValue<int, TqGroupBox>(i, v)).ToArray();
 				var tq_groupbox = (TqGroupBox)sender;
 				var index = all_elems_with_height.Single(x => x.value == tq_groupbox).index;
 
