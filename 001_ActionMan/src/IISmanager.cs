@@ -434,10 +434,8 @@ namespace ActionMan
                 while (Children.MoveNext())
                 {
                     DirectoryEntry child = (DirectoryEntry)(Children.Current);
-                    // This reads index 0 without a count check. A child without AppFriendlyName
-                    // throws, and the catch returns false, which is the same answer as "not
-                    // found".
-                    if (child.Properties["AppFriendlyName"][0].ToString().Equals(vDirName, StringComparison.OrdinalIgnoreCase))
+                    // A child without AppFriendlyName (a plain folder) is no application and is passed over.
+                    if (child.Properties["AppFriendlyName"].Count > 0 && child.Properties["AppFriendlyName"][0].ToString().Equals(vDirName, StringComparison.OrdinalIgnoreCase))
                     {
                         // APPLICATION Exists!
                         return true;

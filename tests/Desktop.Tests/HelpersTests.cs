@@ -41,6 +41,7 @@ namespace Desktop.Tests
             Assert.Equal("Click here now", normal);
             Assert.Equal(2, new[] { 5, 6, 7 }.IndexOf(x => x == 7));
             Assert.Equal(-1, new[] { 5, 6, 7 }.IndexOf(x => x == 8));
+            Assert.Matches("^[A-Z]{40}$", Support.Rnd.NextString(40, RandomType.LettersEngBig));
         }
 
         [Fact]

@@ -82,11 +82,15 @@ namespace Soldevio.PTA2.Tests
 			Directory.CreateDirectory(dir);
 			string presets = Convert.ToBase64String(Encoding.UTF8.GetBytes(
 				"ServiceUrl:" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Agent.SoapAddress)) + ";UseAuth:false"));
-			File.WriteAllText(Path.Combine(dir, "cookies.txt"), "127.0.0.1\tFALSE\t/\tFALSE\t0\tSoldevioAgentData\t" + presets + "\n");
+			// Presets set by another site than the server they name are not taken.
+			File.WriteAllText(Path.Combine(dir, "cookies.txt"), "example.org\tFALSE\t/\tFALSE\t0\tSoldevioAgentData\t" + presets + "\n");
 			Environment.SetEnvironmentVariable("SOLDEVIO_COOKIESFOLDER", dir);
 			try
 			{
 				Settings.Default.ConnectionAddress = "";
+				Agent.Ui(() => Agent.Call(s, "SearchAgentPresets"));
+				Assert.Equal("", Settings.Default.ConnectionAddress);
+				File.WriteAllText(Path.Combine(dir, "cookies.txt"), "127.0.0.1\tFALSE\t/\tFALSE\t0\tSoldevioAgentData\t" + presets + "\n");
 				Agent.Ui(() => s.LoadSettings());
 				Assert.Equal(Agent.SoapAddress, Agent.Ui(() => Control<TextBox>(s, "ConnectionAddress").Text));
 				Assert.Equal(Agent.SoapAddress, Settings.Default.ConnectionAddress);

@@ -5,12 +5,9 @@ namespace System
     [Flags]
     public enum RandomType
     {
-        /// <summary>
-        /// Digits is zero, so every value HasFlag(Digits); All is 0x01 | 0x02.
-        /// </summary>
-        Digits = 0x00,
+        Digits = 0x04,
         LettersEngSmall = 0x01,
         LettersEngBig = 0x02,
-        All = 0x03,
+        All = 0x07,
     }
 }

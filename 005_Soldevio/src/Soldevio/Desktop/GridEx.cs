@@ -35,6 +35,9 @@ namespace Soldevio.Desktop
         /// </summary>
         protected override void OnRender(DrawingContext dc)
         {
+            // The base call paints the grid background first, so the lines are drawn over it.
+            base.OnRender(dc);
+
             if (ShowCustomGridLines && this.SnapsToDevicePixels)
             {
                 // FromVisual returns null while the grid is not connected to a presentation
@@ -91,9 +94,6 @@ namespace Soldevio.Desktop
 
                 dc.Pop();
             }
-
-            // The base call comes after the lines, so a grid background is painted over them.
-            base.OnRender(dc);
         }
 
         static GridEx()

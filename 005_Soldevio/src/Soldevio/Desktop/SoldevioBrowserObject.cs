@@ -70,7 +70,10 @@ namespace Soldevio.Desktop
 
         public void OpenUrl(string url)
         {
-            Process.Start(url);
+            // Only web addresses go to the shell, never a local program or path.
+            Uri uri;
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+                Process.Start(uri.AbsoluteUri);
         }
     }
 }

@@ -203,7 +203,7 @@ namespace System.Windows
         private IntPtr HandleWM_NCCALCSIZE(IntPtr hwnd, Native.WM msg, IntPtr wParam, IntPtr lParam, ref Boolean handled)
         {
             // A maximized window extends past the monitor by its border width. The client rect is
-            // inset by that frame minus borderLength: frame 8 and borderLength 0 inset each side
+            // inset by that frame minus BorderLength: frame 8 and BorderLength 0 inset each side
             // by 8.
             if (Native.GetWindowPlacement(hwnd).showCmd == Native.SW.SHOWMAXIMIZED)
             {
@@ -222,10 +222,10 @@ namespace System.Windows
                 long xFrame = info.cxWindowBorders;
                 long yFrame = info.cxWindowBorders;
 
-                rect.Left += (((int)xFrame) - (this.borderLength));
-                rect.Top += (((int)yFrame) - (this.borderLength));
-                rect.Right -= (((int)xFrame) - (this.borderLength));
-                rect.Bottom -= (((int)yFrame) - (this.borderLength));
+                rect.Left += (((int)xFrame) - (this.BorderLength));
+                rect.Top += (((int)yFrame) - (this.BorderLength));
+                rect.Right -= (((int)xFrame) - (this.BorderLength));
+                rect.Bottom -= (((int)yFrame) - (this.BorderLength));
 
                 Marshal.StructureToPtr(rect, lParam, true);
             }

@@ -262,8 +262,8 @@ namespace System.Windows
 
         /// <summary>
         /// Text between newline indexes is taken with the leading "\n" included, and Trim removes
-        /// it. A caret sitting exactly on a newline matches both neighbouring lines, and the later
-        /// line wins because the loop keeps overwriting.
+        /// it. A caret sitting exactly on a newline matches both neighbouring lines, and the first
+        /// one, the line it ends, wins.
         /// </summary>
         public static string GetPragraphTextFromCaretPosition(this TextBox tb, int caretPos)
         {
@@ -278,6 +278,7 @@ namespace System.Windows
                 if (caretPos >= lineIndexes[i] && caretPos <= lineIndexes[i + 1])
                 {
                     result = tb.Text.Substring(lineIndexes[i], lineIndexes[i + 1] - lineIndexes[i]);
+                    break;
                 }
             }
             return result.Trim();

@@ -13,8 +13,8 @@ using System.Runtime.ConstrainedExecution;
 namespace System.Windows
 {
     /// <summary>
-    /// Installs a WH_CALLWNDPROCRET hook on the window's thread and raises MouseDown from
-    /// WM_PARENTNOTIFY messages sent to that window.
+    /// Installs a WH_CALLWNDPROCRET hook on the window's thread and raises MouseDown for the
+    /// left-button presses that WM_PARENTNOTIFY messages report to that window.
     /// </summary>
     public class NativeEventsWrapper
     {
@@ -98,9 +98,9 @@ namespace System.Windows
             if (ptx == (Int32)Native.WM.LBUTTONDOWN)
             {
                 Int32 plx = (Int32)lParam;
-            }
 
-            OnMouseDown();
+                OnMouseDown();
+            }
 
         }
 

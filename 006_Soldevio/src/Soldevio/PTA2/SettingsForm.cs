@@ -179,8 +179,12 @@ namespace Soldevio.PTA2 {
 			string[] pars = url.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 			var dic = pars.Select(x => x.Split(new[] { ':' })).ToDictionary(x => x[0], x => x[1]);
 			string val = "";
-			if (dic.TryGetValue("ServiceUrl", out val))
-				GlobalVars.RawConnectionAddress = val.DecodeBase64();
+			// Presets count only when set by the server they name (its host or a parent domain).
+			Uri service;
+			if (!dic.TryGetValue("ServiceUrl", out val) || !Uri.TryCreate(val.DecodeBase64(), UriKind.Absolute, out service)
+				|| !(service.Host.Equals(cookies.Last().Domain, StringComparison.OrdinalIgnoreCase) || service.Host.EndsWith("." + cookies.Last().Domain, StringComparison.OrdinalIgnoreCase)))
+				return;
+			GlobalVars.RawConnectionAddress = val.DecodeBase64();
 			if (dic.TryGetValue("UseAuth", out val))
 				Soldevio.PTA2.Properties.Settings.Default.UseAuth = val.Equals("true", StringComparison.InvariantCultureIgnoreCase);
 			if (Soldevio.PTA2.Properties.Settings.Default.UseAuth) {
