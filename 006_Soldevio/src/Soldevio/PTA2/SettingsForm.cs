@@ -180,9 +180,10 @@ namespace Soldevio.PTA2 {
 			var dic = pars.Select(x => x.Split(new[] { ':' })).ToDictionary(x => x[0], x => x[1]);
 			string val = "";
 			// Presets count only when set by the server they name (its host or a parent domain).
+			string domain = cookies.Last().Domain;
 			Uri service;
 			if (!dic.TryGetValue("ServiceUrl", out val) || !Uri.TryCreate(val.DecodeBase64(), UriKind.Absolute, out service)
-				|| !(service.Host.Equals(cookies.Last().Domain, StringComparison.OrdinalIgnoreCase) || service.Host.EndsWith("." + cookies.Last().Domain, StringComparison.OrdinalIgnoreCase)))
+				|| !(service.Host.Equals(domain, StringComparison.OrdinalIgnoreCase) || service.Host.EndsWith("." + domain, StringComparison.OrdinalIgnoreCase)))
 				return;
 			GlobalVars.RawConnectionAddress = val.DecodeBase64();
 			if (dic.TryGetValue("UseAuth", out val))
