@@ -116,6 +116,17 @@ namespace Soldevio.PTA2.Tests
 			if (Initializations == 0)
 				Reconnecting(() => Call(Program.mainform, "InitializeCM", true));
 			WaitFor(() => Program.mainform.TranslationCore.IsInitialized && Program.mainform.TranslationCore.CurrentTask == PTSTask.None, "initialization");
+			// A task still running from an earlier test would replace the connector's client, and
+			// what that test captured would be sent again when this one picks a language.
+			var threads = Field<System.Collections.IList>(Program.mainform.TranslationCore, "ProcessingThreads");
+			for (var end = DateTime.Now.AddSeconds(60); ; Thread.Sleep(100))
+			{
+				lock (threads)
+					if (threads.Cast<object>().All(x => !Field<Thread>(x, "thread").IsAlive)) break;
+				if (DateTime.Now > end) throw new TimeoutException("earlier tasks");
+			}
+			var original = typeof(TooltipForm).GetField("OriginalObject", BindingFlags.Instance | BindingFlags.NonPublic);
+			Ui(() => original.SetValue(Program.mainform, Activator.CreateInstance(original.FieldType, true)));
 			return Program.mainform;
 		}
 

@@ -47,6 +47,7 @@ namespace Soldevio.PTA2.Tests
 			Agent.Ui(() => Agent.Call(form, "linkTemplate_LinkClicked", null, null));
 			Assert.Equal(form.TranslationCore.GetTemplateList().OrderBy(x => x), Agent.Ui(() => list.Controls.OfType<Label>().Select(x => x.Text).OrderBy(x => x).ToList()));
 			Agent.Ui(() => Agent.Call(form, "pictureButtonReverse_Click", null, null));
+			Agent.WaitFor(() => Agent.ViewText(form) == "мы любить the новый книга", "translation back");
 		}
 	}
 }
