@@ -33,10 +33,12 @@ namespace PtsServer
         {
             BaseAddress = string.Format("http://127.0.0.1:{0}/", port);
             Engine = new ServerEngine(authEnabled, login, password);
-            // The WCF services listen on an inner loopback port behind the front server.
+            // The WCF services listen on an inner loopback port behind the front server. The front
+            // server takes its port while the probe still holds the inner one, so the two differ.
             var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             probe.Start();
             string inner = string.Format("http://127.0.0.1:{0}/", ((System.Net.IPEndPoint)probe.LocalEndpoint).Port);
+            _front = new FrontServer(port, new HttpEndpoints(Engine, BaseAddress), inner);
             probe.Stop();
 
             _soap = new ServiceHost(new SoapTranslatorService(Engine));
@@ -46,8 +48,6 @@ namespace PtsServer
             _auth = new ServiceHost(new AuthenticationService(Engine));
             _auth.AddServiceEndpoint(typeof(ConnectionManager.PTSAuth.AuthenticationService), new BasicHttpBinding { HostNameComparisonMode = HostNameComparisonMode.Exact }, inner + "Services/auth/soap.svc");
             _auth.Open();
-
-            _front = new FrontServer(port, new HttpEndpoints(Engine, BaseAddress), inner);
         }
 
         public void Dispose()
