@@ -119,12 +119,8 @@ namespace Soldevio.PTA2.Tests
 			// A task still running from an earlier test would replace the connector's client, and
 			// what that test captured would be sent again when this one picks a language.
 			var threads = Field<System.Collections.IList>(Program.mainform.TranslationCore, "ProcessingThreads");
-			for (var end = DateTime.Now.AddSeconds(60); ; Thread.Sleep(100))
-			{
-				lock (threads)
-					if (threads.Cast<object>().All(x => !Field<Thread>(x, "thread").IsAlive)) break;
-				if (DateTime.Now > end) throw new TimeoutException("earlier tasks");
-			}
+			// Checked off the UI thread: the connector calls into it while it holds this lock.
+			WaitFor(() => { lock (threads) return threads.Cast<object>().All(x => !Field<Thread>(x, "thread").IsAlive); }, "earlier tasks", onUi: false);
 			var original = typeof(TooltipForm).GetField("OriginalObject", BindingFlags.Instance | BindingFlags.NonPublic);
 			Ui(() => original.SetValue(Program.mainform, Activator.CreateInstance(original.FieldType, true)));
 			return Program.mainform;
@@ -142,10 +138,10 @@ namespace Soldevio.PTA2.Tests
 			WaitFor(() => Initializations > before, "initialization");
 		}
 
-		public static void WaitFor(Func<bool> condition, string what, int seconds = 60)
+		public static void WaitFor(Func<bool> condition, string what, int seconds = 60, bool onUi = true)
 		{
 			var end = DateTime.Now.AddSeconds(seconds);
-			while (!Ui(condition))
+			while (!(onUi ? Ui(condition) : condition()))
 			{
 				if (DateTime.Now > end)
 					throw new TimeoutException(what + "; errors: " + string.Join("; ", Errors));
